@@ -1,0 +1,14 @@
+namespace Zenvitor.VideoDownloadCapture.BaseForms
+{
+    public enum RoundStyle
+    {
+        None,
+        All,
+        Left,
+        Right,
+        Top,
+        Bottom,
+        BottomLeft,
+        BottomRight
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zenvitor.VideoDownloadCapture
+{
+    public enum ScaleXY
+    {
+        X,
+        Y
+    }
+}
