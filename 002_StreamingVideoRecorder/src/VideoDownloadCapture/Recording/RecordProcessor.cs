@@ -447,6 +447,7 @@ namespace Zenvitor.VideoDownloadCapture.Recording
             recording = false;
             stopping = false;
 
+            PostRecording(curRecord);
             curRecord = null;
         }
 

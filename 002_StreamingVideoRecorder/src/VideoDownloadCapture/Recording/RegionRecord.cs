@@ -138,6 +138,8 @@ namespace Zenvitor.VideoDownloadCapture.Recording
 
             if (!this.StartRecording())
             {
+                if (recBkgForm != null && !recBkgForm.IsDisposed)
+                    recBkgForm.DoClose();
                 return false;
             }
 
@@ -151,6 +153,8 @@ namespace Zenvitor.VideoDownloadCapture.Recording
 
             if (!this.StartRecording())
             {
+                if (recBkgForm != null && !recBkgForm.IsDisposed)
+                    recBkgForm.DoClose();
                 return false;
             }
 

@@ -16,7 +16,7 @@ namespace Zenvitor.VideoDownloadCapture.Recording
     {
         public WebcamRecord()
         {
-            RecOptions.RecordType = enumRecType.VideoWebCam;
+            RecOptions.RecordType = enumRecType.Webcam;
         }
 
         public override bool DoRecording()

@@ -69,6 +69,8 @@ namespace Zenvitor.VideoDownloadCapture.Recording
             {
                 return true;
             }
+            if (ctrlForm != null && !ctrlForm.IsDisposed)
+                ctrlForm.DoClose();
             return false;
         }
     }

@@ -113,6 +113,8 @@ namespace Zenvitor.VideoDownloadCapture.Recording
 
             if (!StartRecording())
             {
+                if (recBkgForm != null && !recBkgForm.IsDisposed)
+                    recBkgForm.DoClose();
                 return false;
             }
             return true;
@@ -125,6 +127,8 @@ namespace Zenvitor.VideoDownloadCapture.Recording
 
             if (!StartRecording())
             {
+                if (recBkgForm != null && !recBkgForm.IsDisposed)
+                    recBkgForm.DoClose();
                 return false;
             }
             return true;

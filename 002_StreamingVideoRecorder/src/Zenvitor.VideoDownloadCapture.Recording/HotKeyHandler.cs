@@ -1,0 +1,4 @@
+namespace Zenvitor.VideoDownloadCapture.Recording
+{
+	public delegate void HotKeyHandler();
+}
