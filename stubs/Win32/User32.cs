@@ -5,10 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace ZenvitorWinApi
-{
-}
-
 namespace Zenvitor.WinAPI
 {
 	public static class User32

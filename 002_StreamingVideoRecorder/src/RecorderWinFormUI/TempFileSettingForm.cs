@@ -85,7 +85,7 @@ namespace Zenvitor.VideoDownloadCapture
                     Directory.CreateDirectory(tempDir);
                 }
 
-                Zenvitor.VideoDownloadCapture.FileManager.OpenFolderAndSelectFiles(tempDir, new string[0]);
+                FileManager.OpenFolderAndSelectFiles(tempDir, new string[0]);
             }
             catch (Exception ex)
             {

@@ -592,7 +592,7 @@ namespace Zenvitor.VideoDownloadCapture
             ConvertPromptOnComplete = Ini.Get("Convert", "PromptOnComplete", true);
             ConvertOpenOnComplete = Ini.Get("Convert", "OpenOnComplete", true);
             ConvertUseProcessorsEnabled = Ini.Get("Convert", "UseProcessorsEnabled", true);
-            ConvertUseProcessors = Ini.Get("Convert", "UseProcessors", 1);
+            ConvertUseProcessors = Ini.Get("Convert", "UseProcessors", 1f);
             ConvertCurrentProfile = Ini.Get("Convert", "CurrentProfile", "");
 
             // AudioEditor

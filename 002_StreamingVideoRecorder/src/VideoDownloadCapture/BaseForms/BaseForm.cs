@@ -48,7 +48,7 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
         {
             base.OnFormClosing(e);
 
-            if (this.DisableUserClose && e.CloseReason == CloseReason.UserClosing)
+            if (this.DisableUserClose && e.CloseReason == CloseReason.UserClosing && this.DialogResult == DialogResult.None)
             {
                 e.Cancel = !canUserClose;
             }

@@ -44,7 +44,6 @@ namespace Zenvitor.VideoDownloadCapture
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            SelectPage(PageIndex.General);
         }
 
         public static void ShowForm(IWin32Window owner, PageIndex showingTab = PageIndex.General)

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Zenvitor.CommUtilities;
 using Zenvitor.VideoDownloadCapture.Download;
-using Zenvitor.VideoDownloadCapture.ResMgr;
+using static Zenvitor.VideoDownloadCapture.ResMgr;
 using Zenvitor.CommUtilities.ComControl;
 
 namespace Zenvitor.VideoDownloadCapture.Controls
@@ -204,12 +204,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             this.txtOutputFolder = new Zenvitor.VideoDownloadCapture.Controls.RoundTextBox();
             this.btnOpenFolder = new Zenvitor.VideoDownloadCapture.Controls.RoundImageButton();
             this.btnBrowse = new Zenvitor.VideoDownloadCapture.Controls.RoundImageButton();
-            this.chkShowFindFileMsg = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
-            this.chkAutoDetect = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
-            this.chkAdvDetector = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
-            this.chkAutoDownload = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
-            this.chkIngoreSmallVideo = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
-            this.chkExcludeType = new Zenvitor.CommUtilities.ComControl.CustomCheckBox();
+            this.chkShowFindFileMsg = new CustomCheckBox();
+            this.chkAutoDetect = new CustomCheckBox();
+            this.chkAdvDetector = new CustomCheckBox();
+            this.chkAutoDownload = new CustomCheckBox();
+            this.chkIngoreSmallVideo = new CustomCheckBox();
+            this.chkExcludeType = new CustomCheckBox();
             this.txtExcludeType = new Zenvitor.VideoDownloadCapture.Controls.RoundTextBox();
             this.nudSizeFilter = new System.Windows.Forms.NumericUpDown();
             this.nudTaskNum = new System.Windows.Forms.NumericUpDown();

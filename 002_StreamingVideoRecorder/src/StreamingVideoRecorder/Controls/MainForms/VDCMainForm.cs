@@ -269,7 +269,7 @@ namespace Zenvitor.VideoDownloadCapture
             // 注册热键
             var success = false;
             RegisterHotkey(ref success, false);
-            if (success && !App.StartedWithWindows)
+            if (!success && !App.StartedWithWindows)
             {
                 OptionsForm.ShowForm(this, OptionsForm.PageIndex.General);
             }
@@ -489,6 +489,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         public void ShowTabPage(MainPageIndex pageIndexToShow)
         {
+            if (!tabPageCtrls.ContainsKey(pageIndexToShow)) return;
             PageCtrls sbCtrl = null;
 
             foreach (var pair in tabPageCtrls)
@@ -541,9 +542,9 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void tsmiPauseRec_Click(object sender, EventArgs e)
         {
-            if (Rec.Status == enumRecStatus.RecRunning)
+            if (Rec.Status == enumRecStatus.Recording)
                 RecordProcessor.PauseRecording();
-            else if (Rec.Status == enumRecStatus.RecPaused)
+            else if (Rec.Status == enumRecStatus.Paused)
                 RecordProcessor.ResumeRecording();
         }
 
@@ -777,7 +778,7 @@ namespace Zenvitor.VideoDownloadCapture
         private void UpdateNotifyIcon()
         {
             // 暂停状态显示暂停的icon
-            if (Rec.Status == enumRecStatus.RecPaused)
+            if (Rec.Status == enumRecStatus.Paused)
             {
                 this.notifyIcon.Icon = ResMgr.Table.PausedIcon;
             }
@@ -860,6 +861,7 @@ namespace Zenvitor.VideoDownloadCapture
 
             var x = DpiHelper.GetScaledValue(300, ScaleXY.X);
             var padding = DpiHelper.GetScaledValue(13, ScaleXY.X);
+            tileDetecting.Visible = tileLibrary.Visible = Program.EnableInternalDetectAndLib;
 
             foreach (var ctrl in Program.EnableInternalDetectAndLib ? (new Control[] { tileDownload, tileDetecting, tileLibrary, tileRecord, tileConvert })
                 : (new Control[] {  tileDownload,           tileRecord, tileConvert }))
@@ -922,7 +924,7 @@ namespace Zenvitor.VideoDownloadCapture
             tsmiExit.Text = Lang.Get("exit");
             tsmiAbout.Text = Lang.Get("about");
 
-            tsmiPauseRec.Text = Rec.Status == enumRecStatus.RecPaused ? Lang.Get("rec_record_Resume") : Lang.Get("rec_record_Pause");
+            tsmiPauseRec.Text = Rec.Status == enumRecStatus.Paused ? Lang.Get("rec_record_Resume") : Lang.Get("rec_record_Pause");
             tsmiStopRec.Text = Lang.Get("stop");
             tsmiShowRecToolbar.Text = Lang.Get("rec_options_ShowToolbar");
 

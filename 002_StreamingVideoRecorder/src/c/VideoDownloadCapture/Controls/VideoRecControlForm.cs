@@ -1,4 +1,5 @@
 using System;
+using Zenvitor.CommUtilities;
 using System.Windows.Forms;
 using System.Drawing;
 using Zenvitor.Utils.ScreenRecorder;
