@@ -16,6 +16,11 @@ namespace Zenvitor.Net.Video
             Headers.Add("User-Agent", UserAgent);
         }
 
+        protected override WebRequest GetWebRequest(Uri address)
+        {
+            return base.GetWebRequest(Zenvitor.CommUtilities.Config.MapHost(address));
+        }
+
         static void AddCache(string url, string html)
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();

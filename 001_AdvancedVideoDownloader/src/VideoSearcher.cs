@@ -93,7 +93,9 @@ using Microsoft.VisualBasic;
                     string HTML = CommUtilities.EasyHttp.@Get(string.Format("https://www.youtube.com/results?filters=video&search_query={0}", System.Uri.EscapeDataString(key))).Html;
                     if (!string.IsNullOrEmpty(HTML))
                     {
-                        System.Text.RegularExpressions.GroupCollection groups = CommUtilities.Utils.RegexGetGroups(HTML, "((?<=href=\")/watch[^\"]*)[\\w\\W]*?[\\w\\W]*?(\\d+:\\d+)[\\w\\W]*?<a.*?((?<=title=\")[^\"]*)", true);
+                        foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(HTML, "((?<=href=\")/watch[^\"]*)[\\w\\W]*?[\\w\\W]*?(\\d+:\\d+)[\\w\\W]*?<a.*?((?<=title=\")[^\"]*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        {
+                        System.Text.RegularExpressions.GroupCollection groups = match.Groups;
                         if (((!(groups == null) && (groups.Count >= 4))))
                         {
                             string url = groups[1].ToString();
@@ -110,6 +112,7 @@ using Microsoft.VisualBasic;
                                             Thumbnail = image,
                                             Duration = duration});
                             }
+                        }
                         }
                     }
                 }
