@@ -16,12 +16,10 @@ namespace Zenvitor.CommUtilities
 	}
 
 	/// <summary>
-	/// Language texts: one "key=value" UTF-8 file per language (Languages/&lt;LanguageName&gt;.txt beside the exe).
-	/// The first line "display_name=..." names the language in the menu.
+	/// Language texts: one "key=value" UTF-8 file per language, Languages/&lt;LanguageName&gt;.txt beside the exe.
 	/// </summary>
 	public static class Lang
 	{
-		private static string langDir;
 		private static LangInfo[] langInfos = new LangInfo[0];
 		private static Dictionary<string, string> texts = new Dictionary<string, string>();
 		private static string currentLanguageName;
@@ -50,7 +48,7 @@ namespace Zenvitor.CommUtilities
 
 		public static void Init(string path, bool loadDefault)
 		{
-			langDir = string.IsNullOrEmpty(path) ? Path.Combine(Application.StartupPath, "Languages") : path;
+			string langDir = string.IsNullOrEmpty(path) ? Path.Combine(Application.StartupPath, "Languages") : path;
 
 			var infos = new List<LangInfo>();
 			if (Directory.Exists(langDir))
@@ -58,10 +56,7 @@ namespace Zenvitor.CommUtilities
 				foreach (var file in Directory.GetFiles(langDir, "*.txt"))
 				{
 					string name = Path.GetFileNameWithoutExtension(file);
-					string display;
-					if (!ReadFile(file).TryGetValue("display_name", out display))
-						display = name;
-					infos.Add(new LangInfo { LanguageName = name, DisplayName = display, FilePath = file });
+					infos.Add(new LangInfo { LanguageName = name, DisplayName = name, FilePath = file });
 				}
 			}
 			infos.Sort((a, b) => string.Compare(a.LanguageName, b.LanguageName, StringComparison.Ordinal));
@@ -85,9 +80,8 @@ namespace Zenvitor.CommUtilities
 			foreach (var line in File.ReadAllLines(file, Encoding.UTF8))
 			{
 				int pos = line.IndexOf('=');
-				if (pos <= 0 || line.StartsWith("#"))
-					continue;
-				dict[line.Substring(0, pos).Trim()] = line.Substring(pos + 1).Replace("\\n", "\n");
+				if (pos > 0)
+					dict[line.Substring(0, pos)] = line.Substring(pos + 1);
 			}
 			return dict;
 		}
