@@ -42,15 +42,15 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
             if (video.VideoType == Net.Video.enumProtocolType.RTMP)
             {
-                this.Mode = Downloader.Mode.None;
+                this.Mode = DownloadMode.None;
             }
-            else if (this.Mode == Downloader.Mode.None && !GetHost(_videoPassive.Url))
+            else if (this.Mode == DownloadMode.None && !GetHost(_videoPassive.Url))
             {
-                this.Mode = Downloader.Mode.None;
+                this.Mode = DownloadMode.None;
             }
             else
             {
-                this.Mode = Downloader.Mode.Multithreaded;
+                this.Mode = DownloadMode.Multithreaded;
             }
             if (!string.IsNullOrWhiteSpace(Url))
             {
@@ -101,11 +101,11 @@ namespace Zenvitor.VideoDownloadCapture.Download
                         lastPassiveUpdate = Environment.TickCount;
                         Size = status.Size > 0 ? Convert.ToInt64(status.Size * 1024 * 1024) : Size; // MB -> B
 
-                        if (VideoType != Net.Video.enumProtocolType.Hds && !double.IsNaN(status.Progress) && !double.IsInfinity(status.Progress) && status.Progress > 0)
+                        if (VideoType != Net.Video.enumProtocolType.HDS && !double.IsNaN(status.Progress) && !double.IsInfinity(status.Progress) && status.Progress > 0)
                             Progress = status.Progress;
                     }
 
-                    if (VideoType == Net.Video.enumProtocolType.M3u8)
+                    if (VideoType == Net.Video.enumProtocolType.HLS)
                     {
                         if (status.Status == LibDownload.VideoDownloadStatus.DownloadStatus.Downloading)
                         {
@@ -131,7 +131,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 case LibDownload.VideoDownloadStatus.DownloadStatus.Fail:
                     AddToLogs($"Start: end passive, downloading. Status={status.Status}, Type={VideoType}");
 
-                    if (status.Status == LibDownload.VideoDownloadStatus.DownloadStatus.Done && VideoType == Net.Video.enumProtocolType.M3u8)
+                    if (status.Status == LibDownload.VideoDownloadStatus.DownloadStatus.Done && VideoType == Net.Video.enumProtocolType.HLS)
                     {
                         HandleHlsStatus();
                     }
@@ -365,7 +365,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 if (_videoPassive != null)
                 {
                     LibDownload.PauseDownload(_videoPassive);
-                    if (VideoType != Net.Video.enumProtocolType.M3u8)
+                    if (VideoType != Net.Video.enumProtocolType.HLS)
                         Status = canRestart ? DownloadStatus.Initialized : DownloadStatus.Stopped;
                 }
             }
@@ -442,9 +442,10 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 //convert file to audio
                 bool ret = VideoFileHelper.ConvertVideoToAudio(tempOutFile, OutFile, ref videoConverter, out bool skipped,
                     OnConvertingFinished, OnConvertingError, OnConvertingProgress, true);
-                if (ret)
+                if (!ret)
                 {
                     AddToLogs("Converting: failed");
+                    Status = DownloadStatus.Failed;
                     return;
                 }
 
@@ -455,6 +456,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     Status = DownloadStatus.Done;
                     return;
                 }
+                return;
             }
             catch (Exception ex)
             {
@@ -490,7 +492,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     {
                         if (Size > 0 && PassedTime > TimeSpan.Zero)
                         {
-                            if (VideoType == Net.Video.enumProtocolType.Hds)
+                            if (VideoType == Net.Video.enumProtocolType.HDS)
                             {
                                 Speed = Convert.ToInt64(Size * 1000 / PassedTime.TotalMilliseconds);
                             }
@@ -607,7 +609,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
             {
                 var strVideoType = xElement.Attribute("Passive.VideoType")?.Value;
                 if (!Enum.TryParse(strVideoType, true, out Net.Video.enumProtocolType videoType))
-                    videoType = Net.Video.enumProtocolType.Http;
+                    videoType = Net.Video.enumProtocolType.HTTP;
                 var passiveVideo = new LibDownload.VideoDownloadInformation()
                 {
                     RealUrl = _url,

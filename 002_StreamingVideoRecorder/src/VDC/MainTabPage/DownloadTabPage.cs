@@ -10,7 +10,7 @@ using Zenvitor.CommUtilities;
 using Zenvitor.Infrastructure.Extension;
 using Zenvitor.Infrastructure.SystemEx;
 using Zenvitor.VideoDownloadCapture.Download;
-using DataGridViewEx;
+using static Zenvitor.VideoDownloadCapture.Controls.DataGridViewEx;
 
 namespace Zenvitor.VideoDownloadCapture.Controls
 {
@@ -390,12 +390,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void tsmiTrashRestart_Click(object sender, EventArgs e)
         {
-            var ofList = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
-            if (ofList == null || ofList.Length == 0)
+            if (GetSelectedDownloadersOfList(dgvTrash).Length == 0)
                 return;
             if (MessageBoxForm.Show(FindForm(), Lang.Get("task_restart_tip"), "", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question) == DialogResult.Yes)
             {
+                var ofList = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
                 ofList.ForEach(delegate(VideoDownloader downloader) { AddDownloaderToDownlist(downloader, downloadingVideos); });
                 ofList.AsParallel().ForAll(delegate(VideoDownloader downloader)
                 {
@@ -600,8 +600,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                             dgvDownloading.Rows.Insert(e.NewIndex, dataGridViewRow);
                             dataGridViewRow.Selected = false;
                         }
-                        if (downloadingVideos.Count == 1)
-                            downloadManagerTimer.Start();
+                        downloadManagerTimer.Start();
                     }));
                 }
                 else

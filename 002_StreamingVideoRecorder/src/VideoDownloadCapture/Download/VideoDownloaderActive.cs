@@ -9,7 +9,6 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Threading.Tasks.Schedulers;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -19,7 +18,7 @@ using Zenvitor.Net.Video;
 using Zenvitor.Utils.VideoGrabber;
 using Zenvitor.VideoDownloadCapture.Controls;
 using Zenvitor.VideoDownloadCapture.Properties;
-using LibDownload;
+using static Zenvitor.VideoDownloadCapture.Download.LibDownload;
 using log4net;
 using Zenvitor.VideoDownloadCapture.LoginRegister;
 
@@ -41,7 +40,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
         private SpeedParameters _speedParameters = new SpeedParameters(4);
         private readonly object _lockGetVideoActive = new object();
         private DateTimeOffset _lastGetVideoActiveTime = DateTimeOffset.MinValue;
-        private readonly LimitedConcurrencyLevelTaskScheduler _taskScheduler = new LimitedConcurrencyLevelTaskScheduler(3);
+        private readonly TaskScheduler _taskScheduler = new ConcurrentExclusiveSchedulerPair(TaskScheduler.Default, 3).ConcurrentScheduler;
 
         /// <summary>
         /// Constructor for Active download.
@@ -57,7 +56,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
             Mode = DownloadMode.Active;
             _urlActive = url;
             _quality = quality;
-            OutputAsAudio = AppSettings.DownloadOutputType == (int)EnumDownloadOutputType.Audio;
+            OutputAsAudio = AppSettings.DownloadOutputType == (int)DownloadOutputType.Audio;
 
             //set source
             if (!string.IsNullOrWhiteSpace(Url))
@@ -617,7 +616,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                         AddToLogs(string.Format("Converting: video={0}, audio={1}", tempFileMerged, OutFile));
 
                                         bool alreadyAudio;
-                                        if (!VideoFileHelper.ConvertVideoToAudio(tempFileMerged, OutFile, ref videoConverter, out alreadyAudio, OnConvertingFinished, OnConvertingError, OnConvertingProgress))
+                                        if (!VideoFileHelper.ConvertVideoToAudio(tempFileMerged, OutFile, ref videoConverter, out alreadyAudio, OnConvertingFinished, OnConvertingError, OnConvertingProgress, true))
                                         {
                                             AddToLogs("Converting: failed");
                                             return DownloadStatus.Failed;
@@ -709,9 +708,8 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 if (!string.IsNullOrEmpty(_urlActive) && _cts != null)
                 {
                     _cts.Cancel();
-                    _cts = null;
                 }
-                Status = canRestart ? DownloadStatus.Paused : DownloadStatus.Stopped;
+                Status = canRestart ? DownloadStatus.None : DownloadStatus.Stopped;
             }
             else if (this.Status == DownloadStatus.Converting)
             {

@@ -156,7 +156,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private bool PromptDeletingItems(ref bool deleteFile)
         {
-            if (AppSettings.DownloadConfirmOnDelete && MessageBoxForm.Show(FindForm(), Lang.Get("download_confirm_delete"), Lang.Get("confirm"),
+            if (!AppSettings.DownloadConfirmOnDelete || MessageBoxForm.Show(FindForm(), Lang.Get("download_confirm_delete"), Lang.Get("confirm"),
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, true, ref deleteFile,
                     Lang.Get("download_check_delete_file")) == DialogResult.Yes)
             {
@@ -280,6 +280,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             return GetSelectedDownloadersOfList(dgvDownloading).Any(downloader =>
                 downloader.Status == DownloadStatus.Stopped ||
+                downloader.Status == DownloadStatus.Paused ||
                 downloader.Status == DownloadStatus.Failed ||
                 downloader.Status == DownloadStatus.None ||
                 (downloader.Status == DownloadStatus.Done &&

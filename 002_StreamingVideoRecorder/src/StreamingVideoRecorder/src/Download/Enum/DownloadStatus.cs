@@ -49,5 +49,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
         ///     跳转
         /// </summary>
         Redirecting,
+        /// <summary>
+        ///     已暂停，等待开始
+        /// </summary>
+        Paused,
     }
 }

@@ -13,12 +13,9 @@ using Zenvitor.Infrastructure.Extension;
 using Zenvitor.Infrastructure.SystemEx;
 using Zenvitor.VideoDownloadCapture.Download;
 using Zenvitor.VideoDownloadCapture.Download.API;
-using Zenvitor.VideoDownloadCapture.Download.LibDownload;
-using Zenvitor.VideoDownloadCapture.Utils.Record;
+using static Zenvitor.VideoDownloadCapture.Download.LibDownload;
 using log4net;
 using Zenvitor.Net.Video;
-using Zenvitor.VideoDownloadCapture.Utils.CommonUtils;
-using Zenvitor.VideoDownloadCapture.Utils;
 using Zenvitor.CommUtilities;
 
 namespace Zenvitor.VideoDownloadCapture.Controls
@@ -251,6 +248,7 @@ private void dgvDownloading_CellDoubleClick(object sender, DataGridViewCellEvent
     switch (downloader.Status)
     {
     case DownloadStatus.Stopped:
+    case DownloadStatus.Paused:
         downloader.Status = DownloadStatus.None;
         break;
 
@@ -532,7 +530,7 @@ public void AddUrlToDownload(string filename, string url, bool detectIfFailed, b
 public void AddPassiveToDownload(VideoDownloadInformation info)
 {
     if (info.Url.Contains("range=", StringComparison.OrdinalIgnoreCase) 
-        && info.VideoType != enumProtocolType.pdtHls)       // hls m3u8 may be play by range
+        && info.VideoType != enumProtocolType.HLS)       // hls m3u8 may be play by range
     {
         try
         {

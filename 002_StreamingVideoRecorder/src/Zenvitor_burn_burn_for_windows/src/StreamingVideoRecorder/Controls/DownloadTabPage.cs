@@ -313,7 +313,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 		{
 			this.GetSelectedDownloadersOfList(this.dgvDownloading).AsParallel<VideoDownloader>().ForAll<VideoDownloader>(delegate (VideoDownloader downloader)
 			{
-				if (downloader.Status == DownloadStatus.Failed || downloader.Status == DownloadStatus.Stopped)
+				if (downloader.Status == DownloadStatus.Failed || downloader.Status == DownloadStatus.Stopped || downloader.Status == DownloadStatus.Paused)
 				{
 					downloader.Status = DownloadStatus.None;
 				}

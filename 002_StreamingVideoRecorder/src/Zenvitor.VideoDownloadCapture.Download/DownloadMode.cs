@@ -1,0 +1,12 @@
+namespace Zenvitor.VideoDownloadCapture.Download
+{
+	/// <summary>
+	///     下载方式
+	/// </summary>
+	public enum DownloadMode
+	{
+		None,
+		Active,
+		Multithreaded,
+	}
+}
