@@ -793,6 +793,11 @@ namespace Zenvitor.VideoDownloadCapture
                             this.FileObj != null ? (" -" + this.FileObj.FileName) : "");
                         this.NotifyFileExported();
                         break;
+                    case enumEditorState.Error:
+                        this.loadingFile = false;
+                        this.lblStatusProcess.Visible = false;
+                        this.EnableItemsWhenFileLoaded(true);
+                        break;
                     default:
                         this.lblStatusProcess.Visible = false;
                         break;
@@ -966,7 +971,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnAppSettingsChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "EditorOutputDir")
+            if (e.PropertyName == "AudioEditorOutputDir")
             {
                 Editor.ExportFolder = AppSettings.AudioEditorOutputDir;
             }
@@ -1042,7 +1047,7 @@ namespace Zenvitor.VideoDownloadCapture
                     string ext = AppSettings.AudioEditorOutputFormat.ToLower();
 
                     var path = Path.Combine(AppSettings.AudioEditorOutputDir, string.Format("{0}.{1}", title, ext));
-                    return Utils.GetNoDuplicateName(path);
+                    return Zenvitor.CommUtilities.Utils.GetNoDuplicateName(path);
                 }
                 catch (Exception ex)
                 {

@@ -104,6 +104,23 @@ namespace Zenvitor.VideoDownloadCapture
             UpdateTitleShow();
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+
+            // the action may have ended before the dialog was shown
+            if (IsEndState(editorState))
+            {
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+
+        private static bool IsEndState(enumEditorState state)
+        {
+            return state == enumEditorState.AnalyzeEnded || state == enumEditorState.EditEnded ||
+                state == enumEditorState.Exported || state == enumEditorState.Error;
+        }
+
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             base.OnClosing(e);
@@ -132,6 +149,7 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     RelatedEditor.CancelLoadFile();
                     log.InfoFormat("Loading file canceled, {0}.", FileObject.FullPath);
+                    this.DialogResult = DialogResult.Cancel;
                 }
                 catch (Exception ex)
                 {
@@ -181,9 +199,7 @@ namespace Zenvitor.VideoDownloadCapture
 
             MethodInvoker act = () =>
             {
-                if (e.State == enumEditorState.Play ||
-                    e.State == enumEditorState.Record ||
-                    e.State == enumEditorState.Save)
+                if (IsEndState(e.State))
                 {
                     this.DialogResult = DialogResult.OK;
                 }
@@ -192,7 +208,7 @@ namespace Zenvitor.VideoDownloadCapture
                     this.progressBar.Value = 0;
                     UpdateProcess();
                 }
-                else if (e.State == enumEditorState.AnalyzingWaveform)
+                else if (e.State == enumEditorState.Analyzing)
                 {
                     this.progressBar.Value = 0;
                     UpdateProcess();
@@ -219,7 +235,7 @@ namespace Zenvitor.VideoDownloadCapture
             {
                 case enumEditorState.Loading:
                     return Lang.Get("loading") + "...";
-                case enumEditorState.AnalyzingWaveform:
+                case enumEditorState.Analyzing:
                     return Lang.Get("analyzing_waveform") + "...";
                 case enumEditorState.Processing:
                     return Lang.Get("rec_record_Processing") + "...";
