@@ -245,16 +245,16 @@ namespace Zenvitor.VideoDownloadCapture
             videoConverter.VideoConvertProgressEvent += delegate (Progress_EventData data, EventArgs args)
             {
 
-                if (data.taskstate == Taskstate.TASK_FINISH)
+                if (data.taskstate == Taskstate.Done)
                 {
                     log.DebugFormat("Convert to audio finished: {0}.", videoFile);
                     onConvertingFinished?.Invoke(videoFile);
                 }
-                else if (data.taskstate == Taskstate.TASK_ERROR)
+                else if (data.taskstate == Taskstate.Error)
                 {
                     onConvertingError?.Invoke();
                 }
-                else if (data.taskstate == Taskstate.TASK_PROCESSING)
+                else if (data.taskstate == Taskstate.Processing)
                 {
                     //limit the progress event to >= 500 ms
                     if (lastElapsedTime == 0 || data.elapsed_time - lastElapsedTime >= 500)
