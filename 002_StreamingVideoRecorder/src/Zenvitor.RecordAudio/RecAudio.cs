@@ -1,24 +1,17 @@
 namespace Zenvitor.RecordAudio
 {
-    /// <summary>
-    /// The audio device of the editor. There is no sound device here: the editor's player is clock-driven,
-    /// so the device is only counted.
-    /// </summary>
-    public static class RecAudio
-    {
-        private static int deviceUsers = 0;
+	/// <summary>
+	/// The sound device the audio editor works with. Playback goes through the clock-driven
+	/// sound output (Stubs.Audio.WaveOut), which has no device to open or close.
+	/// </summary>
+	public static class RecAudio
+	{
+		public static void StartDevice()
+		{
+		}
 
-        public static void StartDevice()
-        {
-            deviceUsers++;
-        }
-
-        public static void StopDevice()
-        {
-            if (deviceUsers > 0)
-            {
-                deviceUsers--;
-            }
-        }
-    }
+		public static void StopDevice()
+		{
+		}
+	}
 }
