@@ -47,7 +47,7 @@ namespace Zenvitor.Utils.VideoConverter.Model
                 if (File.Exists(FilePath) && CommonClass.CheckInputMedia(ct) >= 0)
                 {
                     HasVideo = ct.video_stream >= 0;
-                    Duration = Math.Max(0, CommonClass.GetMediaDuration(FilePath));
+                    Duration = Math.Max(0, ct.duration);
                     valid = HasVideo || ct.audio_stream >= 0;
                 }
             }
@@ -62,21 +62,10 @@ namespace Zenvitor.Utils.VideoConverter.Model
         {
             StopFrames();
 
-            var args = string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "-v error {0}-ss {1:0.###} -i \"{2}\" -an -sn -vf \"{3}scale='min({4},iw)':-2\" {5}-f image2pipe -vcodec bmp -",
-                fps > 0 ? "-re " : "", start, FilePath, fps > 0 ? "fps=" + fps + "," : "",
-                width > 0 ? width : 16384, fps > 0 ? "" : "-frames:v 1 ");
-            var p = new Process
-            {
-                StartInfo = new ProcessStartInfo("ffmpeg", args)
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = false,
-                    CreateNoWindow = true,
-                },
-            };
-            p.Start();
+            var p = FFMpegProcess.Start("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "-nostdin -v error {0}-ss {1:0.###} -i {2} -an -sn -vf \"{3}scale='min({4},iw)':-2\" {5}-f image2pipe -vcodec bmp -",
+                fps > 0 ? "-re " : "", start, FFMpegProcess.Quote(FilePath), fps > 0 ? "fps=" + fps + "," : "",
+                width > 0 ? width : 16384, fps > 0 ? "" : "-frames:v 1 "));
             frameProcess = p;
 
             new Thread(() =>

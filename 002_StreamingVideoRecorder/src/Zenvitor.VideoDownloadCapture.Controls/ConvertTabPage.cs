@@ -271,6 +271,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             task.out_channel_layout = "stereo";
             task.out_abitrate = 192000;
             task.out_samplerate = 44100;
+            if (AppSettings.ConvertUseProcessorsEnabled)
+            {
+                task.threads = Math.Max(1, (int)Math.Round(AppSettings.ConvertUseProcessors * Environment.ProcessorCount));
+            }
             if (profile.VideoCodec != null)
             {
                 task.out_vcname = profile.VideoCodec;
@@ -283,11 +287,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             bool finished = false;
             VideoProgressEventHandler handler = (data, e) =>
             {
-                if (data.taskstate == Taskstate.TASK_FINISH)
+                if (data.taskstate == Taskstate.Done)
                 {
                     finished = true;
                 }
-                else if (data.taskstate == Taskstate.TASK_PROCESSING && data.duration > 0)
+                else if (data.taskstate == Taskstate.Processing && data.duration > 0)
                 {
                     int percent = (int)(data.currentTime / data.duration * 100);
                     this.SafeBeginInvokeCallback(() =>
