@@ -393,7 +393,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             foreach (DataGridViewRow row in dgvFiles.Rows)
             {
                 var item = (ConvertItem)row.Tag;
-                if (item.Status != DataGridViewProcessCell.CellStatus.Processing)
+                if (item.Status == DataGridViewProcessCell.CellStatus.Waiting || item.Status == DataGridViewProcessCell.CellStatus.Error)
                 {
                     item.Profile = profile;
                     item.Status = DataGridViewProcessCell.CellStatus.Waiting;
