@@ -141,7 +141,7 @@ namespace Zenvitor.AudioEditor
 				short[] data = this.Decode(path);
 				if (data == null)
 				{
-					this.RaiseState(enumEditorState.Error, "Loading canceled");
+					this.End(enumEditorState.Error, "Loading canceled");
 					return;
 				}
 
@@ -153,8 +153,7 @@ namespace Zenvitor.AudioEditor
 				}
 				this.RaiseProcess(100);
 				this.Redraw();
-				this.RaiseState(enumEditorState.AnalyzeEnded);
-				this.RaiseAll();
+				this.End(enumEditorState.AnalyzeEnded);
 			});
 		}
 
@@ -175,7 +174,7 @@ namespace Zenvitor.AudioEditor
 				outputFile = Path.GetFullPath(outputFile);
 				if (string.Equals(outputFile, this.sourceFile, StringComparison.OrdinalIgnoreCase))
 				{
-					this.RaiseState(enumEditorState.Error, "The source file can't be overwritten");
+					this.End(enumEditorState.Error, "The source file can't be overwritten");
 					return;
 				}
 
@@ -189,13 +188,12 @@ namespace Zenvitor.AudioEditor
 
 				if (this.Encode(this.samples, from, count, format, q, outputFile))
 				{
-					this.RaiseState(enumEditorState.Exported, null, outputFile);
+					this.End(enumEditorState.Exported, null, outputFile);
 				}
 				else
 				{
-					this.RaiseState(enumEditorState.Error, this.canceled ? "Export canceled" : "Export failed");
+					this.End(enumEditorState.Error, this.canceled ? "Export canceled" : "Export failed");
 				}
-				this.RaiseAll();
 			});
 		}
 
@@ -417,8 +415,7 @@ namespace Zenvitor.AudioEditor
 				}
 				this.RaiseProcess(100);
 				this.Redraw();
-				this.RaiseState(enumEditorState.EditEnded);
-				this.RaiseAll();
+				this.End(enumEditorState.EditEnded);
 			});
 		}
 
@@ -430,7 +427,7 @@ namespace Zenvitor.AudioEditor
 				short[] file = this.Decode(path);
 				if (file == null)
 				{
-					this.RaiseState(enumEditorState.Error, "Canceled");
+					this.End(enumEditorState.Error, "Canceled");
 					return;
 				}
 				lock (this.sync)
@@ -439,8 +436,7 @@ namespace Zenvitor.AudioEditor
 				}
 				this.RaiseProcess(100);
 				this.Redraw();
-				this.RaiseState(enumEditorState.EditEnded);
-				this.RaiseAll();
+				this.End(enumEditorState.EditEnded);
 			});
 		}
 
@@ -595,9 +591,7 @@ namespace Zenvitor.AudioEditor
 				catch (Exception ex)
 				{
 					log.ErrorFormat("Editor action failed: {0}.", ex);
-					this.busy = false;
-					this.RaiseState(enumEditorState.Error, ex.Message);
-					this.RaiseAll();
+					this.End(enumEditorState.Error, ex.Message);
 				}
 				finally
 				{
@@ -665,12 +659,18 @@ namespace Zenvitor.AudioEditor
 			};
 		}
 
+		/// <summary>
+		/// Ends a long action: the durations, ranges and operations first, then its end state.
+		/// </summary>
+		private void End(enumEditorState state, string error = null, string exported = null)
+		{
+			this.busy = false;
+			this.RaiseAll();
+			this.RaiseState(state, error, exported);
+		}
+
 		private void RaiseState(enumEditorState state, string error = null, string exported = null)
 		{
-			if (state == enumEditorState.Exported || state == enumEditorState.Error || state == enumEditorState.AnalyzeEnded || state == enumEditorState.EditEnded)
-			{
-				this.busy = false;
-			}
 			var e = this.MakeArgs(state);
 			e.ErrorMessage = error;
 			e.ExportedFile = exported;
