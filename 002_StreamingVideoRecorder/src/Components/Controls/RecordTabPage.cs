@@ -165,7 +165,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
             if (!RecordProcessor.IsRecording && LastRecord != null)
             {
-                if (LastRecord.RecOptions.RecordType != enumRecType.RecAudio
+                if (LastRecord.RecOptions.RecordType != enumRecType.Audio
                     || RecorderConfig.RecAudioInput != enumAudioInput.None.ToString()
                     )
                 {
@@ -890,7 +890,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             if (RecordProcessor.IsRecording)
                 return;
 
-            var recorder = RecordFactory.CreateRecord(enumRecType.RecRegion);
+            var recorder = RecordFactory.CreateRecord(enumRecType.Region);
             RecordProcessor.PreRecording(recorder);
 
             Rectangle recRegion = CaptureRegionProcessor.SelectScreenRegion(new SelectRgionSettingForm(), true);
@@ -916,7 +916,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             if (RecordProcessor.IsRecording)
                 return;
 
-            var recorder = RecordFactory.CreateRecord(enumRecType.RecFullscreen);
+            var recorder = RecordFactory.CreateRecord(enumRecType.FullScreen);
             RecordProcessor.PreRecording(recorder);
 
             recorder.FileFormat = RecorderConfig.OutputVideoFileFormat;
@@ -933,7 +933,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
             if (size.Width > 0 && size.Height > 0)
             {
-                var recorder = RecordFactory.CreateRecord(enumRecType.RecAroundMouse);
+                var recorder = RecordFactory.CreateRecord(enumRecType.AroundMouse);
                 RecordProcessor.PreRecording(recorder);
 
                 recorder.FileFormat = RecorderConfig.OutputVideoFileFormat;
@@ -960,7 +960,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return;
             }
 
-            var recorder = RecordFactory.CreateRecord(enumRecType.RecAudio);
+            var recorder = RecordFactory.CreateRecord(enumRecType.Audio);
             recorder.FileFormat = RecordEnv.UsingAudioFormat;
             recorder.RecOptions.AudioFormat = RecordEnv.UsingAudioFormat;
             recorder.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("", recorder.RecOptions.AudioFormat);
@@ -1006,18 +1006,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 //录制文件名换     
                 switch (LastRecord.RecOptions.RecordType)
                 {
-                    case enumRecType.RecWebcam:
+                    case enumRecType.Webcam:
                         LastRecord.FileFormat = RecorderConfig.OutputVideoFileFormat;
 
                         RecordWebcam();
                         break;
-                    case enumRecType.RecAudio:
+                    case enumRecType.Audio:
                         LastRecord.FileFormat = RecordEnv.UsingAudioFormat;
                         LastRecord.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("", RecordEnv.UsingAudioFormat);
 
                         DoRecord(LastRecord);
                         break;
-                    case enumRecType.RecRegion:
+                    case enumRecType.Region:
                         LastRecord.FileFormat = RecorderConfig.OutputVideoFileFormat;
                         LastRecord.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
 
@@ -1032,13 +1032,13 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                             RecordRegion();
                         }
                         break;
-                    case enumRecType.RecAroundMouse:
+                    case enumRecType.AroundMouse:
                         LastRecord.FileFormat = RecorderConfig.OutputVideoFileFormat;
                         LastRecord.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
                         RecordProcessor.PreRecording(LastRecord);
                         DoRecord(LastRecord);
                         break;
-                    case enumRecType.RecFullscreen:
+                    case enumRecType.FullScreen:
                         LastRecord.FileFormat = RecorderConfig.OutputVideoFileFormat;
                         LastRecord.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
                         RecordProcessor.PreRecording(LastRecord);
@@ -1073,24 +1073,24 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                     SetStartButtonStyle(StartButtonStyle.Start);
 
                 enumRecType type = LastRecord.RecOptions.RecordType;
-                tsmiRecRegion.Checked = type == enumRecType.RecRegion;
-                tsmiRecFullscreen.Checked = type == enumRecType.RecFullscreen;
-                tsmiRecAroundMouse.Checked = type == enumRecType.RecAroundMouse;
-                tsmiRecWebcam.Checked = type == enumRecType.RecWebcam;
-                tsmiRecAudio.Checked = type == enumRecType.RecAudio;
+                tsmiRecRegion.Checked = type == enumRecType.Region;
+                tsmiRecFullscreen.Checked = type == enumRecType.FullScreen;
+                tsmiRecAroundMouse.Checked = type == enumRecType.AroundMouse;
+                tsmiRecWebcam.Checked = type == enumRecType.Webcam;
+                tsmiRecAudio.Checked = type == enumRecType.Audio;
 
                 if (LastRecord != null)
                 {
                     RecorderConfig.RecLastRecordType = (int)type;
                     switch (type)
                     {
-                        case enumRecType.RecRegion:
-                        case enumRecType.RecAroundMouse:
-                        case enumRecType.RecFullscreen:
+                        case enumRecType.Region:
+                        case enumRecType.AroundMouse:
+                        case enumRecType.FullScreen:
                             Rectangle recRegion = LastRecord.RecOptions.RecordRect;
                             RecorderConfig.RecLastRecordRegion = string.Format("{0},{1},{2},{3}", recRegion.Left, recRegion.Top, recRegion.Width, recRegion.Height);
                             break;
-                        case enumRecType.RecAudio:
+                        case enumRecType.Audio:
                             RecorderConfig.RecLastRecordRegion = "";
                             RecorderConfig.RecLastRecordAudioFormat = LastRecord.RecOptions.AudioFormat;
                             break;

@@ -18,7 +18,7 @@ namespace Zenvitor.VideoDownloadCapture
     /// <summary>
     /// 录摄像机（Web类）窗口
     /// </summary>
-    public class WebcamRecordForm : RecControlBaseForm
+    public partial class WebcamRecordForm : RecControlBaseForm
     {
         private bool recording;
 
@@ -548,7 +548,7 @@ namespace Zenvitor.VideoDownloadCapture
             cboCameras.Enabled = false;
             cboOutputReso.Enabled = false; // 不能修改窗口大小
 
-            startedRecord = RecordFactory.CreateRecord(enumRecType.WebcamOnly);
+            startedRecord = RecordFactory.CreateRecord(enumRecType.Webcam);
             startedRecord.FileFormat = RecorderConfig.OutputVideoFileFormat;
             startedRecord.RecOptions.WebcamDevice = webcamDevice;
             startedRecord.RecOptions.AudioInput = RecordEnv.UsingAudioInput;
@@ -561,7 +561,7 @@ namespace Zenvitor.VideoDownloadCapture
             else
             {
                 startedRecord.RecOptions.AudioFeedbackDisplayBox = null;
-                startedRecord.RecOptions.AudioFeedbackType = enumAudioFeedback.None;
+                startedRecord.RecOptions.AudioFeedbackType = enumAudioFeedback.Disabled;
             }
 
             if (string.IsNullOrEmpty(AutoRecTag))

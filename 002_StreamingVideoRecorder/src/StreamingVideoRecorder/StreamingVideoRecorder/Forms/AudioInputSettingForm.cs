@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Zenvitor.CommUtilities;
 using Zenvitor.Utils.Record;
-using Zenvitor.Utils.Record.RecAudio;
 using Zenvitor.Utils.ScreenRecorder;
 using Zenvitor.VideoDownloadCapture.Controls;
 
@@ -34,7 +33,8 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void lnkOpenSoundDlg_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll,Control_RunDLL mmsys.cpl @1");
+            try { System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll,Control_RunDLL mmsys.cpl @1"); }
+            catch (System.ComponentModel.Win32Exception) { }
         }
 
         private void LoadConfigs()
@@ -70,7 +70,7 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     continue;
                 }
-                if (device.Type == enumAudioDeviceType.Speaker)
+                if (device.Type == enumAudioDeviceType.SystemSound)
                 {
                     var index = cboSysSound.ComboBox.Items.Add(device);
                     if (RecordEnv.IsUsingCustomSystemSoundDevice && RecordEnv.UsingSystemSoundDevice == device)

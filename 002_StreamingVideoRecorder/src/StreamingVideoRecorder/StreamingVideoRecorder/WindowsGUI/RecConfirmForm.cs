@@ -109,7 +109,7 @@ namespace Zenvitor.VideoDownloadCapture
             lblReady.Text = Lang.Get("are_you_ready", false, false);
             lblMicrophoneTitle.Text = Lang.Get("rec_record_Microphone", false, false) + " :";
             lblMicrophoneDetail.Text = RecordEnv.UsingAudioInput == enumAudioInput.Microphone ||
-                RecordEnv.UsingAudioInput == enumAudioInput.Both ? Lang.Get("on", false, false) : Lang.Get("off", false, false);
+                RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone ? Lang.Get("on", false, false) : Lang.Get("off", false, false);
             lblHotkeyTitle.Text = Lang.Get("hotkey", false, false) + " :";
             lblHotkeyDetail.Text = GetHotkeyDetailText();
 

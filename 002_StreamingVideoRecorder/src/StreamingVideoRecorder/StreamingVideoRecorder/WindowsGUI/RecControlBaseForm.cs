@@ -117,7 +117,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         protected int GetAudioVolume(bool getMicrophone)
         {
-            if (RecordEnv.UsingAudioInput == enumAudioInput.DoNotRcordAudio ||
+            if (RecordEnv.UsingAudioInput == enumAudioInput.None ||
                 getMicrophone && RecordEnv.UsingAudioInput == enumAudioInput.SystemSound ||
                 !getMicrophone && RecordEnv.UsingAudioInput == enumAudioInput.Microphone)
             {
@@ -138,7 +138,7 @@ namespace Zenvitor.VideoDownloadCapture
             if (volume < 0 || volume > 100)
                 return;
 
-            if (RecordEnv.UsingAudioInput == enumAudioInput.DoNotRcordAudio ||
+            if (RecordEnv.UsingAudioInput == enumAudioInput.None ||
                 setMicrophone && RecordEnv.UsingAudioInput == enumAudioInput.SystemSound ||
                 !setMicrophone && RecordEnv.UsingAudioInput == enumAudioInput.Microphone)
             {

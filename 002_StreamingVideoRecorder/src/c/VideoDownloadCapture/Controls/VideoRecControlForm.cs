@@ -9,6 +9,7 @@ using Zenvitor.Utils.ScreenRecorder.Recording.Edit;
 using Zenvitor.VideoDownloadCapture.Properties;
 using Zenvitor.VideoDownloadCapture.Controls;
 using Zenvitor.Utils.ScreenRecorder.Controls;
+using Zenvitor.CommUtilities;
 
 namespace Zenvitor.VideoDownloadCapture
 {
@@ -128,7 +129,7 @@ namespace Zenvitor.VideoDownloadCapture
         public PictureBox AudioVuMeter
         {
             get { 
-                if (RecordEnv.UsingAudioInput == enumAudioInput.NONE)
+                if (RecordEnv.UsingAudioInput == enumAudioInput.None)
                     return null;
                 else
                     return this.picVuMeter; 
@@ -215,8 +216,8 @@ namespace Zenvitor.VideoDownloadCapture
                 tsbtnPause.Text = Lang.Get("rec_record_Pause");
                 tsbtnPause.SetImages(ResMgr.Table.RecPause18Normal, ResMgr.Table.RecPause18Hover, ResMgr.Table.RecPause18Down);
                 Paused = false;
-                tkbSystemSound.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.SpeakerOnly || RecordEnv.UsingAudioInput == enumAudioInput.MixerDevice;
-                tkbMicrophone.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.MicroPhoneOnly || RecordEnv.UsingAudioInput == enumAudioInput.MixerDevice;
+                tkbSystemSound.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.SystemSound || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone;
+                tkbMicrophone.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.Microphone || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone;
                 UpdateLayout();
             });
         }
@@ -588,8 +589,8 @@ namespace Zenvitor.VideoDownloadCapture
 
         void InitVolume()
         {
-            tkbSystemSound.Visible = tkbSystemSound.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.SpeakerOnly || RecordEnv.UsingAudioInput == enumAudioInput.MixerDevice;
-            tkbMicrophone.Visible = tkbMicrophone.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.MicroPhoneOnly || RecordEnv.UsingAudioInput == enumAudioInput.MixerDevice;
+            tkbSystemSound.Visible = tkbSystemSound.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.SystemSound || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone;
+            tkbMicrophone.Visible = tkbMicrophone.Enabled = RecordEnv.UsingAudioInput == enumAudioInput.Microphone || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone;
             if (tkbSystemSound.Visible)
                 SetVolueTrackbarValue(tkbSystemSound, GetAudioVolume(false));
             else
@@ -600,7 +601,7 @@ namespace Zenvitor.VideoDownloadCapture
             else
                 pnlVolume.Width -= tkbMicrophone.Width;
 
-            if (RecordEnv.UsingAudioInput == enumAudioInput.NONE)
+            if (RecordEnv.UsingAudioInput == enumAudioInput.None)
             {
                 //failure or NONE,set UI
                 picVuMeter.Image = ResMgr.Table.RecSoundNone;

@@ -187,11 +187,11 @@ namespace Zenvitor.VideoDownloadCapture
         void InitVolumeTrackbars()
         {
             tkbSystemSound.Visible = tkbSystemSound.Enabled
-                = (RecordEnv.UsingAudioInput == enumAudioInput.Speaker
-                || RecordEnv.UsingAudioInput == enumAudioInput.Speaker_Microphone);
+                = (RecordEnv.UsingAudioInput == enumAudioInput.SystemSound
+                || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone);
             tkbMicrophone.Visible = tkbMicrophone.Enabled
                 = (RecordEnv.UsingAudioInput == enumAudioInput.Microphone
-                || RecordEnv.UsingAudioInput == enumAudioInput.Speaker_Microphone);
+                || RecordEnv.UsingAudioInput == enumAudioInput.SystemSoundAndMicrophone);
 
             if (tkbSystemSound.Visible)
             {
