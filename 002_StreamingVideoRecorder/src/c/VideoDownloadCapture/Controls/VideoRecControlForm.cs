@@ -10,7 +10,6 @@ using Zenvitor.Utils.ScreenRecorder.Recording.Edit;
 using Zenvitor.VideoDownloadCapture.Properties;
 using Zenvitor.VideoDownloadCapture.Controls;
 using Zenvitor.Utils.ScreenRecorder.Controls;
-using Zenvitor.CommUtilities;
 
 namespace Zenvitor.VideoDownloadCapture
 {

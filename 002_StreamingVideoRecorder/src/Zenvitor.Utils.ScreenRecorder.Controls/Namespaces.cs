@@ -1,0 +1,3 @@
+// Namespaces the recording windows import without using anything from them.
+namespace Zenvitor.Common.Utility { }
+namespace Zenvitor.CommUtilities.Extend { }
