@@ -260,7 +260,7 @@ namespace Zenvitor.Utils.Record
 							s.Elapsed.Stop();
 							Status = enumRecStatus.RecClosed;
 						}
-						else if (s.MovedAt.AddMilliseconds(300) < DateTime.Now)
+						else if ((DateTime.Now - s.MovedAt).TotalMilliseconds > 300)
 						{
 							s.MovedAt = DateTime.MaxValue;
 							EndSegment(s);
@@ -334,14 +334,6 @@ namespace Zenvitor.Utils.Record
 				}
 				inputs++;
 
-				string video = "[0:v]null";
-				if (!string.IsNullOrEmpty(o.WatermarkText))
-				{
-					string textFile = Path.Combine(s.TempDir, s.Id + "_watermark.txt");
-					File.WriteAllText(textFile, o.WatermarkText);
-					video += string.Format(",drawtext=textfile='{0}':expansion=none:fontcolor=white@0.85:fontsize=h/18:box=1:boxcolor=black@0.45:boxborderw=6:x=(w-tw)/2:y=h-th-12", textFile);
-				}
-				filters.Add(video + "[v]");
 			}
 
 			var audios = new List<string>();
@@ -357,9 +349,19 @@ namespace Zenvitor.Utils.Record
 					feedback ? ",asplit=2[a][vu]" : "[a]"));
 			}
 
-			args.AppendFormat(" -filter_complex \"{0}\"", string.Join(";", filters));
+			// 视频不经过 filter_complex：与音频同在其中时 ffmpeg 会丢掉分段开头的画面
+			if (filters.Count > 0)
+				args.AppendFormat(" -filter_complex \"{0}\"", string.Join(";", filters));
 			if (!s.AudioOnly)
-				args.Append(" -map [v] " + GetVideoCodecArgs(s));
+			{
+				args.Append(" -map 0:v " + GetVideoCodecArgs(s));
+				if (!string.IsNullOrEmpty(o.WatermarkText))
+				{
+					string textFile = Path.Combine(s.TempDir, s.Id + "_watermark.txt");
+					File.WriteAllText(textFile, o.WatermarkText);
+					args.AppendFormat(" -vf \"drawtext=textfile='{0}':expansion=none:fontcolor=white@0.85:fontsize=h/18:box=1:boxcolor=black@0.45:boxborderw=6:x=(w-tw)/2:y=h-th-12\"", textFile);
+				}
+			}
 			if (audios.Count > 0)
 				args.Append(" -map [a] " + GetAudioCodecArgs(s));
 			args.AppendFormat(" \"{0}\"", segment);
@@ -436,7 +438,8 @@ namespace Zenvitor.Utils.Record
 			try
 			{
 				File.WriteAllLines(list, s.Segments.Where(File.Exists).Select(f => "file '" + f.Replace("'", "'\\''") + "'"));
-				string codec = s.Format == "gif" ? "-filter_complex \"[0:v]split[a][b];[a]palettegen[p];[b][p]paletteuse\"" : "-c copy";
+				// GIF 需要重新编码；FLAC 直接复制时只保留第一个分段
+				string codec = s.Format == "gif" ? "-filter_complex \"[0:v]split[a][b];[a]palettegen[p];[b][p]paletteuse\"" : s.Format == "flac" ? "-c flac" : "-c copy";
 				Process join = FFmpegRunner.Start(string.Format("-f concat -safe 0 -i \"{0}\" {1} -progress pipe:1 \"{2}\"", list, codec, o.OutputFile), true);
 
 				long total = Math.Max(1, s.Elapsed.ElapsedMilliseconds) * 1000;
