@@ -61,7 +61,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
 		void OnAnimationTick(object sender, EventArgs e)
 		{
-			if (DataGridView == null || RowIndex < 0)
+			if (DataGridView == null || RowIndex < 0 || RowIndex >= DataGridView.RowCount)
 				return;
 			var s = Status;
 			if (s == DownloadStatus.Downloading || s == DownloadStatus.Initializing || s == DownloadStatus.Merging || s == DownloadStatus.Converting)

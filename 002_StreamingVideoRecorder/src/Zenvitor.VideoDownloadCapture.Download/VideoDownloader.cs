@@ -60,6 +60,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
 		{
 			specifiedFileTitle = dpParams?.PreferedFileTitle;
 			subDir = dpParams?.SubDir;
+			fileName = GetFileNameFromSuggested(specifiedFileTitle, "mp4");
 			CreateTime = DateTime.Now;
 			_timerSpeed.Elapsed += (s, e) => OnTimerSpeedElapsed(s, e);
 		}
@@ -508,8 +509,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
 		{
 			var dir = string.IsNullOrEmpty(subDir) ? AppSettings.DownloadOutputDir : Path.Combine(AppSettings.DownloadOutputDir, FileNameHelper.RemoveErrorChars(subDir));
 			Directory.CreateDirectory(dir);
-			var name = string.IsNullOrEmpty(FileName) ? GetFileNameFromSuggested(SuggestFileName, "mp4") : FileName;
-			return dir.GetValidPath(name, ExistPaths.Keys.ToArray());
+			return dir.GetValidPath(FileName, ExistPaths.Keys.ToArray());
 		}
 
 		protected string GetFileNameFromSuggested(string suggested, string ext)
@@ -520,7 +520,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
 			if (title.Length > 120)
 				title = title.Substring(0, 120);
 			ext = (ext ?? string.Empty).Trim().TrimStart('.');
-			return string.IsNullOrEmpty(ext) ? title + ".mp4" : title + "." + ext;
+			if (string.IsNullOrEmpty(ext))
+				ext = "mp4";
+			return title.EndsWith("." + ext, StringComparison.OrdinalIgnoreCase) ? title : title + "." + ext;
 		}
 
 		/// <summary>

@@ -314,14 +314,17 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (downloader != null && list != null)
             {
-                if (invertAddToList)
+                this.SafeInvokeCallback(() =>
                 {
-                    list.Insert(0, downloader);
-                }
-                else
-                {
-                    list.Add(downloader);
-                }
+                    if (invertAddToList)
+                    {
+                        list.Insert(0, downloader);
+                    }
+                    else
+                    {
+                        list.Add(downloader);
+                    }
+                });
             }
         }
 

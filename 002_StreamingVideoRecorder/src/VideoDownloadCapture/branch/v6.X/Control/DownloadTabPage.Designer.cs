@@ -242,6 +242,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			this.colDownloadSize,
 			this.colDownloadSource});
 			this.dgvDownloading.ContextMenuStrip = this.downloadingListMenu;
+			this.dgvDownloading.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgvDownloading.Location = new System.Drawing.Point(0, 0);
 			this.dgvDownloading.Name = "dgvDownloading";
 			this.dgvDownloading.RowHeadersVisible = false;
@@ -321,6 +322,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			this.colCompletedDuration,
 			this.colCompletedSource});
 			this.dgvCompleted.ContextMenuStrip = this.completedListMenu;
+			this.dgvCompleted.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgvCompleted.Location = new System.Drawing.Point(0, 0);
 			this.dgvCompleted.Name = "dgvCompleted";
 			this.dgvCompleted.RowHeadersVisible = false;
@@ -394,6 +396,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			this.colTrashDate,
 			this.colTrashSource});
 			this.dgvTrash.ContextMenuStrip = this.trashListMenu;
+			this.dgvTrash.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgvTrash.Location = new System.Drawing.Point(0, 0);
 			this.dgvTrash.Name = "dgvTrash";
 			this.dgvTrash.RowHeadersVisible = false;
