@@ -2,11 +2,12 @@
 # Builds every project (and the native stand-ins); "./build.sh test" also runs all tests under Mono on Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build Program.sln -c Debug -nologo -v q
+mkdir -p bin
 for c in stubs/native/*.c; do
   [ -e "$c" ] || continue
   gcc -shared -fPIC -O2 -o "bin/lib$(basename "${c%.c}").so" "$c"
 done
+dotnet build Program.sln -c Debug -nologo -v q
 if [ "${1:-}" = test ]; then
   runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472)
   cd bin

@@ -398,6 +398,7 @@ namespace Zenvitor.Net.Video
                 }
                 else
                 {
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("chmod", "+x \"" + e.FileName + "\"").WaitForExit();
                     uint version = VideoHelper.GetVersion(e.FileName);
                     if (version <= Conversions.ToDouble(VideoHelper.Version))
                     {

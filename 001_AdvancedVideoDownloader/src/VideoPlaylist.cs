@@ -41,7 +41,7 @@ using Microsoft.VisualBasic;
                 {
                     return enumVideoPlaylistWebsite.LeTv;
                 }
-                if ((host.Contains("nhk.or.jp") && new PlaylistParser.LeTV().IsPlaylist(u)))
+                if ((host.Contains("nhk.or.jp") && new PlaylistParser.NHKOrJP().IsPlaylist(u)))
                 {
                     return enumVideoPlaylistWebsite.NHK;
                 }

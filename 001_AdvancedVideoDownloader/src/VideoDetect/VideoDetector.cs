@@ -19,8 +19,8 @@ namespace Zenvitor.Net.Video
             ["x-shockwave-flash"] = "swf",
             ["f4m"] = "f4m",
             ["mp4"] = "mp4",
-            ["3gp"] = "3gp",
             ["3gpp2"] = "3g2",
+            ["3gp"] = "3gp",
             ["h261"] = "mp4",
             ["h263"] = "mp4",
             ["mpeg"] = "mpeg",
@@ -49,7 +49,7 @@ namespace Zenvitor.Net.Video
             ["wav"] = "wav",
             ["mp3"] = "mp3",
             ["mp2"] = "mp2",
-            ["mpeg"] = "mpeg",
+            ["mpeg"] = "mp3",
             ["mp4"] = "mp4",
             ["m4a"] = "m4a",
             ["flac"] = "flac",
@@ -220,7 +220,7 @@ namespace Zenvitor.Net.Video
                 else if (uri.AbsolutePath.Contains("videoplayback"))
                 {
                     string range = Utils.RegexGet(uri.PathAndQuery, "&range=[\\d-]+", true);
-                    requestUrl = requestUrl.Replace(range, "");
+                    requestUrl = range == "" ? requestUrl : requestUrl.Replace(range, "");
                     return true;
                 }
                 else if (Utils.RegexGet(requestUrl, @"v.youku.com/v_show/id_", true) != "")

@@ -129,6 +129,10 @@ namespace Zenvitor.Net.Video.PlaylistParser
                             playlistVideoInfo.ErrorMessage = "Invalid Playlist URL";
                         }
                     }
+                    else
+                    {
+                        playlistVideoInfo.ErrorMessage = "Invalid Playlist URL";
+                    }
                 }
                 else
                 {
