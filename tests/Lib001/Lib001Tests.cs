@@ -26,7 +26,7 @@ namespace Tests.Lib001
 			string[] sites = VideoSpider.SupportedSites;
 			Assert.Contains("youtube.com", sites);
 			Assert.Contains("nhk.or.jp", sites);
-			Assert.Equal(sites.OrderBy(s => s, StringComparer.Ordinal), sites);
+			Assert.Equal(sites.OrderBy(s => s, StringComparer.CurrentCulture), sites);
 			Assert.Contains("lynda.com", VideoSpider.SupportedAccountSites);
 			Assert.Equal(Array.IndexOf(sites, "youtube.com"), VideoSpider.GetSiteIndex("https://www.youtube.com/watch?v=x"));
 			Assert.Equal(-1, VideoSpider.GetSiteIndex("http://unknown.example/"));
@@ -119,6 +119,7 @@ namespace Tests.Lib001
 				string f43 = "itag=43&url=" + Enc("http://127.0.0.1/videoplayback?itag=43&mime=video%2Fwebm&signature=S43") + "&quality=medium";
 				return "status=ok&title=" + Enc("Local Tube") + "&url_encoded_fmt_stream_map=" + Enc(f43 + "," + f22);
 			}))
+			using (server.AsProxy())
 			{
 				Config.YouTubeHost = server.Url;
 				try

@@ -83,24 +83,31 @@ namespace Tests.Lib001
 					{
 						read += stream.Read(body, read, length - read);
 					}
-					Uri uri = request[1].StartsWith("/") ? new Uri(Url + request[1]) : new Uri(request[1]);
-					Reply reply = handler(request[0], uri, Encoding.UTF8.GetString(body)) ?? new Reply { Status = 404 };
+					Reply reply = request[0] == "CONNECT" ? new Reply { Status = 403 } : handler(request[0], request[1].StartsWith("/") ? new Uri(Url + request[1]) : new Uri(request[1]), Encoding.UTF8.GetString(body)) ?? new Reply { Status = 404 };
 					byte[] header = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0} X\r\nContent-Type: {1}\r\nContent-Length: {2}\r\nConnection: close\r\n\r\n", reply.Status, reply.Type, reply.Body.Length));
 					stream.Write(header, 0, header.Length);
 					stream.Write(reply.Body, 0, reply.Body.Length);
 				}
-				catch (IOException)
+				catch (Exception)
 				{
 				}
 			}
 		}
 
-		// Sends this process's web requests through the server for as long as the result is not disposed.
+		// Sends the web requests of this process and of the programs it starts (the helper) through the server
+		// (which refuses tunnels) for as long as the result is not disposed.
 		public IDisposable AsProxy()
 		{
 			IWebProxy old = WebRequest.DefaultWebProxy;
 			WebRequest.DefaultWebProxy = new WebProxy(Url);
-			return new Restore(() => WebRequest.DefaultWebProxy = old);
+			Environment.SetEnvironmentVariable("http_proxy", Url);
+			Environment.SetEnvironmentVariable("https_proxy", Url);
+			return new Restore(() =>
+			{
+				WebRequest.DefaultWebProxy = old;
+				Environment.SetEnvironmentVariable("http_proxy", null);
+				Environment.SetEnvironmentVariable("https_proxy", null);
+			});
 		}
 
 		sealed class Restore : IDisposable

@@ -42,7 +42,7 @@ namespace Zenvitor.CommUtilities
 		}
 
 		// The address to fetch instead of url: its site replaced by the setting for that site.
-		public static Uri MapHost(Uri url)
+		internal static Uri MapHost(Uri url)
 		{
 			foreach (string[] site in new[] { new[] { "https://www.youtube.com", YouTubeHost }, new[] { "https://www.googleapis.com", GoogleApiHost }, new[] { "https://support.vendor.example", SupportHost }, new[] { "https://support.vendor-service.example", SupportServiceHost } })
 			{
