@@ -22,11 +22,11 @@ namespace Microsoft.VisualBasic.CompilerServices
 			if (Value is DateTime)
 			{
 				DateTime d = (DateTime)Value;
-				if (d.TimeOfDay.Ticks == 0)
+				if (d.TimeOfDay.Ticks == d.Ticks || d.Date == new DateTime(1899, 12, 30))
 				{
-					return d.ToString("d");
+					return d.ToString("T");
 				}
-				return d.Date == DateTime.MinValue.Date ? d.ToString("T") : d.ToString("G");
+				return d.TimeOfDay.Ticks == 0 ? d.ToString("d") : d.ToString("G");
 			}
 			if (Value is double || Value is float)
 			{
@@ -263,7 +263,7 @@ namespace Microsoft.VisualBasic.CompilerServices
 
 		private static bool IsIntegral(object o)
 		{
-			return o == null || o is bool || o is byte || o is sbyte || o is short || o is ushort || o is int || o is uint || o is long || o is ulong || o is decimal;
+			return o == null || o is byte || o is sbyte || o is short || o is ushort || o is int || o is uint || o is long || o is ulong || o is decimal;
 		}
 	}
 
