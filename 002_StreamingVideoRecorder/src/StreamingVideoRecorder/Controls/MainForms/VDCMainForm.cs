@@ -6,7 +6,7 @@ using Zenvitor.Utils.Record;
 using Zenvitor.VideoDownloadCapture.Common;
 using Zenvitor.VideoDownloadCapture.Controls;
 using Zenvitor.VideoDownloadCapture.Download;
-using Zenvitor.VideoDownloadCapture.Download.LibDownload;
+using static Zenvitor.VideoDownloadCapture.Download.LibDownload;
 using Zenvitor.VideoDownloadCapture.Recording;
 using ZenvitorWinApi;
 using log4net;
