@@ -210,9 +210,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             bool isFunctionKey = key >= Keys.F1 && key <= Keys.F24;
             if (e.Modifiers == Keys.None && !isFunctionKey)
                 return;
-            string text = (e.Control ? "Ctrl+" : "") + (e.Alt ? "Alt+" : "") + (e.Shift ? "Shift+" : "");
-            text += key >= Keys.D0 && key <= Keys.D9 ? ((int)(key - Keys.D0)).ToString() : key.ToString();
-            txt.Text = text;
+            txt.Text = (e.Control ? "Ctrl+" : "") + (e.Alt ? "Alt+" : "") + (e.Shift ? "Shift+" : "") + key.ToString();
         }
 
         private CustomCheckBox AddCheckBox(int top)

@@ -140,6 +140,8 @@ namespace Zenvitor.VideoDownloadCapture
         Color.LimeGreen.B - 1);
             this.TransparencyKey = this.BackColor;
             this.cameraShowBox.VisibleChanged += this.OnCameraShowBoxChanged;
+            this.cameraShowBox.LocationChanged += (sender, args) => this.UpdateShape();
+            this.UpdateShape();
         }
 
         protected override void OnShown(EventArgs e)
@@ -261,6 +263,21 @@ namespace Zenvitor.VideoDownloadCapture
             if (this.movingGripper != null)
                 this.ReLocateGrippoer(this.movingGripper.Visible);
             this.cameraShowBox.ParentBounds = this.RecRegion;
+            this.UpdateShape();
+        }
+
+        // Mono ignores TransparencyKey: only the border around the region and the camera box belong to the window
+        private void UpdateShape()
+        {
+            Region shape = new Region(Rectangle.Empty);
+            if (this.ShowAnimatingBorder && !this.RecRegion.IsEmpty)
+            {
+                shape.Union(Rectangle.Inflate(this.RecRegion, AnimateRectangle.BorderWidth, AnimateRectangle.BorderWidth));
+                shape.Exclude(this.RecRegion);
+            }
+            if (this.cameraShowBox.Visible)
+                shape.Union(this.cameraShowBox.Bounds);
+            this.Region = shape;
         }
 
         private void CreateToolbar()
@@ -310,6 +327,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnCameraShowBoxChanged(object sender, EventArgs e)
         {
+            this.UpdateShape();
             if (this.cameraShowBox.Visible)
                 this.log.InfoFormat("Camera box shown at {0}, {1}; {2}, {3}.", new object[4]{ (object) this.cameraShowBox.Left, (object) this.cameraShowBox.Top, (object) this.cameraShowBox.Width, (object) this.cameraShowBox.Height});
             else
