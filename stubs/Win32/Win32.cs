@@ -1,12 +1,7 @@
 // Stands in for the user32/gdi32 calls the base forms make (Windows only). On Mono there are no device contexts:
 // the DC functions hand out and accept empty handles, ShowWindow and UpdateLayeredWindow act on the WinForms
-// control behind the handle. A layered window is drawn by shaping the window to the pixels of the selected bitmap
-// that are not fully transparent (a Region) and showing the bitmap as its background.
+// control behind the handle; DeleteObject frees the bitmap Mono hands out as HBITMAP.
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -70,14 +65,9 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
 			return true;
 		}
 
-		// the bitmap last selected into a (memory) DC: the source of UpdateLayeredWindow
-		static IntPtr selectedBitmap;
-
 		public static IntPtr SelectObject(IntPtr hDC, IntPtr hObject)
 		{
-			IntPtr old = selectedBitmap;
-			selectedBitmap = hObject;
-			return old;
+			return IntPtr.Zero;
 		}
 
 		// On Mono an HBITMAP (Bitmap.GetHbitmap) is a libgdiplus image
@@ -90,8 +80,7 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
 		}
 
 		/// <summary>
-		/// Places the window at pptDst with the size psize and shows the selected bitmap in it: the window keeps only
-		/// the pixels that are not fully transparent.
+		/// Places the window at pptDst with the size psize (the bitmap itself can't be handed over here).
 		/// </summary>
 		public static bool UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref Point pptDst, ref Size psize, IntPtr hdcSrc,
 			ref Point pptSrc, int crKey, ref BLENDFUNCTION pblend, int dwFlags)
@@ -99,58 +88,8 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
 			var ctrl = Control.FromHandle(hwnd);
 			if (ctrl == null)
 				return false;
-			ctrl.Bounds = new Rectangle(pptDst.x, pptDst.y, psize.cx, psize.cy);
-			if (selectedBitmap != IntPtr.Zero)
-			{
-				var bitmap = Image.FromHbitmap(selectedBitmap);
-				ctrl.Region = OpaqueRegion(bitmap);
-				var old = ctrl.BackgroundImage;
-				ctrl.BackgroundImage = bitmap;
-				if (old != null)
-					old.Dispose();
-			}
+			ctrl.Bounds = new System.Drawing.Rectangle(pptDst.x, pptDst.y, psize.cx, psize.cy);
 			return true;
-		}
-
-		// The pixels with alpha > 0, as rectangles: runs of a row, rows with the same runs joined.
-		static Region OpaqueRegion(Bitmap bitmap)
-		{
-			var region = new Region(Rectangle.Empty);
-			var data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
-			try
-			{
-				var row = new int[bitmap.Width];
-				var lastRuns = new List<int>();
-				int lastTop = 0;
-				for (int y = 0; y <= bitmap.Height; y++)
-				{
-					var runs = new List<int>();
-					if (y < bitmap.Height)
-					{
-						Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, row.Length);
-						for (int x = 0; x < row.Length; x++)
-						{
-							if ((row[x] >> 24) == 0)
-								continue;
-							runs.Add(x);
-							while (x < row.Length && (row[x] >> 24) != 0)
-								x++;
-							runs.Add(x);
-						}
-					}
-					if (runs.SequenceEqual(lastRuns))
-						continue;
-					for (int i = 0; i < lastRuns.Count; i += 2)
-						region.Union(new Rectangle(lastRuns[i], lastTop, lastRuns[i + 1] - lastRuns[i], y - lastTop));
-					lastRuns = runs;
-					lastTop = y;
-				}
-			}
-			finally
-			{
-				bitmap.UnlockBits(data);
-			}
-			return region;
 		}
 
 		public static bool ShowWindow(IntPtr hWnd, int nCmdShow)

@@ -46,24 +46,30 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return;
             }
 
-            const TextFormatFlags flags = TextFormatFlags.NoPadding | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix;
-            int x = Padding.Left;
-            int y = (Height - TextRenderer.MeasureText(e.Graphics, "A", Font, Size.Empty, flags).Height) / 2;
-            for (int i = 0; i < texts.Length || i < highlights.Length; i++)
+            using (var fmt = new StringFormat(StringFormat.GenericTypographic))
             {
-                x = DrawPart(e.Graphics, i < texts.Length ? texts[i] : null, NormalForeColor, x, y, flags);
-                x = DrawPart(e.Graphics, i < highlights.Length ? highlights[i] : null, HighlightForeColor, x, y, flags);
+                fmt.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
+                float x = Padding.Left;
+                float y = (Height - e.Graphics.MeasureString("A", Font, PointF.Empty, fmt).Height) / 2;
+                for (int i = 0; i < texts.Length || i < highlights.Length; i++)
+                {
+                    x = DrawPart(e.Graphics, i < texts.Length ? texts[i] : null, NormalForeColor, x, y, fmt);
+                    x = DrawPart(e.Graphics, i < highlights.Length ? highlights[i] : null, HighlightForeColor, x, y, fmt);
+                }
             }
         }
 
-        int DrawPart(Graphics g, string text, Color color, int x, int y, TextFormatFlags flags)
+        float DrawPart(Graphics g, string text, Color color, float x, float y, StringFormat fmt)
         {
             if (string.IsNullOrEmpty(text))
             {
                 return x;
             }
-            TextRenderer.DrawText(g, text, Font, new Point(x, y), color, flags);
-            return x + TextRenderer.MeasureText(g, text, Font, Size.Empty, flags).Width;
+            using (Brush brush = new SolidBrush(color))
+            {
+                g.DrawString(text, Font, brush, x, y, fmt);
+            }
+            return x + g.MeasureString(text, Font, PointF.Empty, fmt).Width;
         }
     }
 }

@@ -27,6 +27,12 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
             }
         }
 
+        // Mono has no layered (per-pixel alpha) windows: shown, this window would be an opaque rectangle over the form it shades
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value && Type.GetType("Mono.Runtime") == null);
+        }
+
         /// <summary>
         /// Set the bitmap for layered window.
         /// </summary>
