@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using log4net;
 using log4net.Appender;
 using log4net.Config;
 using log4net.Layout;
@@ -24,8 +23,6 @@ namespace Zenvitor.VideoDownloadCapture
 
 		public static bool Exiting;
 
-		private static readonly ILog log = LogManager.GetLogger(typeof(Program));
-
 		[STAThread]
 		static void Main(string[] args)
 		{
@@ -38,9 +35,6 @@ namespace Zenvitor.VideoDownloadCapture
 			}
 
 			Directory.CreateDirectory(Config.UserAppDataPath);
-			ConfigureLog();
-			Application.EnableVisualStyles();
-			Application.SetCompatibleTextRenderingDefault(false);
 
 			// One instance at a time: the first one holds a lock on this file.
 			using (var instanceLock = new FileStream(Path.Combine(Config.UserAppDataPath, "Instance.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
@@ -51,9 +45,12 @@ namespace Zenvitor.VideoDownloadCapture
 				}
 				catch (IOException)
 				{
-					log.Info("Another instance is running.");
 					return;
 				}
+
+				ConfigureLog();
+				Application.EnableVisualStyles();
+				Application.SetCompatibleTextRenderingDefault(false);
 
 				AppSettings.Load();
 				ResMgr.Table = DpiHelper.GetScaledValue(100, ScaleXY.X) > 100 ? (IResourceTable)new SvrLargeResourceTable() : new SvrNormalResourceTable();
