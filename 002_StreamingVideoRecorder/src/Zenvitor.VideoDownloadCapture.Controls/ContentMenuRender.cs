@@ -47,6 +47,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
         {
             Rectangle r = e.ImageRectangle;
+            r.Y = (e.Item.Height - r.Height) / 2;
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
             using (Pen pen = new Pen(ResMgr.Table.MainThemeColor, 2))
             {

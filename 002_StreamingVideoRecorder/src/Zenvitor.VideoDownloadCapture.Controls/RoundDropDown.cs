@@ -34,9 +34,8 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 dropDown.Close();
                 TextBox.Focus();
             };
-            var host = new ToolStripControlHost(listBox) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false };
             dropDown.Padding = Padding.Empty;
-            dropDown.Items.Add(host);
+            dropDown.Items.Add(new ToolStripControlHost(listBox) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
         }
 
         protected override void OnMouseClick(MouseEventArgs e)
@@ -50,9 +49,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         void ShowDropDown()
         {
+            listBox.Font = Font;
             listBox.SelectedIndex = listBox.FindStringExact(Text);
-            listBox.Size = new Size(Width, listBox.ItemHeight * Math.Min(listBox.Items.Count, 8) + 2);
-            dropDown.Items[0].Size = listBox.Size;
+            dropDown.Items[0].Size = new Size(Width, listBox.ItemHeight * Math.Min(listBox.Items.Count, 8) + 2);
             dropDown.Show(this, 0, Height);
         }
 
