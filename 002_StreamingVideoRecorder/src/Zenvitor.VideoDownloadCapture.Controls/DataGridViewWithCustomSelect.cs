@@ -10,7 +10,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
     {
         CheckState headerCheckState = CheckState.Unchecked;
 
-        int checkColumnIndex = -1;
+        int checkColumnIndex = 0;
         public int CheckColumnIndex
         {
             get { return checkColumnIndex; }
