@@ -138,14 +138,15 @@ namespace Zenvitor.AudioEditor
 			this.RunWorker(() =>
 			{
 				this.RaiseState(enumEditorState.Loading);
-				short[] data = this.Decode(path);
+				double duration = Probe(path);
+				this.RaiseState(enumEditorState.Analyzing);
+				short[] data = this.Decode(path, duration);
 				if (data == null)
 				{
 					this.End(enumEditorState.Error, "Loading canceled");
 					return;
 				}
 
-				this.RaiseState(enumEditorState.Analyzing);
 				lock (this.sync)
 				{
 					this.SetSamples(data, 0, 0);
@@ -424,7 +425,7 @@ namespace Zenvitor.AudioEditor
 			this.RunWorker(() =>
 			{
 				this.RaiseState(enumEditorState.Editing);
-				short[] file = this.Decode(path);
+				short[] file = this.Decode(path, Probe(path));
 				if (file == null)
 				{
 					this.End(enumEditorState.Error, "Canceled");
@@ -445,15 +446,23 @@ namespace Zenvitor.AudioEditor
 		#region ffmpeg
 
 		/// <summary>
-		/// The sound of the file as 16 bit stereo samples at 44100 Hz; null when canceled.
+		/// Duration of the file in seconds.
 		/// </summary>
-		private short[] Decode(string path)
+		private static double Probe(string path)
 		{
 			double duration = CommonClass.GetMediaDuration(path);
 			if (duration < 0)
 			{
 				throw new InvalidDataException("Not a media file: " + path);
 			}
+			return duration;
+		}
+
+		/// <summary>
+		/// The sound of the file as 16 bit stereo samples at 44100 Hz; null when canceled.
+		/// </summary>
+		private short[] Decode(string path, double duration)
+		{
 			double expected = duration * SampleRate * Channels * 2;
 
 			var buffer = new MemoryStream();
