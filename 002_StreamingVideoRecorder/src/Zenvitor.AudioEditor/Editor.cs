@@ -32,6 +32,7 @@ namespace Zenvitor.AudioEditor
 		private long viewBegin, viewEnd;
 		private long playPosition = -1;
 		private bool dragging;
+		private bool scrolling;
 
 		private volatile bool busy;
 		private volatile bool canceled;
@@ -848,6 +849,12 @@ namespace Zenvitor.AudioEditor
 			{
 				return;
 			}
+			if (!this.WaveRect.Contains(e.Location))
+			{
+				this.scrolling = true;
+				this.ScrollTo(e.X);
+				return;
+			}
 			this.dragging = true;
 			this.anchor = this.cursor = this.FrameAt(e.X);
 			this.SetSelection(this.anchor, this.anchor);
@@ -855,7 +862,11 @@ namespace Zenvitor.AudioEditor
 
 		private void OnWaveMouseMove(object sender, MouseEventArgs e)
 		{
-			if (this.dragging)
+			if (this.scrolling)
+			{
+				this.ScrollTo(e.X);
+			}
+			else if (this.dragging)
 			{
 				this.SetSelection(this.anchor, this.FrameAt(e.X));
 			}
@@ -863,11 +874,22 @@ namespace Zenvitor.AudioEditor
 
 		private void OnWaveMouseUp(object sender, MouseEventArgs e)
 		{
+			this.scrolling = false;
 			if (this.dragging)
 			{
 				this.dragging = false;
 				this.SetSelection(this.anchor, this.FrameAt(e.X));
 			}
+		}
+
+		/// <summary>
+		/// Centres the visible range on the point x of the scroll bars, which stand for the whole sound.
+		/// </summary>
+		private void ScrollTo(int x)
+		{
+			long length = this.viewEnd - this.viewBegin;
+			long center = this.FrameCount * Math.Max(0, Math.Min(x, this.waveBox.Width)) / Math.Max(1, this.waveBox.Width);
+			this.SetView(center - length / 2, center - length / 2 + length);
 		}
 
 		private void OnWaveResize(object sender, EventArgs e)
