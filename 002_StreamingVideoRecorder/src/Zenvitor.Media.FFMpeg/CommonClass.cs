@@ -86,7 +86,7 @@ namespace Zenvitor.Media.FFMpeg
 					files.Select(f => "file '" + Path.GetFullPath(f).Replace("'", "'\\''") + "'"), new UTF8Encoding(false));
 				double duration = files.Sum(f => Math.Max(0, GetMediaDuration(f)));
 
-				return new VideoConvert().Run(string.Format("-f concat -safe 0 -i {0} -map 0 -c copy {1}",
+				return new VideoConvert().Run(string.Format("-f concat -safe 0 -i {0} -map 0:v? -map 0:a? -c copy {1}",
 					FFMpegProcess.Quote(listFile), FFMpegProcess.Quote(outFile)), duration, outFile) ? 0 : -1;
 			}
 			finally
