@@ -32,6 +32,7 @@ namespace Zenvitor.AudioEditor
 		private long viewBegin, viewEnd;
 		private long playPosition = -1;
 		private bool dragging;
+		private bool scrolling;
 
 		private volatile bool busy;
 		private volatile bool canceled;
@@ -138,14 +139,15 @@ namespace Zenvitor.AudioEditor
 			this.RunWorker(() =>
 			{
 				this.RaiseState(enumEditorState.Loading);
-				short[] data = this.Decode(path);
+				double duration = Probe(path);
+				this.RaiseState(enumEditorState.Analyzing);
+				short[] data = this.Decode(path, duration);
 				if (data == null)
 				{
 					this.End(enumEditorState.Error, "Loading canceled");
 					return;
 				}
 
-				this.RaiseState(enumEditorState.Analyzing);
 				lock (this.sync)
 				{
 					this.SetSamples(data, 0, 0);
@@ -424,7 +426,7 @@ namespace Zenvitor.AudioEditor
 			this.RunWorker(() =>
 			{
 				this.RaiseState(enumEditorState.Editing);
-				short[] file = this.Decode(path);
+				short[] file = this.Decode(path, Probe(path));
 				if (file == null)
 				{
 					this.End(enumEditorState.Error, "Canceled");
@@ -445,15 +447,23 @@ namespace Zenvitor.AudioEditor
 		#region ffmpeg
 
 		/// <summary>
-		/// The sound of the file as 16 bit stereo samples at 44100 Hz; null when canceled.
+		/// Duration of the file in seconds.
 		/// </summary>
-		private short[] Decode(string path)
+		private static double Probe(string path)
 		{
 			double duration = CommonClass.GetMediaDuration(path);
 			if (duration < 0)
 			{
 				throw new InvalidDataException("Not a media file: " + path);
 			}
+			return duration;
+		}
+
+		/// <summary>
+		/// The sound of the file as 16 bit stereo samples at 44100 Hz; null when canceled.
+		/// </summary>
+		private short[] Decode(string path, double duration)
+		{
 			double expected = duration * SampleRate * Channels * 2;
 
 			var buffer = new MemoryStream();
@@ -839,6 +849,12 @@ namespace Zenvitor.AudioEditor
 			{
 				return;
 			}
+			if (!this.WaveRect.Contains(e.Location))
+			{
+				this.scrolling = true;
+				this.ScrollTo(e.X);
+				return;
+			}
 			this.dragging = true;
 			this.anchor = this.cursor = this.FrameAt(e.X);
 			this.SetSelection(this.anchor, this.anchor);
@@ -846,7 +862,11 @@ namespace Zenvitor.AudioEditor
 
 		private void OnWaveMouseMove(object sender, MouseEventArgs e)
 		{
-			if (this.dragging)
+			if (this.scrolling)
+			{
+				this.ScrollTo(e.X);
+			}
+			else if (this.dragging)
 			{
 				this.SetSelection(this.anchor, this.FrameAt(e.X));
 			}
@@ -854,11 +874,22 @@ namespace Zenvitor.AudioEditor
 
 		private void OnWaveMouseUp(object sender, MouseEventArgs e)
 		{
+			this.scrolling = false;
 			if (this.dragging)
 			{
 				this.dragging = false;
 				this.SetSelection(this.anchor, this.FrameAt(e.X));
 			}
+		}
+
+		/// <summary>
+		/// Centres the visible range on the point x of the scroll bars, which stand for the whole sound.
+		/// </summary>
+		private void ScrollTo(int x)
+		{
+			long length = this.viewEnd - this.viewBegin;
+			long center = this.FrameCount * Math.Max(0, Math.Min(x, this.waveBox.Width)) / Math.Max(1, this.waveBox.Width);
+			this.SetView(center - length / 2, center - length / 2 + length);
 		}
 
 		private void OnWaveResize(object sender, EventArgs e)
