@@ -55,9 +55,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             }
         }
 
-        public override Type ValueType
+        public override Type FormattedValueType
         {
-            get { return typeof(int); }
+            get { return typeof(string); }
         }
 
         public override object Clone()
