@@ -207,6 +207,7 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     this.progressBar.Value = 0;
                     UpdateProcess();
+                    this.btnCancel.Enabled = true;
                 }
                 else if (e.State == enumEditorState.Analyzing)
                 {
