@@ -126,7 +126,7 @@ namespace Zenvitor.Utils.VideoConverter.UserControlConvert.Forms
             clock.Restart();
             timerPosition.Start();
             ShowFrames(true);
-            btnPlay.Text = Lang.Get("pause");
+            btnPlay.Text = Lang.Get("rec_record_Pause");
         }
 
         private void Pause()

@@ -188,7 +188,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return;
             }
 
-            if (AppSettings.ConvertConfirmOnStop && MessageBoxForm.Show(FindForm(), Lang.Get("confirm_stop_convert"), Lang.Get("confirm"),
+            if (AppSettings.ConvertConfirmOnStop && MessageBoxForm.Show(FindForm(), Lang.Get("convert_confirm_stop"), Lang.Get("confirm"),
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -372,7 +372,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return;
             }
 
-            if (AppSettings.ConvertConfirmOnDelete && MessageBoxForm.Show(FindForm(), Lang.Get("confirm_delete_convert"), Lang.Get("confirm"),
+            if (AppSettings.ConvertConfirmOnDelete && MessageBoxForm.Show(FindForm(), Lang.Get("download_confirm_delete"), Lang.Get("confirm"),
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -479,7 +479,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             colProfile.HeaderText = Lang.Get("format");
             colProcess.HeaderText = Lang.Get("download_listheader_progress");
             colStatus.HeaderText = Lang.Get("download_listheader_status");
-            lblOutput.Text = Lang.Get("output_folder") + ":";
+            lblOutput.Text = Lang.Get("output_folder");
             btnPlay.TextStr = Lang.Get("play");
             btnOpenFolder.TextStr = Lang.Get("open_folder");
 
