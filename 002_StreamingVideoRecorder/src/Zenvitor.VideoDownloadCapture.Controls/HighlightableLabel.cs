@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -25,17 +26,49 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             set { normalForeColor = value; Invalidate(); }
         }
 
+        /// <summary>
+        /// 设置文字，宽度随文字（和字体）调整
+        /// </summary>
         public void SetTexts(string[] texts, string[] highlights)
         {
-            this.texts = texts ?? new string[0];
-            this.highlights = highlights ?? new string[0];
+            texts = texts ?? new string[0];
+            highlights = highlights ?? new string[0];
             string all = "";
-            for (int i = 0; i < this.texts.Length || i < this.highlights.Length; i++)
+            for (int i = 0; i < texts.Length || i < highlights.Length; i++)
             {
-                all += (i < this.texts.Length ? this.texts[i] : "") + (i < this.highlights.Length ? this.highlights[i] : "");
+                all += (i < texts.Length ? texts[i] : "") + (i < highlights.Length ? highlights[i] : "");
             }
             Text = all;
+            this.texts = texts;
+            this.highlights = highlights;
+            UpdateWidth();
             Invalidate();
+        }
+
+        void UpdateWidth()
+        {
+            using (Graphics g = CreateGraphics())
+            {
+                Width = (int)Math.Ceiling(DrawParts(g, false)) + Padding.Right;
+            }
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (texts != null)
+            {
+                UpdateWidth();
+            }
+        }
+
+        /// <summary>
+        /// 直接设置Text时按普通标签显示
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            texts = null;
+            base.OnTextChanged(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -45,27 +78,36 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 base.OnPaint(e);
                 return;
             }
+            DrawParts(e.Graphics, true);
+        }
 
+        /// <summary>
+        /// 依次画出各段文字（draw为false时只测量），返回右端位置
+        /// </summary>
+        float DrawParts(Graphics g, bool draw)
+        {
             using (var fmt = new StringFormat(StringFormat.GenericTypographic))
+            using (Brush normalBrush = new SolidBrush(NormalForeColor), highlightBrush = new SolidBrush(HighlightForeColor))
             {
                 fmt.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
                 float x = Padding.Left;
-                float y = (Height - e.Graphics.MeasureString("A", Font, PointF.Empty, fmt).Height) / 2;
+                float y = (Height - g.MeasureString("A", Font, PointF.Empty, fmt).Height) / 2;
                 for (int i = 0; i < texts.Length || i < highlights.Length; i++)
                 {
-                    x = DrawPart(e.Graphics, i < texts.Length ? texts[i] : null, NormalForeColor, x, y, fmt);
-                    x = DrawPart(e.Graphics, i < highlights.Length ? highlights[i] : null, HighlightForeColor, x, y, fmt);
+                    x = DrawPart(g, i < texts.Length ? texts[i] : null, normalBrush, x, y, fmt, draw);
+                    x = DrawPart(g, i < highlights.Length ? highlights[i] : null, highlightBrush, x, y, fmt, draw);
                 }
+                return x;
             }
         }
 
-        float DrawPart(Graphics g, string text, Color color, float x, float y, StringFormat fmt)
+        float DrawPart(Graphics g, string text, Brush brush, float x, float y, StringFormat fmt, bool draw)
         {
             if (string.IsNullOrEmpty(text))
             {
                 return x;
             }
-            using (Brush brush = new SolidBrush(color))
+            if (draw)
             {
                 g.DrawString(text, Font, brush, x, y, fmt);
             }
