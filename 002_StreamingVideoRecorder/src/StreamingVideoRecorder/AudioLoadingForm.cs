@@ -149,7 +149,6 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     RelatedEditor.CancelLoadFile();
                     log.InfoFormat("Loading file canceled, {0}.", FileObject.FullPath);
-                    this.DialogResult = DialogResult.Cancel;
                 }
                 catch (Exception ex)
                 {
@@ -207,7 +206,6 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     this.progressBar.Value = 0;
                     UpdateProcess();
-                    this.btnCancel.Enabled = true;
                 }
                 else if (e.State == enumEditorState.Analyzing)
                 {
