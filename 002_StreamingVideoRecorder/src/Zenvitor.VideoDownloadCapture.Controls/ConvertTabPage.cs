@@ -248,7 +248,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             {
                 convertThread = null;
                 UpdateButtons();
-                OnConvertFinished(finishedFiles);
+                if (!stopping)
+                {
+                    OnConvertFinished(finishedFiles);
+                }
             });
         }
 
