@@ -1,7 +1,8 @@
 // Stands in for the user32/gdi32 calls the base forms make (Windows only). On Mono there are no device contexts:
 // the DC functions hand out and accept empty handles, ShowWindow and UpdateLayeredWindow act on the WinForms
-// control behind the handle.
+// control behind the handle; DeleteObject frees the bitmap Mono hands out as HBITMAP.
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Zenvitor.VideoDownloadCapture.BaseForms
@@ -69,9 +70,13 @@ namespace Zenvitor.VideoDownloadCapture.BaseForms
 			return IntPtr.Zero;
 		}
 
+		// On Mono an HBITMAP (Bitmap.GetHbitmap) is a libgdiplus image
+		[DllImport("gdiplus")]
+		static extern int GdipDisposeImage(IntPtr image);
+
 		public static bool DeleteObject(IntPtr hObject)
 		{
-			return true;
+			return hObject != IntPtr.Zero && GdipDisposeImage(hObject) == 0;
 		}
 
 		/// <summary>
