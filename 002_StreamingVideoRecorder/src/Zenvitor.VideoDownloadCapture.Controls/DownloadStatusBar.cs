@@ -24,7 +24,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			chkCapture.Location = new Point(DpiHelper.GetScaledValue(12, ScaleXY.X), DpiHelper.GetScaledValue(6, ScaleXY.Y));
 			chkCapture.CheckedChanged += chkCapture_CheckedChanged;
 			lblFinishTask.AutoSize = true;
-			lblFinishTask.Location = new Point(DpiHelper.GetScaledValue(200, ScaleXY.X), DpiHelper.GetScaledValue(9, ScaleXY.Y));
+			lblFinishTask.Top = DpiHelper.GetScaledValue(9, ScaleXY.Y);
 			cmbFinishTask.DropDownStyle = ComboBoxStyle.DropDownList;
 			cmbFinishTask.Width = DpiHelper.GetScaledValue(140, ScaleXY.X);
 			cmbFinishTask.SelectedIndexChanged += cmbFinishTask_SelectedIndexChanged;
@@ -47,11 +47,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 		void OnLanguageChanged()
 		{
 			updating = true;
-			chkCapture.Text = Lang.Get("download_start_capture");
+			chkCapture.Text = Lang.Get("tab_detecting");
 			lblFinishTask.Text = Lang.Get("download_finish_task");
 			cmbFinishTask.Items.Clear();
 			cmbFinishTask.Items.AddRange(new object[] { Lang.Get("none"), Lang.Get("shutdown"), Lang.Get("lock"), Lang.Get("sleep"), Lang.Get("quit") });
 			cmbFinishTask.SelectedIndex = Math.Max(0, Math.Min(4, AppSettings.DownloadFinishTask));
+			lblFinishTask.Left = chkCapture.Left + chkCapture.PreferredSize.Width + DpiHelper.GetScaledValue(24, ScaleXY.X);
 			cmbFinishTask.Left = lblFinishTask.Left + TextRenderer.MeasureText(lblFinishTask.Text, Font).Width + DpiHelper.GetScaledValue(6, ScaleXY.X);
 			cmbFinishTask.Top = DpiHelper.GetScaledValue(5, ScaleXY.Y);
 			updating = false;
