@@ -145,7 +145,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			var textRect = new Rectangle(imageRect.Right + 4, cellBounds.Top, cellBounds.Right - imageRect.Right - 4, cellBounds.Height);
 			using (var font = ShowLink ? new Font(cellStyle.Font, FontStyle.Underline) : (Font)cellStyle.Font.Clone())
 				TextRenderer.DrawText(graphics, ShowLink ? Lang.Get("try_to_detect") : GetText(status), font, textRect,
-					ShowLink ? ResMgr.Table.MainThemeColor : Color.FromArgb(0x55, 0x66, 0x76), TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+					ShowLink ? ResMgr.Table.MainThemeColor : Color.FromArgb(0x55, 0x66, 0x76), TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
 		}
 
 		protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
