@@ -149,7 +149,6 @@ namespace Zenvitor.VideoDownloadCapture
                 {
                     RelatedEditor.CancelLoadFile();
                     log.InfoFormat("Loading file canceled, {0}.", FileObject.FullPath);
-                    this.DialogResult = DialogResult.Cancel;
                 }
                 catch (Exception ex)
                 {
