@@ -116,17 +116,22 @@ namespace Zenvitor.Utils.Record
 			{
 				for (int b = 0; b < count; b++)
 				{
-					double freq = 100 * Math.Pow(3500 / 100.0, count == 1 ? 0.5 : (double)b / (count - 1));
-					double coeff = 2 * Math.Cos(2 * Math.PI * freq / SampleRate);
-					double s1 = 0, s2 = 0;
-					foreach (float sample in samples)
+					// 频段内取几个频率的最大能量
+					double power = 0;
+					for (int k = 0; k < 6; k++)
 					{
-						double s0 = sample + coeff * s1 - s2;
-						s2 = s1;
-						s1 = s0;
+						double freq = 60 * Math.Pow(3800 / 60.0, (b + k / 6.0) / count);
+						double coeff = 2 * Math.Cos(2 * Math.PI * freq / SampleRate);
+						double s1 = 0, s2 = 0;
+						foreach (float sample in samples)
+						{
+							double s0 = sample + coeff * s1 - s2;
+							s2 = s1;
+							s1 = s0;
+						}
+						power = Math.Max(power, Math.Sqrt(Math.Max(0, s1 * s1 + s2 * s2 - coeff * s1 * s2)) / (samples.Length / 2.0));
 					}
-					double power = Math.Sqrt(Math.Max(0, s1 * s1 + s2 * s2 - coeff * s1 * s2)) / (samples.Length / 2.0);
-					float level = (float)Math.Min(1, power * 2);
+					float level = ToLevel(power);
 					peaks[b] = Math.Max(level, peaks[b] - 0.05f);
 
 					float h = level * size.Height;
@@ -134,6 +139,12 @@ namespace Zenvitor.Utils.Record
 					g.FillRectangle(peakBrush, b * width + 1, (1 - peaks[b]) * (size.Height - 2), width - 2, 2);
 				}
 			}
+		}
+
+		// 幅度换算为 -60dB..0dB 的显示比例
+		static float ToLevel(double amplitude)
+		{
+			return (float)Math.Max(0, Math.Min(1, (20 * Math.Log10(Math.Max(amplitude, 1e-6)) + 60) / 60));
 		}
 
 		// 音量条（均方根），带峰值标记
@@ -145,7 +156,7 @@ namespace Zenvitor.Utils.Record
 			double sum = 0;
 			foreach (float sample in samples)
 				sum += sample * sample;
-			float level = (float)Math.Min(1, Math.Sqrt(sum / samples.Length) * 1.5);
+			float level = ToLevel(Math.Sqrt(sum / samples.Length));
 			peaks[0] = Math.Max(level, peaks[0] - 0.03f);
 
 			using (var bandBrush = new SolidBrush(options.AudioFeedbackBandsColor))

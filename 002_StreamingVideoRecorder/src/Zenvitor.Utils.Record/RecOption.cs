@@ -38,7 +38,7 @@ namespace Zenvitor.Utils.Record
 			public enumAudioFeedback AudioFeedbackType;
 			public Color AudioFeedbackPeaksColor;
 			public Color AudioFeedbackBandsColor;
-			public int AudioFeedbackBandsCount;
+			public int AudioFeedbackBandsCount = 6;
 			public int AudioFeedbackZoomPerc = 100;
 			public string AudioFormat;
 			public enumAudioInput AudioInput;

@@ -104,8 +104,8 @@ namespace Zenvitor.Utils.Record
 			FFmpegRunner.Kill(process);
 
 			var player = WebcamPlayer;
-			if (player != null && player.IsHandleCreated && !player.IsDisposed)
-				player.BeginInvoke((MethodInvoker)delegate { player.BackgroundImage = null; });
+			if (player != null)
+				player.ShowFrame(null);
 		}
 
 		void ReadFrames(Process process, Size size)
@@ -132,7 +132,11 @@ namespace Zenvitor.Utils.Record
 					for (int y = 0; y < size.Height; y++)
 						System.Runtime.InteropServices.Marshal.Copy(buffer, y * size.Width * 3, data.Scan0 + y * data.Stride, size.Width * 3);
 					frame.UnlockBits(data);
-					ShowFrame(frame);
+					var player = WebcamPlayer;
+					if (player != null && !player.IsDisposed)
+						player.ShowFrame(frame);
+					else
+						frame.Dispose();
 
 					if (!ready)
 					{
@@ -144,25 +148,6 @@ namespace Zenvitor.Utils.Record
 			catch (Exception)
 			{
 			}
-		}
-
-		void ShowFrame(Bitmap frame)
-		{
-			var player = WebcamPlayer;
-			if (player == null || !player.IsHandleCreated || player.IsDisposed)
-			{
-				frame.Dispose();
-				return;
-			}
-
-			player.BeginInvoke((MethodInvoker)delegate
-			{
-				Image old = player.BackgroundImage;
-				player.BackgroundImageLayout = ImageLayout.Zoom;
-				player.BackgroundImage = frame;
-				if (old != null)
-					old.Dispose();
-			});
 		}
 	}
 }
