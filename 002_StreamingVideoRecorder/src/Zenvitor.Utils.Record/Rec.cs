@@ -359,7 +359,7 @@ namespace Zenvitor.Utils.Record
 				{
 					string textFile = Path.Combine(s.TempDir, s.Id + "_watermark.txt");
 					File.WriteAllText(textFile, o.WatermarkText);
-					args.AppendFormat(" -vf \"drawtext=textfile='{0}':expansion=none:fontcolor=white@0.85:fontsize=h/18:box=1:boxcolor=black@0.45:boxborderw=6:x=(w-tw)/2:y=h-th-12\"", textFile);
+					args.AppendFormat(" -vf \"drawtext=textfile='{0}':expansion=none:fontcolor=white@0.85:fontsize=h/28:box=1:boxcolor=black@0.45:boxborderw=6:x=(w-tw)/2:y=h-th-12\"", textFile);
 				}
 			}
 			if (audios.Count > 0)
