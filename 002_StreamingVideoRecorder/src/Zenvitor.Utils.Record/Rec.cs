@@ -50,6 +50,7 @@ namespace Zenvitor.Utils.Record
 		static readonly ILog log = LogManager.GetLogger(typeof(Rec));
 		static readonly object mutex = new object();
 		static Session session;
+		static SynchronizationContext uiContext;
 
 		/// <summary>
 		/// 一次录制
@@ -88,6 +89,7 @@ namespace Zenvitor.Utils.Record
 				if (Status == enumRecStatus.Recording || Status == enumRecStatus.Paused)
 					return enumErrorCode.Failed;
 
+				uiContext = SynchronizationContext.Current;
 				s = new Session { Options = Options.Clone() };
 				s.Rect = screen != null ? screen.Bounds : s.Options.RecordRect;
 				s.Format = Path.GetExtension(s.Options.OutputFile).TrimStart('.').ToLower();
@@ -129,11 +131,11 @@ namespace Zenvitor.Utils.Record
 
 			if (code != enumErrorCode.Succeed)
 			{
-				onError(s.Id, code, error);
+				Raise(() => onError(s.Id, code, error));
 				return code;
 			}
 
-			onStart(s.Id);
+			Raise(() => onStart(s.Id));
 			new Thread(() => Monitor(s)) { IsBackground = true, Name = "Rec monitor" }.Start();
 			return enumErrorCode.Succeed;
 		}
@@ -150,7 +152,7 @@ namespace Zenvitor.Utils.Record
 				EndSegment(s);
 				Status = enumRecStatus.Paused;
 			}
-			onPaused(s.Id, s.Elapsed.ElapsedMilliseconds);
+			Raise(() => onPaused(s.Id, s.Elapsed.ElapsedMilliseconds));
 		}
 
 		public static void Resume()
@@ -165,7 +167,7 @@ namespace Zenvitor.Utils.Record
 				StartSegment(s);
 				Status = enumRecStatus.Recording;
 			}
-			onResume(s.Id);
+			Raise(() => onResume(s.Id));
 		}
 
 		public static void Stop(bool wait)
@@ -188,7 +190,7 @@ namespace Zenvitor.Utils.Record
 				Status = enumRecStatus.RecClosed;
 			}
 			DeleteFiles(s.Segments);
-			onStopped(s.Id, enumRecStopType.Manual, "");
+			Raise(() => onStopped(s.Id, enumRecStopType.Manual, ""));
 		}
 
 		/// <summary>
@@ -219,7 +221,7 @@ namespace Zenvitor.Utils.Record
 				session = null;
 			}
 
-			onStopping(s.Id, stopType, s.Options.OutputFile, s.Elapsed.ElapsedMilliseconds);
+			Raise(() => onStopping(s.Id, stopType, s.Options.OutputFile, s.Elapsed.ElapsedMilliseconds));
 
 			lock (mutex)
 			{
@@ -227,7 +229,7 @@ namespace Zenvitor.Utils.Record
 				Status = enumRecStatus.RecClosed;
 			}
 
-			onStopped(s.Id, stopType, s.Options.OutputFile);
+			Raise(() => onStopped(s.Id, stopType, s.Options.OutputFile));
 
 			Thread thread = new Thread(() => JoinSegments(s)) { IsBackground = true, Name = "Rec processing" };
 			thread.Start();
@@ -278,7 +280,7 @@ namespace Zenvitor.Utils.Record
 				{
 					log.ErrorFormat("Recording process exited, {0}", error);
 					DeleteFiles(s.Segments);
-					onError(s.Id, enumErrorCode.Failed, error);
+					Raise(() => onError(s.Id, enumErrorCode.Failed, error));
 					return;
 				}
 				if (timeUp)
@@ -289,7 +291,7 @@ namespace Zenvitor.Utils.Record
 				if (report)
 				{
 					lastReport = DateTime.Now;
-					onRecording(s.Id, s.Elapsed.ElapsedMilliseconds);
+					Raise(() => onRecording(s.Id, s.Elapsed.ElapsedMilliseconds));
 				}
 			}
 		}
@@ -454,7 +456,7 @@ namespace Zenvitor.Utils.Record
 						if (percent != lastPercent)
 						{
 							lastPercent = percent;
-							onProcessing(s.Id, percent, list, "", o.OutputFile);
+							Raise(() => onProcessing(s.Id, percent, list, "", o.OutputFile));
 						}
 					}
 				}
@@ -462,13 +464,14 @@ namespace Zenvitor.Utils.Record
 				if (join.ExitCode != 0)
 					throw new Exception(FFmpegRunner.GetErrors(join));
 
-				onProcessing(s.Id, 100, list, "", o.OutputFile);
-				onCompleted(s.Id, GetMediaInfo(o.OutputFile));
+				Raise(() => onProcessing(s.Id, 100, list, "", o.OutputFile));
+				MediaInfo mi = GetMediaInfo(o.OutputFile);
+				Raise(() => onCompleted(s.Id, mi));
 			}
 			catch (Exception ex)
 			{
 				log.ErrorFormat("Failed to process recorded file {0}, {1}", o.OutputFile, ex.Message);
-				onError(s.Id, enumErrorCode.Failed, ex.Message);
+				Raise(() => onError(s.Id, enumErrorCode.Failed, ex.Message));
 			}
 			finally
 			{
@@ -492,6 +495,25 @@ namespace Zenvitor.Utils.Record
 				SizeString = SizeHelper.SizeToFormatted(size),
 				DurationString = TimeHelper.SecondToFormattedTime((long)Math.Round(duration))
 			};
+		}
+
+		/// <summary>
+		/// 事件在开始录制的界面线程上发出
+		/// </summary>
+		static void Raise(Action raise)
+		{
+			SynchronizationContext context = uiContext;
+			try
+			{
+				if (context == null || context == SynchronizationContext.Current)
+					raise();
+				else
+					context.Send(state => raise(), null);
+			}
+			catch (Exception ex)
+			{
+				log.ErrorFormat("Error in a recording event handler, {0}", ex);
+			}
 		}
 
 		static void DeleteFiles(List<string> files)
