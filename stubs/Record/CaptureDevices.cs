@@ -22,11 +22,11 @@ namespace Zenvitor.Utils.ScreenRecorder.DShowNET
 		}
 
 		/// <summary>
-		/// ffmpeg input arguments of the device, read in real time.
+		/// ffmpeg input arguments of the device (a generator: "-re" before them makes it run in real time).
 		/// </summary>
 		public string GetInputArgs(Size frameSize, float frameRate)
 		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "-re -f lavfi -i \"{0}\"",
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "-f lavfi -i \"{0}\"",
 				string.Format(System.Globalization.CultureInfo.InvariantCulture, source, frameSize.Width, frameSize.Height, frameRate));
 		}
 	}

@@ -325,7 +325,7 @@ namespace Zenvitor.Utils.Record
 			{
 				if (o.RecordType == enumRecType.Webcam)
 				{
-					args.Append(o.WebcamDevice.Device.GetInputArgs(o.WebcamDevice.FrameSize, Math.Max(1f, o.VideoFramerate)));
+					args.Append("-re " + o.WebcamDevice.Device.GetInputArgs(o.WebcamDevice.FrameSize, Math.Max(1f, o.VideoFramerate)));
 				}
 				else
 				{
@@ -340,9 +340,9 @@ namespace Zenvitor.Utils.Record
 
 			var audios = new List<string>();
 			if (o.AudioInput == enumAudioInput.SystemSound || o.AudioInput == enumAudioInput.SystemSoundAndMicrophone)
-				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.SystemSound, o.AudioSystemDevice)));
+				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.SystemSound, o.AudioSystemDevice), s.AudioOnly));
 			if (o.AudioInput == enumAudioInput.Microphone || o.AudioInput == enumAudioInput.SystemSoundAndMicrophone)
-				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.Microphone, o.AudioMicrophoneDevice)));
+				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.Microphone, o.AudioMicrophoneDevice), s.AudioOnly));
 			audios.RemoveAll(a => a == null);
 			if (audios.Count > 0)
 			{
@@ -372,13 +372,16 @@ namespace Zenvitor.Utils.Record
 			return args.ToString();
 		}
 
-		static string AddAudioInput(StringBuilder args, List<string> filters, ref int inputs, AudioDevice device)
+		/// <summary>
+		/// 有视频时音频跟着视频的时间读取；只录音频时按实时读取
+		/// </summary>
+		static string AddAudioInput(StringBuilder args, List<string> filters, ref int inputs, AudioDevice device, bool realTime)
 		{
 			if (device == null)
 				return null;
 
 			float volume = device.Device.Mute ? 0f : device.Device.Volume / 100f;
-			args.Append(" " + device.Device.GetInputArgs(Size.Empty, 0));
+			args.Append((realTime ? " -re " : " ") + device.Device.GetInputArgs(Size.Empty, 0));
 			filters.Add(string.Format(CultureInfo.InvariantCulture, "[{0}:a]volume={1}[a{0}]", inputs, volume));
 			return string.Format("[a{0}]", inputs++);
 		}

@@ -92,7 +92,7 @@ namespace Zenvitor.Utils.Record
 				return;
 
 			Size size = FrameSize;
-			var process = FFmpegRunner.Start(string.Format("{0} -f rawvideo -pix_fmt bgr24 pipe:1", Device.GetInputArgs(size, PreviewFrameRate)), true);
+			var process = FFmpegRunner.Start(string.Format("-re {0} -f rawvideo -pix_fmt bgr24 pipe:1", Device.GetInputArgs(size, PreviewFrameRate)), true);
 			previewProcess = process;
 			new Thread(() => ReadFrames(process, size)) { IsBackground = true }.Start();
 		}
