@@ -66,7 +66,7 @@ namespace Zenvitor.Utils.Record
 			public Process Process;
 			public readonly Stopwatch Elapsed = new Stopwatch();
 			public AudioFeedback Feedback;
-			public DateTime MovedAt = DateTime.MaxValue;
+			public DateTime ChangedAt = DateTime.MaxValue;
 
 			public bool AudioOnly
 			{
@@ -206,7 +206,19 @@ namespace Zenvitor.Utils.Record
 
 				s.Rect.Location = new Point(x, y);
 				if (Status == enumRecStatus.Recording)
-					s.MovedAt = DateTime.Now;
+					s.ChangedAt = DateTime.Now;
+			}
+		}
+
+		/// <summary>
+		/// 音量或静音改变；录制中时用新的音量开始新的分段
+		/// </summary>
+		internal static void AudioDeviceChanged()
+		{
+			lock (mutex)
+			{
+				if (session != null && Status == enumRecStatus.Recording && session.Options.AudioInput != enumAudioInput.None)
+					session.ChangedAt = DateTime.Now;
 			}
 		}
 
@@ -262,9 +274,9 @@ namespace Zenvitor.Utils.Record
 							s.Elapsed.Stop();
 							Status = enumRecStatus.RecClosed;
 						}
-						else if ((DateTime.Now - s.MovedAt).TotalMilliseconds > 300)
+						else if ((DateTime.Now - s.ChangedAt).TotalMilliseconds > 300)
 						{
-							s.MovedAt = DateTime.MaxValue;
+							s.ChangedAt = DateTime.MaxValue;
 							EndSegment(s);
 							StartSegment(s);
 						}

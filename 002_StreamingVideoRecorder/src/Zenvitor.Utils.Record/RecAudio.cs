@@ -37,8 +37,11 @@ namespace Zenvitor.Utils.Record
 		public static void MuteSet(enumAudioDeviceType type, bool mute, AudioDevice device)
 		{
 			device = GetDevice(type, device);
-			if (device != null)
+			if (device != null && device.Device.Mute != mute)
+			{
 				device.Device.Mute = mute;
+				Rec.AudioDeviceChanged();
+			}
 		}
 
 		public static int VolumeGet(enumAudioDeviceType type, AudioDevice device)
@@ -50,8 +53,12 @@ namespace Zenvitor.Utils.Record
 		public static void VolumeSet(enumAudioDeviceType type, int volume, AudioDevice device)
 		{
 			device = GetDevice(type, device);
-			if (device != null)
-				device.Device.Volume = System.Math.Max(0, System.Math.Min(100, volume));
+			volume = System.Math.Max(0, System.Math.Min(100, volume));
+			if (device != null && device.Device.Volume != volume)
+			{
+				device.Device.Volume = volume;
+				Rec.AudioDeviceChanged();
+			}
 		}
 	}
 }
