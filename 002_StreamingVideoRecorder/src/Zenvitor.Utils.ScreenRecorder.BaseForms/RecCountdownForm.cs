@@ -22,7 +22,6 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             DisableUserClose = true;
             BackColor = Color.FromArgb(57, 155, 212);
             ForeColor = Color.White;
-            DoubleBuffered = true;
         }
 
         public void UpdateCountdown(int n)
@@ -41,9 +40,20 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             }
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            UpdateShape();
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            UpdateShape();
+        }
+
+        private void UpdateShape()
+        {
             // 只有中间的圆是窗口，其余部分透出下面的屏幕
             using (var path = new GraphicsPath())
             {

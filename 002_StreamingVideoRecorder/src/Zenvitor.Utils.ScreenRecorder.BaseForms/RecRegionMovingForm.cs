@@ -27,7 +27,6 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             DisableUserClose = true;
             BackColor = Color.FromArgb(57, 155, 212);
             Cursor = Cursors.SizeAll;
-            DoubleBuffered = true;
         }
 
         /// <summary>
@@ -69,9 +68,20 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             base.OnMouseUp(e);
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            UpdateShape();
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            UpdateShape();
+        }
+
+        private void UpdateShape()
+        {
             using (var path = new GraphicsPath())
             {
                 path.AddEllipse(ClientRectangle);

@@ -122,7 +122,6 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             ShowInTaskbar = false;
             TopMost = true;
             DisableUserClose = true;
-            DoubleBuffered = true;
             BackColor = Color.Black;
             KeyPreview = true;
             Region = new Region(Rectangle.Empty);
@@ -238,6 +237,12 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             Cursor = Active ? (editMode == EditMode.Text ? Cursors.IBeam : Cursors.Cross) : Cursors.Default;
             UpdateRegion();
             Invalidate();
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            UpdateRegion();
         }
 
         protected override void OnVisibleChanged(EventArgs e)
@@ -445,7 +450,7 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
                     CommitText();
                 }
             };
-            textBox.LostFocus += (sender, e) => BeginInvoke(new MethodInvoker(CommitText));
+            textBox.LostFocus += (sender, e) => { if (!IsDisposed) BeginInvoke(new MethodInvoker(CommitText)); };
             Controls.Add(textBox);
             textBox.Focus();
         }
