@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.BaseForms
 {
@@ -20,6 +21,7 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             ShowInTaskbar = false;
             TopMost = true;
             DisableUserClose = true;
+            WindowShape.Follow(this);
             BackColor = Color.FromArgb(57, 155, 212);
             ForeColor = Color.White;
         }
@@ -38,12 +40,6 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
                 int d = Math.Min(160, Math.Min(ClientSize.Width, ClientSize.Height));
                 return new Rectangle((ClientSize.Width - d) / 2, (ClientSize.Height - d) / 2, d, d);
             }
-        }
-
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            UpdateShape();
         }
 
         protected override void OnSizeChanged(EventArgs e)

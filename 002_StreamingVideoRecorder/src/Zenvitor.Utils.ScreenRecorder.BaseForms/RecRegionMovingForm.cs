@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.BaseForms
 {
@@ -25,6 +26,7 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             StartPosition = FormStartPosition.Manual;
             ShowInTaskbar = false;
             DisableUserClose = true;
+            WindowShape.Follow(this);
             BackColor = Color.FromArgb(57, 155, 212);
             Cursor = Cursors.SizeAll;
         }
@@ -66,12 +68,6 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
         {
             mouseIsDown = false;
             base.OnMouseUp(e);
-        }
-
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            UpdateShape();
         }
 
         protected override void OnSizeChanged(EventArgs e)

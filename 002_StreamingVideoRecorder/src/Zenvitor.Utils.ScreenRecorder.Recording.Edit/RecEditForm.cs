@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
 {
@@ -122,6 +123,8 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             ShowInTaskbar = false;
             TopMost = true;
             DisableUserClose = true;
+            DoubleBuffered = true;
+            WindowShape.Follow(this);
             BackColor = Color.Black;
             KeyPreview = true;
             Region = new Region(Rectangle.Empty);
@@ -239,9 +242,9 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             Invalidate();
         }
 
-        protected override void OnShown(EventArgs e)
+        protected override void OnHandleCreated(EventArgs e)
         {
-            base.OnShown(e);
+            base.OnHandleCreated(e);
             UpdateRegion();
         }
 

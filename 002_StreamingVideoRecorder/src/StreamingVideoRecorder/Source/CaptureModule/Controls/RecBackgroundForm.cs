@@ -97,9 +97,10 @@ namespace Zenvitor.VideoDownloadCapture
             this.Icon = ResMgr.Table.AppIcon;
             this.DisableUserClose = true;
             this.PreferredScreen = Screen.PrimaryScreen;
-            this.DoubleBuffered = !SystemOperation.IsXPorOlder() && Type.GetType("Mono.Runtime") == null; // Mono ignores the Region of a double-buffered form
+            this.DoubleBuffered = !SystemOperation.IsXPorOlder();
             this.Bounds = ScreenHelper.GetAllScreenBounds();
             this.TopMost = true;
+            Zenvitor.WinAPI.WindowShape.Follow(this);
             this.ShowAnimatingBorder = true;
             this.ShowCountdown = true;
             this.AutoShowToolbar = true;
@@ -141,12 +142,12 @@ namespace Zenvitor.VideoDownloadCapture
             this.TransparencyKey = this.BackColor;
             this.cameraShowBox.VisibleChanged += this.OnCameraShowBoxChanged;
             this.cameraShowBox.LocationChanged += (sender, args) => this.UpdateShape();
+            this.UpdateShape();
         }
 
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            this.UpdateShape();
             if (this.ShowCountdown)
             {
                 this.countingDown = true;
