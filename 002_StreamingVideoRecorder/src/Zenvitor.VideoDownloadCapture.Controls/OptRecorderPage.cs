@@ -163,7 +163,6 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             foreach (TextBox txt in this.txtHotkeys)
                 txt.Left = hotkeyLeft;
             this.btnAudioInputSettings.Left = this.btnVideoSettings.Right + spacing;
-            this.btnMouseSettings.Left = this.btnAudioInputSettings.Right + spacing;
             this.btnTempFileSettings.Left = this.btnMouseSettings.Right + spacing;
         }
 
@@ -248,9 +247,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             this.Font = new Font("Segoe UI", 9f);
             this.AutoScroll = true;
             this.lblOutputFolder = this.AddLabel(30, 14);
-            this.txtOutputFolder = new RoundTextBox() { BackColor = Color.Transparent, Location = new Point(30, 34), ReadOnly = false, Size = new Size(380, 26) };
-            this.btnBrowseOutput = new RoundImageButton() { Location = new Point(418, 34), Size = new Size(28, 26) };
-            this.btnOpenOutput = new RoundImageButton() { Location = new Point(452, 34), Size = new Size(28, 26) };
+            this.txtOutputFolder = new RoundTextBox() { BackColor = Color.Transparent, Location = new Point(30, 34), ReadOnly = false, Size = new Size(300, 26) };
+            this.btnBrowseOutput = new RoundImageButton() { Location = new Point(338, 34), Size = new Size(28, 26) };
+            this.btnOpenOutput = new RoundImageButton() { Location = new Point(372, 34), Size = new Size(28, 26) };
             this.btnBrowseOutput.Click += new EventHandler(this.btnBrowseOutput_Click);
             this.btnOpenOutput.Click += new EventHandler(this.btnOpenOutput_Click);
             this.Controls.Add(this.txtOutputFolder);
@@ -289,10 +288,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
             this.btnVideoSettings = this.AddButton(30, 508, (sender, e) => this.ShowSettingForm(new VideoSettingForm()));
             this.btnAudioInputSettings = this.AddButton(0, 508, (sender, e) => this.ShowSettingForm(new AudioInputSettingForm()));
-            this.btnMouseSettings = this.AddButton(0, 508, (sender, e) => this.ShowSettingForm(new MouseSettingForm()));
-            this.btnTempFileSettings = this.AddButton(0, 508, (sender, e) => this.ShowSettingForm(new TempFileSettingForm()));
+            this.btnMouseSettings = this.AddButton(30, 544, (sender, e) => this.ShowSettingForm(new MouseSettingForm()));
+            this.btnTempFileSettings = this.AddButton(0, 544, (sender, e) => this.ShowSettingForm(new TempFileSettingForm()));
             this.Name = "OptRecorderPage";
-            this.Size = new Size(520, 550);
+            this.Size = new Size(460, 586);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
