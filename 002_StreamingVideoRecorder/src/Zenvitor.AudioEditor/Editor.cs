@@ -466,14 +466,21 @@ namespace Zenvitor.AudioEditor
 		{
 			double expected = duration * SampleRate * Channels * 2;
 
-			var buffer = new MemoryStream();
+			// the samples go straight into the array, sized for the probed duration and grown when it falls short
+			var data = new short[(long)(duration + 1) * SampleRate * Channels];
+			long length = 0;
 			var p = this.StartProcess(string.Format("-i {0} -vn -f s16le -ac {1} -ar {2} -", FFMpegProcess.Quote(path), Channels, SampleRate), false);
 			var chunk = new byte[1 << 16];
 			int read, lastPercent = -1;
 			while ((read = p.StandardOutput.BaseStream.Read(chunk, 0, chunk.Length)) > 0)
 			{
-				buffer.Write(chunk, 0, read);
-				int percent = expected > 0 ? (int)Math.Min(99, buffer.Length * 100 / expected) : 0;
+				if (length + read > data.Length * 2L)
+				{
+					Array.Resize(ref data, data.Length * 2 + chunk.Length);
+				}
+				Buffer.BlockCopy(chunk, 0, data, (int)length, read);
+				length += read;
+				int percent = expected > 0 ? (int)Math.Min(99, length * 100 / expected) : 0;
 				if (percent != lastPercent)
 				{
 					lastPercent = percent;
@@ -485,12 +492,11 @@ namespace Zenvitor.AudioEditor
 				return null;
 			}
 
-			var data = new short[buffer.Length / 2 / Channels * Channels];
-			Buffer.BlockCopy(buffer.GetBuffer(), 0, data, 0, data.Length * 2);
-			if (data.Length == 0)
+			if (length < 2 * Channels)
 			{
 				throw new InvalidDataException("No sound in file: " + path);
 			}
+			Array.Resize(ref data, (int)(length / 2 / Channels * Channels));
 			return data;
 		}
 
