@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.BaseForms
 {
@@ -20,9 +21,9 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             ShowInTaskbar = false;
             TopMost = true;
             DisableUserClose = true;
+            WindowShape.Follow(this);
             BackColor = Color.FromArgb(57, 155, 212);
             ForeColor = Color.White;
-            DoubleBuffered = true;
         }
 
         public void UpdateCountdown(int n)
@@ -44,6 +45,11 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            UpdateShape();
+        }
+
+        private void UpdateShape()
+        {
             // 只有中间的圆是窗口，其余部分透出下面的屏幕
             using (var path = new GraphicsPath())
             {

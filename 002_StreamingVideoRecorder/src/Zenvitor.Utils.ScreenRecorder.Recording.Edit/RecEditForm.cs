@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
 {
@@ -123,6 +124,7 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             TopMost = true;
             DisableUserClose = true;
             DoubleBuffered = true;
+            WindowShape.Follow(this);
             BackColor = Color.Black;
             KeyPreview = true;
             Region = new Region(Rectangle.Empty);
@@ -238,6 +240,12 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
             Cursor = Active ? (editMode == EditMode.Text ? Cursors.IBeam : Cursors.Cross) : Cursors.Default;
             UpdateRegion();
             Invalidate();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            UpdateRegion();
         }
 
         protected override void OnVisibleChanged(EventArgs e)
@@ -445,7 +453,7 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
                     CommitText();
                 }
             };
-            textBox.LostFocus += (sender, e) => BeginInvoke(new MethodInvoker(CommitText));
+            textBox.LostFocus += (sender, e) => { if (!IsDisposed) BeginInvoke(new MethodInvoker(CommitText)); };
             Controls.Add(textBox);
             textBox.Focus();
         }

@@ -100,6 +100,7 @@ namespace Zenvitor.VideoDownloadCapture
             this.DoubleBuffered = !SystemOperation.IsXPorOlder();
             this.Bounds = ScreenHelper.GetAllScreenBounds();
             this.TopMost = true;
+            Zenvitor.WinAPI.WindowShape.Follow(this);
             this.ShowAnimatingBorder = true;
             this.ShowCountdown = true;
             this.AutoShowToolbar = true;
