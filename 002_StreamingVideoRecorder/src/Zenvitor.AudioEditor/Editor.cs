@@ -15,7 +15,7 @@ namespace Zenvitor.AudioEditor
 	/// </summary>
 	public class Editor
 	{
-		public const int SampleRate = 44100;
+		private const int SampleRate = 44100;
 		private const int Channels = 2;
 		private const int PeakBlock = 256;
 
