@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.VideoDownloadCapture.BaseForms;
+using Zenvitor.WinAPI;
 
 namespace Zenvitor.Utils.ScreenRecorder.BaseForms
 {
@@ -25,9 +26,9 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
             StartPosition = FormStartPosition.Manual;
             ShowInTaskbar = false;
             DisableUserClose = true;
+            WindowShape.Follow(this);
             BackColor = Color.FromArgb(57, 155, 212);
             Cursor = Cursors.SizeAll;
-            DoubleBuffered = true;
         }
 
         /// <summary>
@@ -72,6 +73,11 @@ namespace Zenvitor.Utils.ScreenRecorder.BaseForms
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
+            UpdateShape();
+        }
+
+        private void UpdateShape()
+        {
             using (var path = new GraphicsPath())
             {
                 path.AddEllipse(ClientRectangle);
