@@ -238,7 +238,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             TextBox tb = e.Control as TextBox;
             if (tb != null)
             {
-                tb.Select(0, tb.Text.LastIndexOf('.'));
+                tb.Select(0, tb.Text.LastIndexOf('.') < 0 ? tb.Text.Length : tb.Text.LastIndexOf('.')); // Mono throws on a negative length
                 tb.Focus();
             }
 
@@ -302,7 +302,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return;
 
             DataGridViewCell cell = dgvFileList[e.ColumnIndex, e.RowIndex];
-            cell.ReadOnly = true;
+            cell.ReadOnly = cell.OwningColumn.ReadOnly = true;
             RecordAVFile file = null;
 
             lock (fileListMutexObj)
@@ -398,7 +398,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             }
 
             DataGridViewCell cell = dgvFileList.SelectedRows[dgvFileList.SelectedRows.Count - 1].Cells[1];
-            cell.ReadOnly = false;
+            cell.ReadOnly = cell.OwningColumn.ReadOnly = false; // Mono edits no cell of a read-only column
             dgvFileList.CurrentCell = cell;
             dgvFileList.CurrentCell.Value = file.FileTitle;
             dgvFileList.BeginEdit(true);
