@@ -50,6 +50,7 @@ namespace Zenvitor.Utils.Record
 		static readonly ILog log = LogManager.GetLogger(typeof(Rec));
 		static readonly object mutex = new object();
 		static Session session;
+		static SynchronizationContext uiContext;
 
 		/// <summary>
 		/// 一次录制
@@ -65,7 +66,7 @@ namespace Zenvitor.Utils.Record
 			public Process Process;
 			public readonly Stopwatch Elapsed = new Stopwatch();
 			public AudioFeedback Feedback;
-			public DateTime MovedAt = DateTime.MaxValue;
+			public DateTime ChangedAt = DateTime.MaxValue;
 
 			public bool AudioOnly
 			{
@@ -88,6 +89,7 @@ namespace Zenvitor.Utils.Record
 				if (Status == enumRecStatus.Recording || Status == enumRecStatus.Paused)
 					return enumErrorCode.Failed;
 
+				uiContext = SynchronizationContext.Current;
 				s = new Session { Options = Options.Clone() };
 				s.Rect = screen != null ? screen.Bounds : s.Options.RecordRect;
 				s.Format = Path.GetExtension(s.Options.OutputFile).TrimStart('.').ToLower();
@@ -129,11 +131,11 @@ namespace Zenvitor.Utils.Record
 
 			if (code != enumErrorCode.Succeed)
 			{
-				onError(s.Id, code, error);
+				Raise(() => onError(s.Id, code, error));
 				return code;
 			}
 
-			onStart(s.Id);
+			Raise(() => onStart(s.Id));
 			new Thread(() => Monitor(s)) { IsBackground = true, Name = "Rec monitor" }.Start();
 			return enumErrorCode.Succeed;
 		}
@@ -150,7 +152,7 @@ namespace Zenvitor.Utils.Record
 				EndSegment(s);
 				Status = enumRecStatus.Paused;
 			}
-			onPaused(s.Id, s.Elapsed.ElapsedMilliseconds);
+			Raise(() => onPaused(s.Id, s.Elapsed.ElapsedMilliseconds));
 		}
 
 		public static void Resume()
@@ -165,7 +167,7 @@ namespace Zenvitor.Utils.Record
 				StartSegment(s);
 				Status = enumRecStatus.Recording;
 			}
-			onResume(s.Id);
+			Raise(() => onResume(s.Id));
 		}
 
 		public static void Stop(bool wait)
@@ -188,7 +190,7 @@ namespace Zenvitor.Utils.Record
 				Status = enumRecStatus.RecClosed;
 			}
 			DeleteFiles(s.Segments);
-			onStopped(s.Id, enumRecStopType.Manual, "");
+			Raise(() => onStopped(s.Id, enumRecStopType.Manual, ""));
 		}
 
 		/// <summary>
@@ -204,7 +206,19 @@ namespace Zenvitor.Utils.Record
 
 				s.Rect.Location = new Point(x, y);
 				if (Status == enumRecStatus.Recording)
-					s.MovedAt = DateTime.Now;
+					s.ChangedAt = DateTime.Now;
+			}
+		}
+
+		/// <summary>
+		/// 音量或静音改变；录制中时用新的音量开始新的分段
+		/// </summary>
+		internal static void AudioDeviceChanged()
+		{
+			lock (mutex)
+			{
+				if (session != null && Status == enumRecStatus.Recording && session.Options.AudioInput != enumAudioInput.None)
+					session.ChangedAt = DateTime.Now;
 			}
 		}
 
@@ -219,7 +233,7 @@ namespace Zenvitor.Utils.Record
 				session = null;
 			}
 
-			onStopping(s.Id, stopType, s.Options.OutputFile, s.Elapsed.ElapsedMilliseconds);
+			Raise(() => onStopping(s.Id, stopType, s.Options.OutputFile, s.Elapsed.ElapsedMilliseconds));
 
 			lock (mutex)
 			{
@@ -227,7 +241,7 @@ namespace Zenvitor.Utils.Record
 				Status = enumRecStatus.RecClosed;
 			}
 
-			onStopped(s.Id, stopType, s.Options.OutputFile);
+			Raise(() => onStopped(s.Id, stopType, s.Options.OutputFile));
 
 			Thread thread = new Thread(() => JoinSegments(s)) { IsBackground = true, Name = "Rec processing" };
 			thread.Start();
@@ -260,9 +274,9 @@ namespace Zenvitor.Utils.Record
 							s.Elapsed.Stop();
 							Status = enumRecStatus.RecClosed;
 						}
-						else if ((DateTime.Now - s.MovedAt).TotalMilliseconds > 300)
+						else if ((DateTime.Now - s.ChangedAt).TotalMilliseconds > 300)
 						{
-							s.MovedAt = DateTime.MaxValue;
+							s.ChangedAt = DateTime.MaxValue;
 							EndSegment(s);
 							StartSegment(s);
 						}
@@ -278,7 +292,7 @@ namespace Zenvitor.Utils.Record
 				{
 					log.ErrorFormat("Recording process exited, {0}", error);
 					DeleteFiles(s.Segments);
-					onError(s.Id, enumErrorCode.Failed, error);
+					Raise(() => onError(s.Id, enumErrorCode.Failed, error));
 					return;
 				}
 				if (timeUp)
@@ -289,7 +303,7 @@ namespace Zenvitor.Utils.Record
 				if (report)
 				{
 					lastReport = DateTime.Now;
-					onRecording(s.Id, s.Elapsed.ElapsedMilliseconds);
+					Raise(() => onRecording(s.Id, s.Elapsed.ElapsedMilliseconds));
 				}
 			}
 		}
@@ -323,7 +337,7 @@ namespace Zenvitor.Utils.Record
 			{
 				if (o.RecordType == enumRecType.Webcam)
 				{
-					args.Append(o.WebcamDevice.Device.GetInputArgs(o.WebcamDevice.FrameSize, Math.Max(1f, o.VideoFramerate)));
+					args.Append("-re " + o.WebcamDevice.Device.GetInputArgs(o.WebcamDevice.FrameSize, Math.Max(1f, o.VideoFramerate)));
 				}
 				else
 				{
@@ -338,9 +352,9 @@ namespace Zenvitor.Utils.Record
 
 			var audios = new List<string>();
 			if (o.AudioInput == enumAudioInput.SystemSound || o.AudioInput == enumAudioInput.SystemSoundAndMicrophone)
-				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.SystemSound, o.AudioSystemDevice)));
+				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.SystemSound, o.AudioSystemDevice), s.AudioOnly));
 			if (o.AudioInput == enumAudioInput.Microphone || o.AudioInput == enumAudioInput.SystemSoundAndMicrophone)
-				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.Microphone, o.AudioMicrophoneDevice)));
+				audios.Add(AddAudioInput(args, filters, ref inputs, RecAudio.GetDevice(enumAudioDeviceType.Microphone, o.AudioMicrophoneDevice), s.AudioOnly));
 			audios.RemoveAll(a => a == null);
 			if (audios.Count > 0)
 			{
@@ -370,13 +384,16 @@ namespace Zenvitor.Utils.Record
 			return args.ToString();
 		}
 
-		static string AddAudioInput(StringBuilder args, List<string> filters, ref int inputs, AudioDevice device)
+		/// <summary>
+		/// 有视频时音频跟着视频的时间读取；只录音频时按实时读取
+		/// </summary>
+		static string AddAudioInput(StringBuilder args, List<string> filters, ref int inputs, AudioDevice device, bool realTime)
 		{
 			if (device == null)
 				return null;
 
 			float volume = device.Device.Mute ? 0f : device.Device.Volume / 100f;
-			args.Append(" " + device.Device.GetInputArgs(Size.Empty, 0));
+			args.Append((realTime ? " -re " : " ") + device.Device.GetInputArgs(Size.Empty, 0));
 			filters.Add(string.Format(CultureInfo.InvariantCulture, "[{0}:a]volume={1}[a{0}]", inputs, volume));
 			return string.Format("[a{0}]", inputs++);
 		}
@@ -454,7 +471,7 @@ namespace Zenvitor.Utils.Record
 						if (percent != lastPercent)
 						{
 							lastPercent = percent;
-							onProcessing(s.Id, percent, list, "", o.OutputFile);
+							Raise(() => onProcessing(s.Id, percent, list, "", o.OutputFile));
 						}
 					}
 				}
@@ -462,13 +479,14 @@ namespace Zenvitor.Utils.Record
 				if (join.ExitCode != 0)
 					throw new Exception(FFmpegRunner.GetErrors(join));
 
-				onProcessing(s.Id, 100, list, "", o.OutputFile);
-				onCompleted(s.Id, GetMediaInfo(o.OutputFile));
+				Raise(() => onProcessing(s.Id, 100, list, "", o.OutputFile));
+				MediaInfo mi = GetMediaInfo(o.OutputFile);
+				Raise(() => onCompleted(s.Id, mi));
 			}
 			catch (Exception ex)
 			{
 				log.ErrorFormat("Failed to process recorded file {0}, {1}", o.OutputFile, ex.Message);
-				onError(s.Id, enumErrorCode.Failed, ex.Message);
+				Raise(() => onError(s.Id, enumErrorCode.Failed, ex.Message));
 			}
 			finally
 			{
@@ -492,6 +510,25 @@ namespace Zenvitor.Utils.Record
 				SizeString = SizeHelper.SizeToFormatted(size),
 				DurationString = TimeHelper.SecondToFormattedTime((long)Math.Round(duration))
 			};
+		}
+
+		/// <summary>
+		/// 事件在开始录制的界面线程上发出
+		/// </summary>
+		static void Raise(Action raise)
+		{
+			SynchronizationContext context = uiContext;
+			try
+			{
+				if (context == null || context == SynchronizationContext.Current)
+					raise();
+				else
+					context.Send(state => raise(), null);
+			}
+			catch (Exception ex)
+			{
+				log.ErrorFormat("Error in a recording event handler, {0}", ex);
+			}
 		}
 
 		static void DeleteFiles(List<string> files)
