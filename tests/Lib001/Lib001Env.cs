@@ -28,11 +28,7 @@ namespace Tests.Lib001
 					return;
 				}
 				started = true;
-				string home = Path.Combine(Path.GetTempPath(), "lib001-" + Guid.NewGuid().ToString("N"));
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-				EventHandler clean = (s, e) => Directory.Delete(home, true);
-				AppDomain.CurrentDomain.DomainUnload += clean;
-				AppDomain.CurrentDomain.ProcessExit += clean;
+				Directory.CreateDirectory(TestHome.Path);
 				Vendor = new LocalServer(VendorReply);
 				Config.SupportHost = Config.SupportServiceHost = Vendor.Url;
 				string helper = Path.Combine(Directory.GetParent(Config.UserAppDataPath).FullName, "ZenvitorVideoHelper.dll");
