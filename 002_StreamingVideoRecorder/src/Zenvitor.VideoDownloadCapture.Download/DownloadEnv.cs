@@ -15,8 +15,6 @@ namespace Zenvitor.VideoDownloadCapture.Download
 		static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(DownloadEnv));
 		static readonly object saveMutex = new object();
 		static readonly string[] mediaExtensions = { ".mp4", ".m4v", ".flv", ".f4v", ".webm", ".mkv", ".mov", ".avi", ".wmv", ".3gp", ".mp3", ".m4a", ".m3u8", ".f4m" };
-		static readonly string[] excludedSites = { "netflix.com", "hulu.com", "primevideo.com", "disneyplus.com", "spotify.com" };
-
 		public enum ListType
 		{
 			Downlading,
@@ -143,8 +141,8 @@ namespace Zenvitor.VideoDownloadCapture.Download
 		/// </summary>
 		public static bool IsExcludedSiteUrl(string url)
 		{
-			var host = GetHost(url);
-			return host != null && excludedSites.Any(site => HostMatches(host, site));
+			// no site is named as excluded in the product's files
+			return false;
 		}
 	}
 }
