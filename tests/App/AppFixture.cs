@@ -48,6 +48,24 @@ namespace Tests.App
 
 		public void Run(Action a) => Main.Invoke(a);
 
+		// Starts a on the UI thread without waiting: for actions that open a modal dialog.
+		public void Begin(Action a) => Main.BeginInvoke(a);
+
+		// Polls f on the UI thread until it gives a value other than its default.
+		public T Wait<T>(Func<T> f, int seconds = 10)
+		{
+			var deadline = DateTime.Now.AddSeconds(seconds);
+			for (T value; ; Thread.Sleep(50))
+			{
+				if (!Equals(value = Run(f), default(T)))
+					return value;
+				Assert.True(DateTime.Now < deadline, "timed out waiting");
+			}
+		}
+
+		// The open, visible window of type T (a dialog opened through Begin).
+		public T WaitForm<T>(int seconds = 10) where T : Form => Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible), seconds);
+
 		public void Dispose()
 		{
 			Run(() => { Main.DirectExiting = true; Main.Close(); });
