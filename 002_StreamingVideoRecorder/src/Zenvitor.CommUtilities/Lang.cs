@@ -16,7 +16,8 @@ namespace Zenvitor.CommUtilities
 	}
 
 	/// <summary>
-	/// Language texts: one "key=value" UTF-8 file per language, Languages/&lt;LanguageName&gt;.txt beside the exe.
+	/// Language texts: one "key=value" UTF-8 file per language, Languages/&lt;LanguageName&gt;.txt beside the exe
+	/// (found from the exe itself, also when another program hosts it).
 	/// </summary>
 	public static class Lang
 	{
@@ -48,7 +49,7 @@ namespace Zenvitor.CommUtilities
 
 		public static void Init(string path, bool loadDefault)
 		{
-			string langDir = string.IsNullOrEmpty(path) ? Path.Combine(Application.StartupPath, "Languages") : path;
+			string langDir = string.IsNullOrEmpty(path) ? Path.Combine(Path.GetDirectoryName(typeof(Lang).Assembly.Location), "Languages") : path;
 
 			var infos = new List<LangInfo>();
 			if (Directory.Exists(langDir))

@@ -302,11 +302,18 @@ namespace Zenvitor.VideoDownloadCapture
             MouseHoverBtnClose = GetCloseButtonRect().Contains(e.Location);
             MouseHoverBtnMax = !MouseHoverBtnClose && GetMaxButtonRect().Contains(e.Location);
             MouseHoverBtnMin = !MouseHoverBtnClose && !MouseHoverBtnMax && GetMinButtonRect().Contains(e.Location);
+
+            // Mono moves no window for HTCAPTION: the header drags the window itself
+            if (dragFrom.HasValue && e.Button == MouseButtons.Left)
+                Location = new Point(Left + e.X - dragFrom.Value.X, Top + e.Y - dragFrom.Value.Y);
         }
+
+        private Point? dragFrom;
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            dragFrom = e.Button == MouseButtons.Left && WindowMovingRegion != null && WindowMovingRegion.IsVisible(e.Location) ? e.Location : (Point?)null;
 
             // 追踪按钮 MouseDown 状态
             MouseDownBtnClose = GetCloseButtonRect().Contains(e.Location);
@@ -325,6 +332,7 @@ namespace Zenvitor.VideoDownloadCapture
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            dragFrom = null;
             MouseDownBtnClose = false;
             MouseDownBtnMax = false;
             MouseDownBtnMin = false;
