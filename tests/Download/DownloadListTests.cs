@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Tests.App;
+using Xunit;
+using Zenvitor.Utils.VideoConverter.UserControlConvert.Forms;
+using Zenvitor.VideoDownloadCapture;
+using Zenvitor.VideoDownloadCapture.Controls;
+using Zenvitor.VideoDownloadCapture.Download;
+using static Tests.Download.DownloadListPage;
+
+namespace Tests.Download
+{
+	[Collection("App")]
+	public class DownloadListTests : IDisposable
+	{
+		readonly AppFixture app;
+		readonly DownloadListPage p;
+
+		public DownloadListTests(AppFixture app)
+		{
+			this.app = app;
+			p = new DownloadListPage(app);
+		}
+
+		public void Dispose() => p.Dispose();
+
+		bool In(string list, VideoDownloader d) => app.Run(() => p.List(list).Contains(d) && p.Grid(char.ToUpper(list[0]) + list.Substring(1)).Rows.Cast<DataGridViewRow>().Any(r => r.Tag == d));
+
+		// Job 8: remove to the trash (from Downloading and Completed), restore, restart, delete for good with and
+		// without the files, with and without the confirmation.
+		[Fact]
+		public void RemoveRestoreRestartAndDeleteMoveItemsBetweenTheLists()
+		{
+			VideoDownloader a = p.Download("job8-a"), b = p.Download("job8-b"), c = p.AddPaused("job8-c");
+			p.Select("Downloading", c);
+			p.Click("DlingRemoveSel");
+			p.Select("Completed", a, b);
+			p.Click("CmptedRemoveSel");
+			Assert.True(In("trash", a) && In("trash", b) && In("trash", c) && !In("completed", a) && !In("downloading", c) && File.Exists(a.OutFile));
+
+			p.Select("Trash", a);
+			p.Click("TrashRestore");
+			Assert.True(In("completed", a) && !In("trash", a));
+
+			// restart asks first: "No" leaves the item in the trash, "Yes" downloads it
+			p.Select("Trash", c);
+			p.ClickAndAnswer("TrashRestart", false);
+			Assert.True(In("trash", c));
+			p.ClickAndAnswer("TrashRestart", true);
+			app.Wait(() => In("completed", c), 60);
+			Assert.True(File.Exists(c.OutFile));
+
+			// delete for good: confirmed keeping the file, refused, confirmed deleting the file, unconfirmed
+			p.Select("Completed", a, c);
+			p.Click("CmptedRemoveSel");
+			p.Select("Trash", a);
+			p.ClickAndAnswer("TrashRemoveSel", true, check: false);
+			Assert.True(!In("trash", a) && File.Exists(a.OutFile));
+			p.Select("Trash", b);
+			p.ClickAndAnswer("TrashRemoveSel", false, check: true);
+			Assert.True(In("trash", b) && File.Exists(b.OutFile));
+			p.ClickAndAnswer("TrashRemoveSel", true, check: true);
+			Assert.True(!In("trash", b) && !File.Exists(b.OutFile));
+			Setting("DownloadConfirmOnDelete", false);
+			try
+			{
+				p.Select("Trash", c);
+				p.Click("TrashRemoveSel");
+				Assert.True(!In("trash", c) && !File.Exists(c.OutFile));
+			}
+			finally
+			{
+				Setting("DownloadConfirmOnDelete", true);
+			}
+		}
+
+		// Job 9: rename (F2 / menu, edit in the grid), play, open the folder, the download log.
+		[Fact]
+		public void RenamePlayOpenFolderAndLogActOnTheCompletedFile()
+		{
+			VideoDownloader d = p.Download("job9");
+			string old = d.OutFile;
+			p.Select("Completed", d);
+			p.Click("CmptedRename");
+			app.Run(() =>
+			{
+				DataGridView dgv = p.Grid("Completed");
+				Assert.True(dgv.IsCurrentCellInEditMode);
+				dgv.EditingControl.Text = "job9 renamed";
+				dgv.EndEdit();
+			});
+			Assert.Equal(Path.Combine(p.Folder, "job9 renamed.mp4"), d.OutFile);
+			Assert.True(File.Exists(d.OutFile) && !File.Exists(old));
+			Assert.Equal("job9 renamed.mp4", d.FileName);
+
+			p.Click("CmptedPlay");
+			FormPlayer player = app.WaitForm<FormPlayer>(20);
+			Assert.Equal(d.OutFile, app.Run(() => player.PlayTask.FilePath));
+			app.Run(() => player.Close());
+
+			// the folder goes to the desktop's opener (xdg-open), here a script noting its argument
+			string bin = Path.Combine(p.Folder, "bin"), note = Path.Combine(p.Folder, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + note + "\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			try
+			{
+				p.Click("CmptedOpenFolder");
+				Assert.True(SpinWait.SpinUntil(() => File.Exists(note) && File.ReadAllText(note).Trim() != "", 10000));
+				Assert.Equal(p.Folder, File.ReadAllText(note).Trim());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+
+			app.Begin(() => p.Menu("CmptedLog").PerformClick());
+			DownloadLogForm log = app.WaitForm<DownloadLogForm>();
+			string text = app.Run(() => Get<RichTextBox>(log, "txtText").Text);
+			Assert.Contains("] : Start.", text);
+			Assert.Contains(p.Url("job9"), text);
+			app.Run(() => Call(log, "btnClose_RegionClick", null, EventArgs.Empty));
+			app.Wait(() => !log.Visible);
+		}
+
+		// Job 10: the three lists are saved as they change and at close, and a page starting later loads them.
+		[Fact]
+		public void TheThreeListsAreSavedAndLoadedAtTheNextStart()
+		{
+			VideoDownloader done = p.Download("job10-done"), trashed = p.Download("job10-trash"), waiting = p.AddPaused("job10-wait");
+			Setting("DownloadImmediately", false);
+			try
+			{
+				VDCMainForm.DownloadPassive(new LibDownload.VideoDownloadInformation { RealUrl = p.Url("job10-passive"), OutFile = "job10-passive.mp4", VideoType = Zenvitor.Net.Video.enumProtocolType.HTTP });
+			}
+			finally
+			{
+				Setting("DownloadImmediately", true);
+			}
+			VideoDownloader passive = app.Wait(() => p.List("downloading").FirstOrDefault(d => d.Url == p.Url("job10-passive")));
+			p.Select("Completed", trashed);
+			p.Click("CmptedRemoveSel");
+
+			// the next start: a new page loads the lists (OnLoad), closing saves them (OnFormClosing)
+			app.Run(() =>
+			{
+				var next = new DownloadTabPage();
+				try
+				{
+					next.CreateControl();
+					Func<string, string[]> urls = list => Get<SortableBindingList<VideoDownloader>>(next, list + "Videos").Select(d => d.Url + " " + d.Status + " " + d.OutFile).ToArray();
+					Assert.Contains(done.Url + " Done " + done.OutFile, urls("completed"));
+					Assert.Contains(trashed.Url + " Done " + trashed.OutFile, urls("trash"));
+					Assert.Contains(waiting.Url + " Stopped " + waiting.OutFile, urls("downloading"));
+					Assert.Contains(passive.Url + " Stopped " + passive.OutFile, urls("downloading"));
+
+					foreach (string list in new[] { "Downlading", "Completed", "Trash" })
+						File.Delete(Path.Combine(Zenvitor.CommUtilities.Config.UserAppDataPath, "Download" + list + ".xml"));
+					next.OnFormClosing();
+					var saved = new List<VideoDownloader>();
+					DownloadEnv.LoadStatus(saved, DownloadEnv.ListType.Trash);
+					Assert.Contains(trashed.Url, saved.Select(d => d.Url));
+				}
+				finally
+				{
+					Get<System.Timers.Timer>(next, "downloadManagerTimer").Stop();
+					next.Dispose();
+				}
+			});
+			p.Select("Downloading", waiting, passive);
+			p.Click("DlingRemoveSel");
+		}
+
+		// Job 11: Completed ▸ Add to ▸ Convert / iTunes hand the files to the Convert tab and the iTunes dialog.
+		[Fact]
+		public void AddToConvertAndITunesHandTheFileOver()
+		{
+			VideoDownloader d = p.Download("job11");
+			p.Select("Completed", d);
+			p.Click("CmptedConvert");
+			app.Run(() =>
+			{
+				var convert = Get<ConvertTabPage>(app.Main, "convertTabPage");
+				DataGridView files = Get<DataGridView>(convert, "dgvFiles");
+				DataGridViewRow row = files.Rows.Cast<DataGridViewRow>().SingleOrDefault(r => Get<string>(r.Tag, "Source") == d.OutFile);
+				Assert.True(convert.Visible && row != null);
+				files.Rows.Remove(row);
+				app.Main.ShowTabPage(VDCMainForm.MainPageIndex.Download);
+			});
+
+			app.Begin(() => p.Menu("CmptediTunes").PerformClick());
+			iTunesForm itunes = app.WaitForm<iTunesForm>();
+			app.Wait(() => Get<DataGridView>(itunes, "dgvTasks").Rows.Cast<DataGridViewRow>().Any(r => Get<string>(r.Tag, "FilePath") == d.OutFile), 20);
+			app.Run(() => itunes.DoClose());
+			app.Wait(() => !itunes.Visible);
+		}
+	}
+}
