@@ -17,7 +17,7 @@ namespace Tests.Download
 	// from 127.0.0.1 that it downloads to get items into its lists.
 	sealed class DownloadListPage : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		public const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Type Settings = typeof(DownloadTabPage).Assembly.GetType("Zenvitor.VideoDownloadCapture.AppSettings");
 		static readonly Lazy<byte[]> Media = new Lazy<byte[]>(MakeMedia);
 		static readonly LocalServer Server = new LocalServer((method, uri, body) =>
@@ -50,7 +50,7 @@ namespace Tests.Download
 		public static T Get<T>(object o, string name) => (T)(o.GetType().GetField(name, Any)?.GetValue(o) ?? o.GetType().GetProperty(name, Any).GetValue(o));
 
 		public static object Call(object o, string method, params object[] args) =>
-			(o as Type ?? o.GetType()).GetMethods(Any).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o is Type ? null : o, args);
+			(o as Type ?? o.GetType()).GetMethods(Any).First(m => m.Name == method && m.GetParameters().Length == args.Length && m.GetParameters().Zip(args, (pa, a) => a == null || pa.ParameterType.IsInstanceOfType(a)).All(ok => ok)).Invoke(o is Type ? null : o, args);
 
 		public SortableBindingList<VideoDownloader> List(string name) => Get<SortableBindingList<VideoDownloader>>(Page, name + "Videos");
 
@@ -86,6 +86,52 @@ namespace Tests.Download
 			VideoDownloader d = app.Wait(() => List("downloading").FirstOrDefault(x => x.Url == url));
 			Xunit.Assert.Equal(DownloadStatus.Paused, d.Status);
 			return d;
+		}
+
+		// Moves what earlier tests left in the Downloading list to the trash (the after-download task waits for
+		// the list to be empty).
+		public void ClearDownloading()
+		{
+			VideoDownloader[] left = app.Run(() => List("downloading").ToArray());
+			if (left.Length == 0)
+				return;
+			Select("Downloading", left);
+			if (left.Any(d => d.InDownloadingProgress))
+				ClickAndAnswer("DlingRemoveSel", true);
+			else
+				Click("DlingRemoveSel");
+			app.Wait(() => List("downloading").Count == 0);
+		}
+
+		// Switches the program to a language of the folder as its menu does (LangHelper.ChangeLanguage); disposing
+		// puts back the texts it had (the test runner's folder holds no languages).
+		public IDisposable Language(string folder, string name)
+		{
+			Type helper = typeof(DownloadTabPage).Assembly.GetType("Zenvitor.VideoDownloadCapture.LangHelper"), lang = typeof(Zenvitor.CommUtilities.Lang);
+			string[] fields = { "langInfos", "texts", "currentLanguageName" };
+			object[] before = fields.Select(f => lang.GetField(f, Any).GetValue(null)).Concat(new[] { helper.GetProperty("CurLangInfo").GetValue(null), Setting("Language") }).ToArray();
+			app.Run(() =>
+			{
+				Zenvitor.CommUtilities.Lang.Init(folder, false);
+				Call(helper, "ChangeLanguage", name);
+			});
+			return new Undo(() =>
+			{
+				for (int i = 0; i < fields.Length; i++)
+					lang.GetField(fields[i], Any).SetValue(null, before[i]);
+				helper.GetProperty("CurLangInfo").SetValue(null, before[3]);
+				Setting("Language", before[4]);
+				app.Run(() => ((Delegate)helper.GetField("LanguageChanged", Any).GetValue(null)).DynamicInvoke());
+			});
+		}
+
+		public static string Languages => Path.Combine(Path.GetDirectoryName(typeof(DownloadListPage).Assembly.Location), "Languages");
+
+		sealed class Undo : IDisposable
+		{
+			readonly Action action;
+			public Undo(Action action) { this.action = action; }
+			public void Dispose() => action();
 		}
 
 		// Selects the rows of the downloaders (only those) on the grid's tab.

@@ -199,5 +199,107 @@ namespace Tests.Download
 			app.Run(() => itunes.DoClose());
 			app.Wait(() => !itunes.Visible);
 		}
+
+		// Job 12: the status bar chooses the task; when the last download ends it counts down from 10 and runs it
+		// (a power action, through the stand-in), or is cancelled. "Quit" would end this process: not tried here.
+		[Fact]
+		public void AfterTheLastDownloadTheChosenTaskCountsDownThenRunsOrIsCancelled()
+		{
+			p.ClearDownloading();
+			ComboBox task = app.Run(() => Get<ComboBox>(Get<DownloadStatusBar>(app.Main, "downloadStatusBar"), "cmbFinishTask"));
+			app.Run(() => task.SelectedIndex = 2);
+			try
+			{
+				using (p.Language(Languages, "English"))
+				{
+					Assert.Equal(2, Setting("DownloadFinishTask"));
+					int asked = SystemOperations.Requested.Count;
+					p.Download("job12-a");
+					var form = app.WaitForm<ScheduleTaskCountDownForm>();
+					Func<string> desc = () => app.Run(() => form.Text + ": " + Get<Control>(form, "lblDesc").Text);
+					Assert.Equal("After downloading: Lock the computer: Downloads are finished. The computer will be locked in 10 seconds.", desc());
+					app.Wait(() => desc().Contains(" 8 seconds"), 5);
+					Assert.Empty(SystemOperations.Requested.Skip(asked));
+					app.Wait(() => !form.Visible, 12);
+					Assert.Equal(new[] { "Lock" }, SystemOperations.Requested.Skip(asked));
+
+					p.Download("job12-b");
+					form = app.WaitForm<ScheduleTaskCountDownForm>();
+					app.Run(() => Call(form, "btnCancel_RegionClick", null, EventArgs.Empty));
+					Assert.False(app.Run(() => form.Visible));
+					Assert.Single(SystemOperations.Requested.Skip(asked));
+				}
+			}
+			finally
+			{
+				app.Run(() => task.SelectedIndex = 0);
+			}
+		}
+
+		// Job 13: Options ▸ Download loads and saves folder, prompts, filters and concurrency (locked at 1 for a
+		// trial account) to Config.ini.
+		[Fact]
+		public void DownloadOptionsAreSavedToConfigIniAndConcurrencyIsLockedInTrial()
+		{
+			string[] names = { "DownloadOutputDir", "DownloadPromptOnDetected", "DownloadSizeFilterEnabled", "DownloadSizeFilter", "DownloadExtensionFilter", "DownloadTaskConcurrency" };
+			object[] old = names.Select(Setting).ToArray();
+			app.Begin(() => OptionsForm.ShowForm(app.Main, OptionsForm.PageIndex.Download));
+			OptionsForm options = app.WaitForm<OptionsForm>();
+			try
+			{
+				app.Run(() =>
+				{
+					OptDownloadPage page = AppFixture.Descendants(options).OfType<OptDownloadPage>().Single();
+					Assert.True(page.Visible);
+					Assert.Equal(p.Folder, Get<Control>(page, "txtOutputFolder").Text);
+					NumericUpDown tasks = Get<NumericUpDown>(page, "nudTaskNum");
+					Assert.True(!tasks.Enabled && tasks.Value == 1 && Get<Control>(page, "picConcurrencyInvalid").Visible);
+					Get<Control>(page, "txtOutputFolder").Text = p.Folder + "-opt";
+					Get<CheckBox>(page, "chkShowFindFileMsg").Checked = !(bool)old[1];
+					Get<CheckBox>(page, "chkIngoreSmallVideo").Checked = true;
+					Get<NumericUpDown>(page, "nudSizeFilter").Value = 123;
+					Get<Control>(page, "txtExcludeType").Text = "swf, ts, abc";
+					Call(options, "btnOK_Click", null, EventArgs.Empty);
+				});
+				app.Wait(() => !options.Visible);
+				string ini = File.ReadAllText(Path.Combine(Zenvitor.CommUtilities.Config.UserAppDataPath, "Config.ini"));
+				foreach (string line in new[] { "OutputDir=" + p.Folder + "-opt", "PromptOnDetected=" + !(bool)old[1], "SizeFilterEnabled=True", "SizeFilter=123", "ExtensionFilter=swf, ts, abc", "TaskConcurrency=" + old[5] })
+					Assert.Contains(line, ini.Split('\n').Select(l => l.Trim()), StringComparer.OrdinalIgnoreCase);
+				Assert.Contains(".abc", DownloadEnv.ExcludeFileExtentions);
+			}
+			finally
+			{
+				if (app.Run(() => options.Visible))
+					app.Run(() => options.Close());
+				for (int i = 0; i < names.Length; i++)
+					Setting(names[i], old[i]);
+				Setting("DownloadOutputDir", p.Folder);
+				Call(typeof(DownloadTabPage).Assembly.GetType("Zenvitor.VideoDownloadCapture.AppSettings"), "Save");
+			}
+		}
+
+		// Job 14: a language change reaches the tab's texts.
+		[Fact]
+		public void LanguageChangeUpdatesTheTabTexts()
+		{
+			string dir = Path.Combine(p.Folder, "Languages");
+			Directory.CreateDirectory(dir);
+			File.Copy(Path.Combine(Languages, "English.txt"), Path.Combine(dir, "English.txt"));
+			File.WriteAllLines(Path.Combine(dir, "Test.txt"), new[] { "downloading=DL-test", "trash=Bin-test", "completed=Done-test", "tip_paste_url=Paste-test", "play=Play-test", "download_listheader_filename=Name-test" });
+			using (p.Language(dir, "English"))
+			{
+				Assert.Equal("Downloading", app.Run(() => Get<DownloadTabHeader>(p.Page, "tabDownloading").Title));
+				app.Run(() => Call(typeof(DownloadTabPage).Assembly.GetType("Zenvitor.VideoDownloadCapture.LangHelper"), "ChangeLanguage", "Test"));
+				app.Run(() =>
+				{
+					Assert.Equal("DL-test", Get<DownloadTabHeader>(p.Page, "tabDownloading").Title);
+					Assert.StartsWith("Done-test", Get<DownloadTabHeader>(p.Page, "tabCompleted").Title);
+					Assert.Equal("Bin-test", Get<DownloadTabHeader>(p.Page, "tabTrash").Title);
+					Assert.Equal("Paste-test", Get<RoundButton>(p.Page, "btnPasteDownload").TextStr);
+					Assert.Equal("Play-test", p.Menu("CmptedPlay").Text);
+					Assert.Equal("Name-test", Get<DataGridViewColumn>(p.Page, "colCompletedFileName").HeaderText);
+				});
+			}
+		}
 	}
 }
