@@ -206,8 +206,11 @@ namespace Tests.Download
 		public void AfterTheLastDownloadTheChosenTaskCountsDownThenRunsOrIsCancelled()
 		{
 			p.ClearDownloading();
-			ComboBox task = app.Run(() => Get<ComboBox>(Get<DownloadStatusBar>(app.Main, "downloadStatusBar"), "cmbFinishTask"));
-			app.Run(() => task.SelectedIndex = 2);
+			var bar = app.Run(() => Get<DownloadStatusBar>(app.Main, "downloadStatusBar"));
+			ComboBox task = Get<ComboBox>(bar, "cmbFinishTask");
+			CheckBox capture = Get<CheckBox>(bar, "chkCapture");
+			bool capturing = app.Run(() => capture.Checked);
+			app.Run(() => { task.SelectedIndex = 2; capture.Checked = false; });   // the task waits while capture runs
 			try
 			{
 				using (p.Language(Languages, "English"))
@@ -232,7 +235,7 @@ namespace Tests.Download
 			}
 			finally
 			{
-				app.Run(() => task.SelectedIndex = 0);
+				app.Run(() => { task.SelectedIndex = 0; capture.Checked = capturing; });
 			}
 		}
 
