@@ -29,7 +29,8 @@ namespace Zenvitor.CommUtilities
 			try
 			{
 				if (Directory.Exists(dir))
-					Process.Start(new ProcessStartInfo(dir) { UseShellExecute = true });
+					Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + dir + "\"") { UseShellExecute = false }
+						: new ProcessStartInfo(dir) { UseShellExecute = true });   // Mono's shell execute runs the path itself
 			}
 			catch (Exception ex)
 			{
