@@ -16,13 +16,14 @@ namespace Tests.Audio
 	public class ITunesTests
 	{
 		readonly AppFixture app;
+		readonly string oldMusic = Environment.GetEnvironmentVariable("XDG_MUSIC_DIR");
 
 		public ITunesTests(AppFixture app) { this.app = app; }
 
 		// Opens the window as the Download tab hands files over to it; gives the window once it is shown.
-		iTunesForm Open(string music, List<string> files)
+		iTunesForm Open(string folder, List<string> files)
 		{
-			Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", music);
+			Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", folder);
 			app.Begin(() => iTunesForm.ShowForm(app.Main, files));
 			return app.WaitForm<iTunesForm>();
 		}
@@ -66,7 +67,7 @@ namespace Tests.Audio
 			finally
 			{
 				MediaKit.Setting("ConvertOutputDir", oldOutput);
-				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", oldMusic);
 			}
 		}
 
@@ -85,7 +86,7 @@ namespace Tests.Audio
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", oldMusic);
 			}
 		}
 	}
