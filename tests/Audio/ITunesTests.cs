@@ -28,6 +28,17 @@ namespace Tests.Audio
 			return app.WaitForm<iTunesForm>();
 		}
 
+		// Closes the window as its Close button does.
+		void Close()
+		{
+			var form = app.Run(() => Application.OpenForms.OfType<iTunesForm>().FirstOrDefault());
+			if (form != null)
+			{
+				app.Run(() => form.DoClose());
+				app.Wait(() => !form.Visible);
+			}
+		}
+
 		[Fact]
 		public void HandedOverFilesAreCountedRemovedAndTransferredConvertingWhatIsNeitherMp4NorMp3()
 		{
@@ -61,13 +72,12 @@ namespace Tests.Audio
 				Assert.Equal("video,audio", MediaKit.Probe(Path.Combine(output, "clip.mp4")).streams);
 				Assert.Equal(2, File.ReadAllLines(Path.Combine(music, "iTunes", "iTunes Library.txt")).Length);
 
-				app.Run(() => form.DoClose());
-				app.Wait(() => !form.Visible);
 			}
 			finally
 			{
 				MediaKit.Setting("ConvertOutputDir", oldOutput);
 				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", oldMusic);
+				Close();
 			}
 		}
 
@@ -81,12 +91,11 @@ namespace Tests.Audio
 				Assert.Equal(new[] { false, false, false, false }, app.Run(() => new Control[] { MediaKit.Field<DataGridView>(form, "dgvTasks"),
 					MediaKit.Field<RoundButton>(form, "btnAdd"), MediaKit.Field<RoundButton>(form, "btnRemove"), MediaKit.Field<RoundButton>(form, "btnStart") }
 					.Select(c => c.Enabled).ToArray()));
-				app.Run(() => form.DoClose());
-				app.Wait(() => !form.Visible);
 			}
 			finally
 			{
 				Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", oldMusic);
+				Close();
 			}
 		}
 	}
