@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Tests.App;
+using Xunit;
+using Zenvitor.VideoDownloadCapture;
+using Zenvitor.VideoDownloadCapture.Controls;
+using Zenvitor.VideoDownloadCapture.Download;
+
+namespace Tests.Download
+{
+	// Serves media files on 127.0.0.1 with Range requests, optionally slowly (bytes per 50 ms).
+	sealed class MediaServer : IDisposable
+	{
+		readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
+		public readonly ConcurrentQueue<string> Requests = new ConcurrentQueue<string>();
+		public int Slow;
+
+		public MediaServer()
+		{
+			listener.Start();
+			new Thread(() => { try { while (true) { var c = listener.AcceptTcpClient(); ThreadPool.QueueUserWorkItem(_ => Serve(c)); } } catch (Exception) { } }) { IsBackground = true }.Start();
+		}
+
+		public string Url => "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+
+		void Serve(TcpClient client)
+		{
+			using (client)
+			using (var s = client.GetStream())
+				try
+				{
+					var head = new StringBuilder();
+					for (int b; !head.ToString().EndsWith("\r\n\r\n") && (b = s.ReadByte()) >= 0;)
+						head.Append((char)b);
+					var lines = head.ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+					var path = new Uri(new Uri(Url), lines[0].Split(' ')[1]).AbsolutePath;
+					var range = lines.FirstOrDefault(l => l.StartsWith("Range:", StringComparison.OrdinalIgnoreCase));
+					Requests.Enqueue(path + (range != null ? " " + range.Substring(6).Trim() : ""));
+					byte[] body;
+					if (!Files.TryGetValue(path, out body))
+					{
+						var nf = Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+						s.Write(nf, 0, nf.Length);
+						return;
+					}
+					long from = range != null ? long.Parse(range.Split('=')[1].Split('-')[0]) : 0;
+					var ext = Path.GetExtension(path);
+					var type = ext == ".m3u8" ? "application/vnd.apple.mpegurl" : ext == ".ts" ? "video/mp2t" : ext == ".html" ? "text/html" : "video/mp4";
+					var h = Encoding.ASCII.GetBytes((range != null ? "HTTP/1.1 206 Partial Content\r\nContent-Range: bytes " + from + "-" + (body.Length - 1) + "/" + body.Length + "\r\n" : "HTTP/1.1 200 OK\r\n")
+						+ "Content-Type: " + type + "\r\nAccept-Ranges: bytes\r\nContent-Length: " + (body.Length - from) + "\r\nConnection: close\r\n\r\n");
+					s.Write(h, 0, h.Length);
+					if (lines[0].StartsWith("HEAD"))
+						return;
+					for (long at = from; at < body.Length;)
+					{
+						int n = (int)Math.Min(Slow > 0 ? Slow : body.Length, body.Length - at);
+						s.Write(body, (int)at, n);
+						at += n;
+						if (Slow > 0)
+							Thread.Sleep(50);
+					}
+				}
+				catch (Exception)
+				{
+				}
+		}
+
+		public void Dispose() => listener.Stop();
+	}
+
+	static class DownloadEngineEnv
+	{
+		// A short test clip made by ffmpeg (testsrc + sine).
+		public static byte[] Clip(string ext = "mp4", double seconds = 1, string extra = "")
+		{
+			var file = Path.Combine(Path.GetTempPath(), "i5a-" + Guid.NewGuid().ToString("N") + "." + ext);
+			var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=10 -f lavfi -i sine -t " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)
+				+ " -c:v mpeg4 -c:a aac " + extra + " -y \"" + file + "\"") { UseShellExecute = false });
+			p.WaitForExit();
+			var bytes = File.ReadAllBytes(file);
+			File.Delete(file);
+			return bytes;
+		}
+
+		// The helper beside the settings folder, as Lib001Env puts it (the runner's folder is not the program's).
+		public static void Helper()
+		{
+			string helper = Path.Combine(Directory.GetParent(Zenvitor.CommUtilities.Config.UserAppDataPath).FullName, "ZenvitorVideoHelper.dll");
+			if (!File.Exists(helper))
+				File.Copy(Path.Combine(Path.GetDirectoryName(typeof(DownloadEngineEnv).Assembly.Location), "ZenvitorVideoHelper.dll"), helper);
+		}
+
+		public static DownloadTabPage Page(AppFixture app) => app.Run(() => AppFixture.Descendants(app.Main).OfType<DownloadTabPage>().Single());
+
+		public static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+		public static IList<VideoDownloader> List(DownloadTabPage page, string name = "downloadingVideos") => Field<IList<VideoDownloader>>(page, name);
+
+		static readonly Type settings = typeof(DownloadTabPage).Assembly.GetType("Zenvitor.VideoDownloadCapture.AppSettings");
+
+		// Sets an AppSettings property; returns the old value.
+		public static object Setting(string name, object value)
+		{
+			var p = settings.GetProperty(name);
+			var old = p.GetValue(null);
+			p.SetValue(null, value);
+			return old;
+		}
+
+		// Starts a handler of the page (as its button would) on the UI thread without waiting.
+		public static void Click(AppFixture app, object target, string handler) =>
+			app.Begin(() => target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { target, EventArgs.Empty }));
+
+		// The user closes the trial reminder with its close button.
+		public static void DismissTrial(AppFixture app)
+		{
+			var form = app.WaitForm<RegisterBaseForm>();
+			app.Run(() => form.GetType().GetMethod("OnCloseButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
+			app.Wait(() => !form.Visible);
+		}
+
+		// The text of the open message box; the user answers it with its first (OK/Yes) or second (No) button.
+		public static string Answer(AppFixture app, bool yes = true)
+		{
+			var box = app.WaitForm<MessageBoxForm>(20);
+			var text = app.Run(() => Field<Label>(box, "lblMessage").Text);
+			Click(app, box, yes ? "btnOk_Click" : "btnCancel_Click");
+			app.Wait(() => !box.Visible);
+			return text;
+		}
+
+		public static void Paste(AppFixture app, DownloadTabPage page, string text)
+		{
+			app.Run(() => Clipboard.SetText(text));
+			Click(app, page, "btnPasteDownload_RegionClick");
+			DismissTrial(app);
+		}
+
+		public static VideoDownloader Row(AppFixture app, DownloadTabPage page, string url, int seconds = 20) =>
+			app.Wait(() => List(page).Concat(List(page, "completedVideos")).FirstOrDefault(d => d.Url == url), seconds);
+
+		// Waits until d is in the Completed list; gives its file.
+		public static string Completed(AppFixture app, DownloadTabPage page, VideoDownloader d, int seconds = 30)
+		{
+			app.Wait(() => List(page, "completedVideos").Contains(d) || d.Status == Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Failed, seconds);
+			Assert.Equal(Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Done, d.Status);
+			Assert.True(File.Exists(d.OutFile), d.OutFile);
+			return d.OutFile;
+		}
+
+		// Takes the downloader out of the lists (as the program's delete does), file kept.
+		public static void Remove(AppFixture app, DownloadTabPage page, VideoDownloader d) => app.Run(() =>
+		{
+			d.Stop(false);
+			List(page).Remove(d);
+			List(page, "completedVideos").Remove(d);
+		});
+	}
+}

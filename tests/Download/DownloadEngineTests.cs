@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Tests.App;
+using Xunit;
+using Zenvitor.CommUtilities;
+using Zenvitor.VideoDownloadCapture.Controls;
+using Zenvitor.VideoDownloadCapture.Download;
+using static Tests.Download.DownloadEngineEnv;
+
+namespace Tests.Download
+{
+	// Jobs 1-7 of the Download tab, through the page inside the running program's main window; media served on 127.0.0.1.
+	[Collection("App")]
+	public class DownloadEngineTests : IDisposable
+	{
+		readonly AppFixture app;
+		readonly DownloadTabPage page;
+		readonly string outDir = Path.Combine(TestHome.Path, "Downloads");
+		readonly object oldDir;
+
+		public DownloadEngineTests(AppFixture app)
+		{
+			this.app = app;
+			page = Page(app);
+			Helper();
+			oldDir = Setting("DownloadOutputDir", outDir);
+		}
+
+		public void Dispose() => Setting("DownloadOutputDir", oldDir);
+
+		[Fact]
+		public void Job1_PasteUrl_DownloadsWithProgress_ThenCompleted_InvalidAndDuplicateRefused()
+		{
+			using (var server = new MediaServer { Slow = 300 })
+			{
+				server.Files["/job1.mp4"] = Clip(seconds: 2);
+				string url = server.Url + "/job1.mp4";
+
+				Paste(app, page, "no url here");
+				Assert.Equal(Lang.Get("copy_url_to_download"), Answer(app));
+
+				Paste(app, page, url);
+				var d = Row(app, page, url);
+				var cells = app.Wait(() => dgv(page).Rows.Cast<DataGridViewRow>().Where(r => r.Tag == d && d.Status == DownloadStatus.Downloading && d.Size > 0 && d.Speed > 0)
+					.Select(r => new[] { r.Cells[3].Value, r.Cells[4].FormattedValue, r.Cells[5].FormattedValue }).FirstOrDefault(), 30);
+				Assert.IsType<double>(cells[0]);
+				Assert.Contains("/s", cells[1].ToString());
+				Assert.NotEqual("", cells[2].ToString());
+
+				// in trial (account mode) one download at a time: a second paste, the same URL too, is refused after the reminder
+				Paste(app, page, url);
+				Assert.Equal(d, app.Run(() => Assert.Single(List(page))));
+
+				server.Slow = 0;
+				string file = Completed(app, page, d);
+				Assert.Equal(server.Files["/job1.mp4"], File.ReadAllBytes(file));
+				Assert.Equal(0, app.Run(() => List(page).Count));
+				Remove(app, page, d);
+			}
+		}
+
+		static DataGridView dgv(DownloadTabPage page) => Field<DataGridView>(page, "dgvDownloading");
+	}
+}
