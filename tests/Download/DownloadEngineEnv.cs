@@ -93,6 +93,15 @@ namespace Tests.Download
 			return bytes;
 		}
 
+		// The kinds of the streams of a media file ("audio", "video\naudio").
+		public static string Probe(string file)
+		{
+			var p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			var text = p.StandardOutput.ReadToEnd().Trim();
+			p.WaitForExit();
+			return text;
+		}
+
 		// The helper beside the settings folder, as Lib001Env puts it (the runner's folder is not the program's).
 		public static void Helper()
 		{

@@ -61,6 +61,31 @@ namespace Tests.Download
 			}
 		}
 
+		[Fact]
+		public void Job4_AudioChosen_FinishedFileConvertedToMp3()
+		{
+			using (var server = new MediaServer())
+			{
+				server.Files["/job4.mp4"] = Clip();
+				string url = server.Url + "/job4.mp4";
+				app.Run(() => Field<ToolStripItem>(page, "tsmiDownTypeAudio").PerformClick());
+				try
+				{
+					Paste(app, page, url);
+					var d = Row(app, page, url);
+					Assert.True(d.OutputAsAudio);
+					string file = Completed(app, page, d);
+					Assert.Equal(".mp3", Path.GetExtension(file));
+					Assert.Equal("audio", Probe(file));
+					Remove(app, page, d);
+				}
+				finally
+				{
+					app.Run(() => Field<ToolStripItem>(page, "tsmiDownTypeVideo").PerformClick());
+				}
+			}
+		}
+
 		static DataGridView dgv(DownloadTabPage page) => Field<DataGridView>(page, "dgvDownloading");
 	}
 }
