@@ -93,11 +93,22 @@ namespace Tests.Download
 			return bytes;
 		}
 
-		// The kinds of the streams of a media file ("audio", "video\naudio").
+		// An HLS playlist of 1 s segments (2 s in all) served as <name>.m3u8 beside its segments.
+		public static void Hls(MediaServer server, string name)
+		{
+			var dir = Path.Combine(Path.GetTempPath(), "i5a-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=10 -f lavfi -i sine -t 2 -c:v mpeg2video -c:a mp2 -f hls -hls_time 1 -hls_list_size 0 -hls_segment_filename \"" + dir + "/" + name + "%d.ts\" \"" + dir + "/" + name + ".m3u8\"") { UseShellExecute = false }).WaitForExit();
+			foreach (var f in Directory.GetFiles(dir))
+				server.Files["/" + Path.GetFileName(f)] = File.ReadAllBytes(f);
+			Directory.Delete(dir, true);
+		}
+
+		// The kinds of the streams of a media file ("audio", "audio,video").
 		public static string Probe(string file)
 		{
-			var p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type -of csv=p=0 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-			var text = p.StandardOutput.ReadToEnd().Trim();
+			var p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type -of default=nw=1:nk=1 \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			var text = string.Join(",", p.StandardOutput.ReadToEnd().Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).Distinct().OrderBy(l => l));
 			p.WaitForExit();
 			return text;
 		}
@@ -162,8 +173,9 @@ namespace Tests.Download
 		// Waits until d is in the Completed list; gives its file.
 		public static string Completed(AppFixture app, DownloadTabPage page, VideoDownloader d, int seconds = 30)
 		{
-			app.Wait(() => List(page, "completedVideos").Contains(d) || d.Status == Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Failed, seconds);
-			Assert.Equal(Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Done, d.Status);
+			for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end && !app.Run(() => List(page, "completedVideos").Contains(d)) && d.Status != Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Failed;)
+				Thread.Sleep(100);
+			Assert.True(d.Status == Zenvitor.VideoDownloadCapture.Download.DownloadStatus.Done, d.Status + ": " + string.Join("\n", d.DownloadLogs.Select(l => l.Value)));
 			Assert.True(File.Exists(d.OutFile), d.OutFile);
 			return d.OutFile;
 		}

@@ -86,6 +86,22 @@ namespace Tests.Download
 			}
 		}
 
+		[Fact]
+		public void PastedHlsPlaylist_HandedOverToLibDownload_SegmentsJoined()
+		{
+			using (var server = new MediaServer())
+			{
+				Hls(server, "job1hls");
+				string url = server.Url + "/job1hls.m3u8";
+				Paste(app, page, url);
+				var d = app.Wait(() => List(page).Concat(List(page, "completedVideos")).FirstOrDefault(x => x is VideoDownloaderPassive && x.RealUrl == url), 30);
+				string file = Completed(app, page, d);
+				Assert.Equal("audio,video", Probe(file));
+				Assert.Contains(server.Requests, r => r.StartsWith("/job1hls1.ts"));
+				Remove(app, page, d);
+			}
+		}
+
 		static DataGridView dgv(DownloadTabPage page) => Field<DataGridView>(page, "dgvDownloading");
 	}
 }

@@ -56,7 +56,7 @@ namespace Zenvitor.Net.Video
 		// The formats to download for a quality: one format with sound, or a video-only and an audio-only format (DASH).
 		public SpideredVideoQualityInfo GetVideoQualityInfo(enumVideoQuality quality)
 		{
-			SpideredBasicVideoInfo[] formats = (Formats ?? new SpideredVideoFormatItem[0]).Where(f => !string.IsNullOrEmpty(f.VideoUrl) && !string.Equals(f.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase)).ToArray();
+			SpideredBasicVideoInfo[] formats = (Formats ?? new SpideredVideoFormatItem[0]).Where(f => f.ProtocolType == enumProtocolType.HTTP && !string.IsNullOrEmpty(f.VideoUrl) && !string.Equals(f.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase)).ToArray();
 			SpideredBasicVideoInfo[] whole = formats.Where(f => string.IsNullOrEmpty(f.VideoCodec) == string.IsNullOrEmpty(f.AudioCodec)).ToArray();
 			SpideredBasicVideoInfo[] videos = formats.Where(f => !string.IsNullOrEmpty(f.VideoCodec) && string.IsNullOrEmpty(f.AudioCodec)).ToArray();
 			SpideredBasicVideoInfo audio = GetBestAudio(formats, null);
