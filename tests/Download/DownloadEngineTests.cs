@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Tests.App;
 using Xunit;
 using Zenvitor.CommUtilities;
+using Zenvitor.VideoDownloadCapture;
 using Zenvitor.VideoDownloadCapture.Controls;
 using Zenvitor.VideoDownloadCapture.Download;
 using static Tests.Download.DownloadEngineEnv;
@@ -101,6 +102,46 @@ namespace Tests.Download
 				Remove(app, page, d);
 			}
 		}
+
+		[Fact]
+		public void Job7_OneAtATimeInTrial_StopKeepsPartialData_StartResumesByRange()
+		{
+			using (var server = new MediaServer { Slow = 300 })
+			{
+				server.Files["/job7a.mp4"] = Clip(seconds: 2);
+				server.Files["/job7b.mp4"] = Clip();
+				string a = server.Url + "/job7a.mp4", b = server.Url + "/job7b.mp4";
+				Paste(app, page, a);
+				var da = Row(app, page, a);
+				app.Wait(() => da.Status == DownloadStatus.Downloading && da.Progress > 0.2, 30);
+				app.Run(() => VDCMainForm.DownloadActiveUrl(null, b, false));
+				var db = Row(app, page, b);
+				System.Threading.Thread.Sleep(1000);
+				Assert.Equal(DownloadStatus.None, db.Status);   // min(DownloadLimit 1 in trial, concurrency) = 1
+
+				Select(da);
+				Click(app, page, "btnStop_Click");
+				app.Wait(() => da.Status == DownloadStatus.Stopped);
+				var partial = Directory.GetFiles(da.TempPath).Select(f => new FileInfo(f).Length).Sum();
+				Assert.InRange(partial, 1, server.Files["/job7a.mp4"].Length - 1);
+				server.Slow = 0;
+				Completed(app, page, db);   // the manager started the waiting one
+
+				Select(da);
+				Click(app, page, "btnStart_Click");
+				string file = Completed(app, page, da);
+				Assert.Equal(server.Files["/job7a.mp4"], File.ReadAllBytes(file));
+				Assert.Contains(server.Requests, r => r.StartsWith("/job7a.mp4 bytes=") && r != "/job7a.mp4 bytes=0-");
+				Remove(app, page, da);
+				Remove(app, page, db);
+			}
+		}
+
+		void Select(VideoDownloader d) => app.Run(() =>
+		{
+			dgv(page).ClearSelection();
+			dgv(page).Rows.Cast<DataGridViewRow>().Single(r => r.Tag == d).Selected = true;
+		});
 
 		static DataGridView dgv(DownloadTabPage page) => Field<DataGridView>(page, "dgvDownloading");
 	}
