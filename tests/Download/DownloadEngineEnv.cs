@@ -104,6 +104,28 @@ namespace Tests.Download
 			Directory.Delete(dir, true);
 		}
 
+		// A browser whose HTTP proxy is the capture proxy fetches url; gives the bytes of the body, -1 when it failed.
+		public static long Browse(string url)
+		{
+			try
+			{
+				using (var c = new TcpClient("127.0.0.1", LibDownload.ProxyPort))
+				using (var s = c.GetStream())
+				{
+					var req = Encoding.ASCII.GetBytes("GET " + url + " HTTP/1.1\r\nHost: " + new Uri(url).Authority + "\r\nUser-Agent: test-browser\r\nConnection: close\r\n\r\n");
+					s.Write(req, 0, req.Length);
+					var all = new MemoryStream();
+					s.CopyTo(all);
+					var text = Encoding.ASCII.GetString(all.ToArray());
+					return text.StartsWith("HTTP/1.1 200") ? all.Length - text.IndexOf("\r\n\r\n") - 4 : -1;
+				}
+			}
+			catch (SocketException)
+			{
+				return -1;
+			}
+		}
+
 		// The kinds of the streams of a media file ("audio", "audio,video").
 		public static string Probe(string file)
 		{

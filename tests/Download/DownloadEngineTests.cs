@@ -137,6 +137,40 @@ namespace Tests.Download
 			}
 		}
 
+		[Fact]
+		public void Job5_PassiveCapture_MediaThroughProxyBecomesRows_HlsJoined_ExtensionFilter()
+		{
+			using (var server = new MediaServer())
+			{
+				server.Files["/job5.mp4"] = Clip();
+				server.Files["/job5.flv"] = Clip("flv", extra: "-f flv");
+				Hls(server, "job5hls");
+				var filter = new[] { Setting("DownloadExtensionFilterEnabled", true), Setting("DownloadExtensionFilter", "swf, flv") };
+				try
+				{
+					Assert.True(app.Run(() => DownloadDetecter.StartDetect(false)));
+					foreach (var path in new[] { "/job5.flv", "/job5.mp4", "/job5hls.m3u8", "/job5hls0.ts" })
+						Assert.Equal(server.Files[path].Length, Browse(server.Url + path));
+					var mp4 = app.Wait(() => List(page).Concat(List(page, "completedVideos")).OfType<VideoDownloaderPassive>().FirstOrDefault(x => x.Url == server.Url + "/job5.mp4"));
+					var hls = app.Wait(() => List(page).Concat(List(page, "completedVideos")).OfType<VideoDownloaderPassive>().FirstOrDefault(x => x.Url == server.Url + "/job5hls.m3u8"));
+					Assert.Equal(server.Files["/job5.mp4"], File.ReadAllBytes(Completed(app, page, mp4)));
+					Assert.Equal("audio,video", Probe(Completed(app, page, hls)));
+					Assert.DoesNotContain(app.Run(() => List(page).Concat(List(page, "completedVideos")).ToArray()), x => x.Url.EndsWith(".flv") || x.Url.EndsWith(".ts"));
+					app.Run(() => System.Windows.Forms.Application.OpenForms.OfType<DetectedPromptForm>().ToList().ForEach(f => f.Close()));
+					Remove(app, page, mp4);
+					Remove(app, page, hls);
+				}
+				finally
+				{
+					app.Run(() => DownloadDetecter.StopDetect());
+					Setting("DownloadExtensionFilterEnabled", filter[0]);
+					Setting("DownloadExtensionFilter", filter[1]);
+				}
+				Assert.False(DownloadDetecter.Detecting);
+				Assert.Equal(-1, Browse(server.Url + "/job5.mp4"));
+			}
+		}
+
 		void Select(VideoDownloader d) => app.Run(() =>
 		{
 			dgv(page).ClearSelection();
