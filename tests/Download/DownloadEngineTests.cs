@@ -63,6 +63,77 @@ namespace Tests.Download
 		}
 
 		[Fact]
+		public void Job2_BatchUrls_EachSupportedBecomesRow_UnsupportedOfferedForDetection()
+		{
+			using (var server = new MediaServer())
+			{
+				server.Files["/job2a.mp4"] = Clip();
+				server.Files["/job2b.mp4"] = server.Files["/job2a.mp4"];
+				string[] urls = { server.Url + "/job2a.mp4", server.Url + "/job2b.mp4", server.Url + "/job2page.html" };
+				Click(app, page, "btnBatch_Click");
+				DismissTrial(app);
+				var form = app.WaitForm<BatchUrlForm>();
+				app.Run(() => Field<TextBox>(form, "txtUrls").Text = string.Join("\r\n", urls) + "\r\n" + urls[0]);
+				Click(app, form, "btnOK_RegionClick");
+				DismissTrial(app);
+				Assert.Equal(Lang.Get("if_url_to_detecting"), Answer(app, yes: false));
+				var rows = urls.Take(2).Select(u => Row(app, page, u)).ToArray();
+				Assert.Equal(2, app.Run(() => List(page).Concat(List(page, "completedVideos")).Count(d => urls.Contains(d.Url))));
+				foreach (var d in rows)
+				{
+					Completed(app, page, d);
+					Remove(app, page, d);
+				}
+			}
+		}
+
+		[Fact]
+		public void Job3_Playlist_ChosenItemsDownloadIntoSubFolder()
+		{
+			using (var media = new MediaServer())
+			using (var google = new Lib001.LocalServer((m, u, b) =>
+			{
+				var q = System.Web.HttpUtility.ParseQueryString(u.Query);
+				string item = "{{\"snippet\":{{\"title\":\"{0}\",\"publishedAt\":\"2020-01-02T03:04:05Z\",\"channelTitle\":\"Job3 List\",\"resourceId\":{{\"videoId\":\"{1}\"}}}}}}";
+				switch (u.AbsolutePath)
+				{
+					case "/youtube/v3/playlistItems":
+						return "{\"pageInfo\":{\"totalResults\":3},\"items\":[" + string.Format(item, "One", "job3aaaaaa1") + "," + string.Format(item, "Two", "job3aaaaaa2") + "," + string.Format(item, "Three", "job3aaaaaa3") + "]}";
+					case "/youtube/v3/videos":
+						return "{\"items\":[" + string.Join(",", q["id"].Split(',').Select(id => "{\"id\":\"" + id + "\",\"contentDetails\":{\"duration\":\"PT1S\"}}")) + "]}";
+					case "/get_video_info":
+						return "status=ok&title=" + q["video_id"] + "&url_encoded_fmt_stream_map=" + Uri.EscapeDataString("itag=22&url=" + Uri.EscapeDataString(media.Url + "/" + q["video_id"] + ".mp4?itag=22&mime=video%2Fmp4&signature=S") + "&quality=hd720");
+				}
+				return null;
+			}))
+			{
+				media.Files["/job3aaaaaa1.mp4"] = media.Files["/job3aaaaaa3.mp4"] = Clip();
+				Config.GoogleApiHost = Config.YouTubeHost = google.Url;
+				try
+				{
+					Paste(app, page, "https://www.youtube.com/playlist?list=PLjob3");
+					var form = app.WaitForm<PlaylistForm>();
+					var items = app.Wait(() => Field<ListView>(form, "lvItems").Items.Cast<ListViewItem>().ToArray().Length == 3 ? Field<ListView>(form, "lvItems").Items.Cast<ListViewItem>().ToArray() : null, 20);
+					Assert.Equal(new[] { "One", "Two", "Three" }, items.Select(i => i.Text));
+					app.Run(() => items[1].Checked = false);
+					Click(app, form, "btnOK_RegionClick");
+					var rows = new[] { "1", "3" }.Select(n => Row(app, page, "https://www.youtube.com/watch?v=job3aaaaaa" + n)).ToArray();
+					foreach (var d in rows)
+					{
+						Assert.Equal(Path.Combine(outDir, "Job3 List"), Path.GetDirectoryName(Completed(app, page, d)));
+						Remove(app, page, d);
+					}
+					Assert.DoesNotContain(app.Run(() => List(page).Concat(List(page, "completedVideos")).ToArray()), d => d.Url.EndsWith("job3aaaaaa2"));
+				}
+				finally
+				{
+					Config.GoogleApiHost = "https://www.googleapis.com";
+					Config.YouTubeHost = "https://www.youtube.com";
+				}
+			}
+		}
+
+		[Fact]
 		public void Job4_AudioChosen_FinishedFileConvertedToMp3()
 		{
 			using (var server = new MediaServer())
