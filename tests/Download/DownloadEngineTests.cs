@@ -175,6 +175,41 @@ namespace Tests.Download
 		}
 
 		[Fact]
+		public void Job6_TryToDetectFailedPastedItem_OpensBrowserWithCapture_DownloadActiveUrlHandOver()
+		{
+			var bin = Path.Combine(TestHome.Path, "browser");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + bin + "/opened\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + bin + "/xdg-open\"").WaitForExit();
+			var path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			using (var server = new MediaServer())
+				try
+				{
+					string gone = server.Url + "/job6gone.mp4", url = server.Url + "/job6.mp4";
+					Paste(app, page, gone);
+					var failed = Row(app, page, gone);
+					app.Wait(() => failed.Status == DownloadStatus.Failed, 30);
+					var cell = app.Wait(() => dgv(page).Rows.Cast<DataGridViewRow>().Where(r => r.Tag == failed && r.Cells[1].ToolTipText == Lang.Get("try_to_detect")).Select(r => r.Cells[1]).FirstOrDefault());
+					app.Run(() => cell.GetType().GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+						.Invoke(cell, new object[] { new DataGridViewCellMouseEventArgs(1, cell.RowIndex, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) }));
+					app.Wait(() => DownloadDetecter.Detecting && File.Exists(Path.Combine(bin, "opened")));
+					Assert.Equal(gone, File.ReadAllText(Path.Combine(bin, "opened")).Trim());
+					Remove(app, page, failed);
+
+					server.Files["/job6.mp4"] = Clip();
+					app.Run(() => VDCMainForm.DownloadActiveUrl("Job6 Name", url, true));
+					Assert.Equal("Job6 Name.mp4", Path.GetFileName(Completed(app, page, Row(app, page, url))));
+					Remove(app, page, Row(app, page, url));
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("PATH", path);
+					app.Run(() => DownloadDetecter.StopDetect());
+				}
+		}
+
+		[Fact]
 		public void Job7_OneAtATimeInTrial_StopKeepsPartialData_StartResumesByRange()
 		{
 			using (var server = new MediaServer { Slow = 300 })
