@@ -82,11 +82,11 @@ namespace Tests.Download
 	static class DownloadEngineEnv
 	{
 		// A short test clip made by ffmpeg (testsrc + sine).
-		public static byte[] Clip(string ext = "mp4", double seconds = 1, string extra = "")
+		public static byte[] Clip(double seconds = 1)
 		{
-			var file = Path.Combine(Path.GetTempPath(), "i5a-" + Guid.NewGuid().ToString("N") + "." + ext);
+			var file = Path.Combine(Path.GetTempPath(), "i5a-" + Guid.NewGuid().ToString("N") + ".mp4");
 			var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=10 -f lavfi -i sine -t " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)
-				+ " -c:v mpeg4 -c:a aac " + extra + " -y \"" + file + "\"") { UseShellExecute = false });
+				+ " -c:v mpeg4 -c:a aac -y \"" + file + "\"") { UseShellExecute = false });
 			p.WaitForExit();
 			var bytes = File.ReadAllBytes(file);
 			File.Delete(file);

@@ -32,7 +32,7 @@ namespace Tests.Download
 		public void Dispose() => Setting("DownloadOutputDir", oldDir);
 
 		[Fact]
-		public void Job1_PasteUrl_DownloadsWithProgress_ThenCompleted_InvalidAndDuplicateRefused()
+		public void Job1_PasteUrl_DownloadsWithProgress_ThenCompleted_InvalidAndSecondInTrialRefused()
 		{
 			using (var server = new MediaServer { Slow = 300 })
 			{
@@ -248,8 +248,7 @@ namespace Tests.Download
 		{
 			using (var server = new MediaServer())
 			{
-				server.Files["/job5.mp4"] = Clip();
-				server.Files["/job5.flv"] = Clip("flv", extra: "-f flv");
+				server.Files["/job5.mp4"] = server.Files["/job5.flv"] = Clip();
 				Hls(server, "job5hls");
 				var filter = new[] { Setting("DownloadExtensionFilterEnabled", true), Setting("DownloadExtensionFilter", "swf, flv") };
 				try
