@@ -13,7 +13,7 @@ namespace Zenvitor.CommUtilities
 		{
 			try
 			{
-				Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+				Open(url);
 			}
 			catch (Exception ex)
 			{
@@ -29,13 +29,18 @@ namespace Zenvitor.CommUtilities
 			try
 			{
 				if (Directory.Exists(dir))
-					Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + dir + "\"") { UseShellExecute = false }
-						: new ProcessStartInfo(dir) { UseShellExecute = true });   // Mono's shell execute runs the path itself
+					Open(dir);
 			}
 			catch (Exception ex)
 			{
 				log.WarnFormat("Failed to open folder {0}: {1}", dir, ex.Message);
 			}
+		}
+
+		// Mono's shell execute can open neither a URL nor a folder: the desktop's opener is named on Unix
+		private static void Open(string target)
+		{
+			Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false } : new ProcessStartInfo(target) { UseShellExecute = true });
 		}
 
 		public static void RemoveFileDirectly(string path)
