@@ -454,7 +454,8 @@ namespace Zenvitor.Utils.Record
 			string list = Path.Combine(s.TempDir, s.Id + ".txt");
 			try
 			{
-				File.WriteAllLines(list, s.Segments.Where(File.Exists).Select(f => "file '" + f.Replace("'", "'\\''") + "'"));
+				// 刚开始就结束的分段没有画面，ffmpeg 写出的文件无法读取
+				File.WriteAllLines(list, s.Segments.Where(f => File.Exists(f) && GetDuration(f) > 0).Select(f => "file '" + f.Replace("'", "'\\''") + "'"));
 				// GIF 需要重新编码；FLAC 直接复制时只保留第一个分段
 				string codec = s.Format == "gif" ? "-filter_complex \"[0:v]split[a][b];[a]palettegen[p];[b][p]paletteuse\"" : s.Format == "flac" ? "-c flac" : "-c copy";
 				Process join = FFmpegRunner.Start(string.Format("-f concat -safe 0 -i \"{0}\" {1} -progress pipe:1 \"{2}\"", list, codec, o.OutputFile), true);
@@ -497,12 +498,18 @@ namespace Zenvitor.Utils.Record
 			}
 		}
 
-		static MediaInfo GetMediaInfo(string file)
+		static double GetDuration(string file)
 		{
 			double duration = 0;
-			long size = new FileInfo(file).Length;
 			string output = FFmpegRunner.Run("ffprobe", string.Format("-v error -show_entries format=duration -of default=nw=1:nk=1 \"{0}\"", file));
 			double.TryParse(output.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out duration);
+			return duration;
+		}
+
+		static MediaInfo GetMediaInfo(string file)
+		{
+			long size = new FileInfo(file).Length;
+			double duration = GetDuration(file);
 
 			return new MediaInfo
 			{
