@@ -28,8 +28,8 @@ namespace Zenvitor.CommUtilities
 		{
 			try
 			{
-				if (Directory.Exists(dir))
-					Process.Start(new ProcessStartInfo(dir) { UseShellExecute = true });
+				if (Directory.Exists(dir)) // Mono's shell execute opens no folder: the desktop's opener does
+					Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + dir + "\"") { UseShellExecute = false } : new ProcessStartInfo(dir) { UseShellExecute = true });
 			}
 			catch (Exception ex)
 			{
