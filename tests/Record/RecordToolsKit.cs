@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Tests.App;
 using Xunit;
@@ -116,7 +115,7 @@ namespace Tests.Record
 			try
 			{
 				stop();
-				try { app.Wait(() => done != null, 20); } catch { System.IO.File.Copy(System.IO.Path.Combine(Zenvitor.CommUtilities.Config.UserAppDataPath, "Log.txt"), "/tmp/i6b-log.txt", true); throw; }
+				app.Wait(() => done != null, 20);
 				app.Wait(() => !IsRecording);
 				return done;
 			}
@@ -141,26 +140,30 @@ namespace Tests.Record
 		public static string Probe(string file, string entries) =>
 			Run("ffprobe", "-v error -of default=nw=1:nk=1 " + entries + " \"" + file + "\"");
 
-		// One frame of the video at t seconds as RGB rows.
-		public static Color[,] Frame(string file, double t)
+		// Frames of the video (ffmpeg input options, e.g. "-ss 1", and output options, e.g. "-frames:v 1") as [x, y] colours.
+		public static List<Color[,]> Frames(string file, string input, string output)
 		{
 			var size = Probe(file, "-select_streams v:0 -show_entries stream=width,height").Split('\n').Select(int.Parse).ToArray();
-			var p = Process.Start(new ProcessStartInfo("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"-v error -ss {0} -i \"{1}\" -frames:v 1 -f rawvideo -pix_fmt rgb24 -", t, file)) { UseShellExecute = false, RedirectStandardOutput = true });
+			var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error " + input + " -i \"" + file + "\" " + output + " -f rawvideo -pix_fmt rgb24 -")
+				{ UseShellExecute = false, RedirectStandardOutput = true });
 			var ms = new System.IO.MemoryStream();
 			p.StandardOutput.BaseStream.CopyTo(ms);
 			p.WaitForExit();
 			byte[] b = ms.ToArray();
-			Assert.Equal(size[0] * size[1] * 3, b.Length);
-			var frame = new Color[size[0], size[1]];
-			for (int y = 0; y < size[1]; y++)
-				for (int x = 0; x < size[0]; x++)
-				{
-					int i = (y * size[0] + x) * 3;
-					frame[x, y] = Color.FromArgb(b[i], b[i + 1], b[i + 2]);
-				}
-			return frame;
+			var frames = new List<Color[,]>();
+			for (int i = 0; i + size[0] * size[1] * 3 <= b.Length; )
+			{
+				var frame = new Color[size[0], size[1]];
+				for (int y = 0; y < size[1]; y++)
+					for (int x = 0; x < size[0]; x++, i += 3)
+						frame[x, y] = Color.FromArgb(b[i], b[i + 1], b[i + 2]);
+				frames.Add(frame);
+			}
+			Assert.NotEmpty(frames);
+			return frames;
 		}
+
+		public static Color[,] LastFrame(string file) => Frames(file, "", "-vf fps=4").Last();
 
 		public static bool Near(Color c, Color want, int tolerance = 60) =>
 			Math.Abs(c.R - want.R) + Math.Abs(c.G - want.G) + Math.Abs(c.B - want.B) <= tolerance;

@@ -29,14 +29,20 @@ namespace Tests.Record
 			return Enumerable.Range(0, image.Height).Count(y => Enumerable.Range(0, image.Width).Any(x => image.GetPixel(x, y).A > 0));
 		}
 
+		static bool Colourful(Color[,] frame, Rectangle r)
+		{
+			int count = 0;
+			for (int x = r.Left; x < r.Right; x += 4)
+				for (int y = r.Top; y < r.Bottom; y += 4)
+					count += frame[x, y].GetSaturation() > 0.5f ? 1 : 0;
+			return count > r.Width * r.Height / 16 / 3;
+		}
+
 		[Fact]
 		public void ToolbarVolumeMeterWebcamDrawingAndMovedRegionGoIntoTheVideo()
 		{
 			var r1 = new Rectangle(100, 100, 320, 240);
 			Form patch = Patch(app, new Rectangle(510, 110, 90, 60), Color.Lime); // where the region is moved to
-			long pausedAt = 0;
-			Rec.onPausedEventHandler paused = (id, ms) => pausedAt = ms;
-			Rec.onPaused += paused;
 			using (Config("RecAudioInput", "Microphone", "RecShowBoundary", true, "RecEnableMoveRegion", true))
 			using (Config(typeof(EditConfig), "LineColor", Color.Red))
 			try
@@ -92,19 +98,15 @@ namespace Tests.Record
 				string file = Stop(app).FileName;
 
 				Assert.Equal("video\naudio", Probe(file, "-show_entries stream=codec_type"));
-				var before = Frame(file, pausedAt / 1000.0 - 0.4);
-				Assert.True(Near(before[20, 50], Color.Red), "drawn rectangle: " + before[20, 50]);
-				int colourful = 0;
-				for (int x = 120; x < 300; x += 4)
-					for (int y = 90; y < 220; y += 4)
-						colourful += before[x, y].GetSaturation() > 0.5f ? 1 : 0;
-				Assert.True(colourful > 400, "webcam picture: " + colourful);
-				var after = Frame(file, double.Parse(Probe(file, "-show_entries format=duration"), System.Globalization.CultureInfo.InvariantCulture) - 0.3);
+				// a frame before the pause holds the rectangle and the webcam; the last one the patch, without the rectangle
+				var frames = Frames(file, "", "-vf fps=5");
+				Assert.True(frames.Any(f => Near(f[20, 50], Color.Red) && Colourful(f, new Rectangle(120, 90, 180, 130))),
+					string.Join(" ", frames.Select(f => f[20, 50].Name + (Colourful(f, new Rectangle(120, 90, 180, 130)) ? "+" : "-"))));
+				var after = frames.Last();
 				Assert.True(Near(after[20, 50], Color.Lime), "moved, cleared region: " + after[20, 50]);
 			}
 			finally
 			{
-				Rec.onPaused -= paused;
 				if (IsRecording)
 					Stop(app);
 				RecAudio.VolumeSet(enumAudioDeviceType.Microphone, 100, RecordEnv.UsingMicrophoneDevice);

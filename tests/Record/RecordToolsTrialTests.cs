@@ -47,7 +47,7 @@ namespace Tests.Record
 				Assert.Equal(enumRecStopType.Duration, stopType);
 				double duration = double.Parse(Probe(file, "-show_entries format=duration"), CultureInfo.InvariantCulture);
 				Assert.InRange(duration, 1, 3.5);
-				var frame = Frame(file, duration - 0.3);
+				var frame = LastFrame(file);
 				Assert.True(Near(frame[10, 10], Color.Lime));
 				int marked = 0;
 				for (int x = 60; x < 260; x++)

@@ -342,7 +342,8 @@ namespace Zenvitor.Utils.Record
 				else
 				{
 					Rectangle rect = GetCaptureRect(s);
-					args.AppendFormat("-f x11grab -draw_mouse {0} {1}-framerate {2} -video_size {3}x{4} -i {5}+{6},{7}",
+					// 不探测输入（约 0.7 秒）：分段立刻开始
+					args.AppendFormat("-f x11grab -probesize 32 -draw_mouse {0} {1}-framerate {2} -video_size {3}x{4} -i {5}+{6},{7}",
 						o.MouseOptions.Enable ? 1 : 0, o.RecordType == enumRecType.AroundMouse ? "-follow_mouse centered " : "",
 						fps, rect.Width, rect.Height, Environment.GetEnvironmentVariable("DISPLAY") ?? ":0", rect.X, rect.Y);
 				}
