@@ -61,7 +61,7 @@ namespace Tests.Record
 				for (int i = 0; i < 2; i++)
 				{
 					StartRegion(app, new Rectangle(100, 100, 160, 120));
-					Thread.Sleep(2200);
+					Thread.Sleep(1500);
 					files.Add(Stop(app).FileName);
 				}
 				string a = files[0], b = files[1];

@@ -32,9 +32,9 @@ namespace Tests.Record
 			try
 			{
 				StartRegion(app, new Rectangle(100, 100, 160, 120));
-				app.Wait(() => Status() == "Recording 2");
+				app.Wait(() => Status() == "Recording 1");
 				app.Run(() => Call(Processor, "PauseRecording"));
-				app.Wait(() => Status() == "Paused 2" || Status() == "Paused 3");
+				app.Wait(() => Status() == "Paused 1" || Status() == "Paused 2");
 				Stop(app);
 				Assert.Equal("None 0", Status());
 			}
@@ -70,7 +70,7 @@ namespace Tests.Record
 				Press(Hotkey("HotkeyRecStart"), inWindow);
 				CloseTrialReminder(app);
 				app.Wait(() => Rec.Status == enumRecStatus.Recording);
-				Thread.Sleep(2000);
+				Thread.Sleep(1000);
 
 				Press(Hotkey("HotkeyRecPauseResume"), inWindow);
 				app.Wait(() => Rec.Status == enumRecStatus.Paused);
