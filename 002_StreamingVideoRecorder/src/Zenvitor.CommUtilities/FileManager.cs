@@ -28,8 +28,9 @@ namespace Zenvitor.CommUtilities
 		{
 			try
 			{
-				if (Directory.Exists(dir)) // Mono's shell execute opens no folder: the desktop's opener does
-					Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + dir + "\"") { UseShellExecute = false } : new ProcessStartInfo(dir) { UseShellExecute = true });
+				if (Directory.Exists(dir))
+					Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + dir + "\"") { UseShellExecute = false }
+						: new ProcessStartInfo(dir) { UseShellExecute = true });   // Mono's shell execute runs the path itself
 			}
 			catch (Exception ex)
 			{
