@@ -37,6 +37,18 @@ namespace Tests.Record
 			app.Run(() => app.Main.ShowTabPage(VDCMainForm.MainPageIndex.Record));
 		}
 
+		Form target;
+
+		// What is to be recorded: a magenta window at bounds.
+		protected void ShowTarget(Rectangle bounds) => target = app.Run(() =>
+		{
+			var f = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = bounds, BackColor = Color.Magenta, ShowInTaskbar = false };
+			f.Show();
+			return f;
+		});
+
+		public static bool IsTarget(Color c) => c.R > 200 && c.G < 60 && c.B > 200;
+
 		public void Dispose()
 		{
 			if (Rec.Status == enumRecStatus.Recording || Rec.Status == enumRecStatus.Paused)
@@ -47,6 +59,7 @@ namespace Tests.Record
 					f.Dispose();
 				Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").RemoveAll(f => f.FullPath.StartsWith(outDir));
 				Call(page, "RefreshFileListCtrlRows");
+				target?.Dispose();
 				app.Main.ShowTabPage(VDCMainForm.MainPageIndex.Download);
 				VDCMainForm.ShowForm();
 			});
@@ -98,9 +111,15 @@ namespace Tests.Record
 
 		protected void WaitStatus(enumRecStatus status, int seconds = 15) => app.Wait(() => Rec.Status == status, seconds);
 
-		// The finished recording as the list shows it (size and duration filled in), newest first.
-		protected RecordAVFile WaitListed(int seconds = 20) => app.Wait(() =>
-			Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").FirstOrDefault(f => f.FullPath.StartsWith(outDir) && f.CanOperate && File.Exists(f.FullPath)), seconds);
+		// The n-th finished recording of this test as the list shows it (size and duration filled in).
+		protected RecordAVFile WaitListed(int n, int seconds = 20) => app.Wait(() =>
+		{
+			var files = Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").Where(f => f.FullPath.StartsWith(outDir)).ToList();
+			return files.Count == n && files.All(f => f.CanOperate && File.Exists(f.FullPath)) ? files[0] : null;
+		}, seconds);
+
+		// The Record button (its button part, not the drop-down).
+		protected void ClickRecordButton() => app.Begin(() => Call(page, "btnRecord_ButtonClick", page, EventArgs.Empty));
 
 		public static string Probe(string file, string entries)
 		{
@@ -110,6 +129,8 @@ namespace Tests.Record
 			p.WaitForExit();
 			return output.Trim();
 		}
+
+		public static string Size(string file) => Probe(file, "-select_streams v -show_entries stream=width,height").Replace("width=", "").Replace("\nheight=", "x");
 
 		public static double Duration(string file) => double.Parse(Probe(file, "-show_entries format=duration").Split('=')[1], CultureInfo.InvariantCulture);
 
