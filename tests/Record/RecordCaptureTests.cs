@@ -5,9 +5,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Tests.App;
 using Xunit;
+using Zenvitor.CommUtilities;
 using Zenvitor.Utils.Record;
 using Zenvitor.Utils.ScreenRecorder;
 using Zenvitor.Utils.ScreenRecorder.BaseForms;
+using Zenvitor.Utils.ScreenRecorder.Controls;
 using Zenvitor.VideoDownloadCapture;
 using Zenvitor.VideoDownloadCapture.Controls;
 
@@ -95,6 +97,60 @@ namespace Tests.Record
 			RecordAVFile box = WaitListed(2);
 			Assert.Equal("320x240", Size(box.FullPath));
 			Assert.True(IsTarget(Pixel(box.FullPath, 0.5, 40, 40)), "not around the mouse, or under an overlay");
+		}
+
+		[Fact]
+		public void WebcamWindowPreviewsAndRecordsTheChosenCameraAndResolutionPausingFromItsButtons()
+		{
+			Click(Item<ToolStripItem>("tsmiRecWebcam"));
+			var form = app.WaitForm<WebcamRecordForm>();
+			var cameras = Field<ComboBox>(form, "cboCameras");
+			var resolutions = Field<ComboBox>(form, "cboOutputReso");
+			Assert.Equal(RecordEnv.WebCamDevices.Select(d => d.Name), app.Run(() => cameras.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+			var player = app.Run(() => AppFixture.Descendants(form).OfType<UCWebcamPlayer>().Single());
+			app.Wait(() => Field<Image>(player, "frame") != null && Field<ToolStripItem>(form, "tsbtnStart").Enabled);	// preview
+			app.Run(() => resolutions.SelectedIndex = resolutions.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("320x240"));
+
+			Click(form, "tsbtnStart");
+			DismissTrialReminder();
+			WaitStatus(enumRecStatus.Recording);
+			Thread.Sleep(1000);
+			Click(form, "tsbtnStart");
+			WaitStatus(enumRecStatus.Paused);
+			string paused = Lang.Get("rec_record_Paused");
+			Assert.StartsWith(paused + " 00:00:0", app.Wait(() => form.Text.StartsWith(paused) ? form.Text : null));
+			Thread.Sleep(2000);
+			Click(form, "tsbtnStart");
+			WaitStatus(enumRecStatus.Recording);
+			Thread.Sleep(1000);
+			Click(form, "tsbtnStop");
+
+			RecordAVFile file = WaitListed(1);
+			Assert.True(app.Run(() => form.IsDisposed));
+			Assert.Equal("320x240", Size(file.FullPath));
+			Assert.InRange(Duration(file.FullPath), 1.2, 3);
+		}
+
+		[Fact]
+		public void WebcamWindowWithoutACameraAsksToConnectOneAndCannotStart()
+		{
+			var field = typeof(RecordEnv).GetField("WebCamDevices");
+			object cameras = field.GetValue(null);
+			field.SetValue(null, new WebCamDevice[0]);
+			try
+			{
+				Click(Item<ToolStripItem>("tsmiRecWebcam"));
+				var form = app.WaitForm<WebcamRecordForm>();
+				var tip = Field<Label>(form, "lblConnectCam");
+				Assert.True(app.Wait(() => tip.Visible));
+				Assert.Equal(Lang.Get("rec_record_ConnectCameraTip"), app.Run(() => tip.Text));
+				Assert.False(app.Run(() => Field<ToolStripItem>(form, "tsbtnStart").Enabled));
+				app.Run(() => form.Close());
+			}
+			finally
+			{
+				field.SetValue(null, cameras);
+			}
 		}
 	}
 }
