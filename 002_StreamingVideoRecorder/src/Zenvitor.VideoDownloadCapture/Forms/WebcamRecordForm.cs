@@ -152,8 +152,6 @@ namespace Zenvitor.VideoDownloadCapture
         {
             InitializeComponent();
 
-            CheckForIllegalCrossThreadCalls = true;
-
             Text = DefaultText;
             Font = Fonts.Font12;
             Padding = DpiHelper.GetScaledPadding(0, WinHeaderHeight, 0, 0);
