@@ -97,7 +97,15 @@ namespace Tests.Record
 		// Clicks a menu item or button of a window on the UI thread without waiting (it may open modal dialogs).
 		protected void Click(ToolStripItem item) => app.Begin(() => item.PerformClick());
 
-		protected void Click(Control owner, string name) => app.Begin(() => Field<ToolStripItem>(owner, name).PerformClick());
+		// Clicks a button of a window: a tool strip button, or a plain control (as a mouse click raises it).
+		protected void Click(Control owner, string name) => app.Begin(() =>
+		{
+			object button = Field<object>(owner, name);
+			if (button is ToolStripItem item)
+				item.PerformClick();
+			else
+				Call(button, "OnClick", EventArgs.Empty);
+		});
 
 		// The trial reminder that comes before every recording: dismissed as a user does.
 		protected void DismissTrialReminder()

@@ -152,5 +152,38 @@ namespace Tests.Record
 				field.SetValue(null, cameras);
 			}
 		}
+
+		[Fact]
+		public void AudioRecordingMakesAFileInEachOfferedFormatPausingFromItsPanel()
+		{
+			string[] codecs = { "mp3", "pcm_s16le", "wmav2", "aac", "aac", "vorbis", "flac" };
+			RecorderConfig.RecAudioInput = enumAudioInput.Microphone.ToString();
+			var formats = Item<ToolStripMenuItem>("tsmiRecAudio").DropDownItems.Cast<ToolStripItem>().ToArray();
+			Assert.Equal(RecordEnv.AudioFormats, formats.Select(i => i.Text));
+			for (int i = 0; i < formats.Length; i++)
+			{
+				Click(formats[i]);
+				DismissTrialReminder();
+				WaitStatus(enumRecStatus.Recording);
+				Form panel = WaitForm("AudioRecControlForm");
+				Assert.True(app.Run(() => app.Main.Visible));
+				Thread.Sleep(1000);
+				if (i == 0)
+				{
+					Click(panel, "tsbtnPause");
+					WaitStatus(enumRecStatus.Paused);
+					Thread.Sleep(2000);
+					Click(panel, "tsbtnPause");
+					WaitStatus(enumRecStatus.Recording);
+					Thread.Sleep(1000);
+				}
+				Click(panel, "tsbtnStop");
+				RecordAVFile file = WaitListed(i + 1);
+				Assert.Equal(RecordEnv.AudioFormats[i].ToLower(), file.FileExt);
+				Assert.Equal("codec_name=" + codecs[i] + "\ncodec_type=audio", Probe(file.FullPath, "-show_entries stream=codec_type,codec_name"));
+				Assert.InRange(Duration(file.FullPath), 0.7, i == 0 ? 3 : 2);
+				Assert.True(app.Run(() => panel.IsDisposed));
+			}
+		}
 	}
 }
