@@ -185,5 +185,54 @@ namespace Tests.Record
 				Assert.True(app.Run(() => panel.IsDisposed));
 			}
 		}
+
+		[Fact]
+		public void AudioInputChoiceIsCheckedKeptInTheSettingsAndGatesAudioOnlyRecording()
+		{
+			string ini = System.IO.Path.Combine(Config.UserAppDataPath, "Config.ini");
+			foreach (var choice in new[] { "tsmiAudioNone:None", "tsmiAudioSysSound:SystemSound", "tsmiAudioMicrophone:Microphone", "tsmiAudioSysAndMic:SystemSoundAndMicrophone" })
+			{
+				string[] parts = choice.Split(':');
+				app.Run(() => Item<ToolStripItem>(parts[0]).PerformClick());
+				Assert.Contains("RecAudioInput=" + parts[1] + "\n", System.IO.File.ReadAllText(ini));
+				Assert.Equal(parts[1], RecordEnv.UsingAudioInput.ToString());
+				Assert.Equal(parts[0], app.Run(() => new[] { "tsmiAudioNone", "tsmiAudioSysSound", "tsmiAudioMicrophone", "tsmiAudioSysAndMic" }.Single(n => Item<ToolStripMenuItem>(n).Checked)));
+				Assert.Equal(parts[1] != "None", app.Run(() => Item<ToolStripItem>("tsmiRecAudio").Enabled));
+			}
+		}
+
+		[Fact]
+		public void RecordButtonRepeatsTheLastRegionWithTheAudioInputNowChosenAndStopsIt()
+		{
+			RecorderConfig.RecShowHotkeyReminder = false;
+			RecorderConfig.RecShowCountdown = false;
+			app.Run(() => Item<ToolStripItem>("tsmiAudioNone").PerformClick());
+			Click(Item<ToolStripItem>("tsmiRecRegion"));
+			Form selector = WaitForm("RegionSelectForm");
+			app.Run(() =>
+			{
+				Call(selector, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+				Call(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 260, 220, 0));
+				Call(selector, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 260, 220, 0));
+			});
+			DismissTrialReminder();
+			WaitStatus(enumRecStatus.Recording);
+			Thread.Sleep(1000);
+			ClickRecordButton();
+			RecordAVFile first = WaitListed(1);
+			Assert.Equal("codec_type=video", Probe(first.FullPath, "-show_entries stream=codec_type"));
+
+			app.Run(() => Item<ToolStripItem>("tsmiAudioMicrophone").PerformClick());
+			ClickRecordButton();
+			DismissTrialReminder();
+			WaitStatus(enumRecStatus.Recording);
+			Assert.Null(app.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "RegionSelectForm")));
+			Thread.Sleep(1000);
+			ClickRecordButton();
+			RecordAVFile second = WaitListed(2);
+			Assert.NotEqual(first.FullPath, second.FullPath);
+			Assert.Equal("160x120", Size(second.FullPath));
+			Assert.Equal("codec_type=video\ncodec_type=audio", Probe(second.FullPath, "-show_entries stream=codec_type"));
+		}
 	}
 }
