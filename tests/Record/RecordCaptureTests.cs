@@ -234,5 +234,23 @@ namespace Tests.Record
 			Assert.Equal("160x120", Size(second.FullPath));
 			Assert.Equal("codec_type=video\ncodec_type=audio", Probe(second.FullPath, "-show_entries stream=codec_type"));
 		}
+
+		[Fact]
+		public void RecordingThatFailsClosesItsOverlayAndBringsTheMainWindowBack()
+		{
+			RecorderConfig.RecShowCountdown = false;
+			RecorderConfig.RecShowHotkeyReminder = false;
+			Click(Item<ToolStripItem>("tsmiRecFullscreen"));
+			DismissTrialReminder();
+			WaitStatus(enumRecStatus.Recording);
+			app.WaitForm<VideoRecControlForm>();
+			Assert.False(app.Run(() => app.Main.Visible));
+			// the capture process ends by itself (a device gone, say)
+			var session = typeof(Rec).GetField("session", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+			Field<System.Diagnostics.Process>(session, "Process").Kill();
+			WaitStatus(enumRecStatus.RecClosed);
+			Assert.True(app.Wait(() => app.Main.Visible && Item<Control>("btnRecord").Enabled));
+			Assert.Empty(app.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name != "VDCMainForm").ToArray()));
+		}
 	}
 }
