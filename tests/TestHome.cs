@@ -17,7 +17,9 @@ namespace Tests
 		{
 			string home = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "svr-tests-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(home, true); } catch (IOException) { } };
+			EventHandler clean = (s, e) => { try { Directory.Delete(home, true); } catch (IOException) { } };
+			AppDomain.CurrentDomain.DomainUnload += clean;
+			AppDomain.CurrentDomain.ProcessExit += clean;
 			return home;
 		}
 	}
