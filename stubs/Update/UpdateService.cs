@@ -1,4 +1,6 @@
-// Stands in for the maker's update service, which can't be reached here: the question is never answered.
+// Stands in for the maker's update service, which can't be reached here: it asks the vendor's service site
+// (support.vendor-service.example, its host from Config.SupportServiceHost) for {"version": ..., "url": ...};
+// that question is this stand-in's own. Nothing answers there by default, so a check fails.
 namespace Zenvitor.CommUtilities.Update
 {
 	public static class UpdateService
@@ -8,9 +10,10 @@ namespace Zenvitor.CommUtilities.Update
 		/// </summary>
 		public static bool GetLatestVersion(string product, out string version, out string url)
 		{
-			version = null;
-			url = null;
-			return false;
+			var answer = Utils.ParseJson(EasyHttp.Get("https://support.vendor-service.example/api/client?type=update&format=json&name=" + System.Uri.EscapeDataString(product)).Html);
+			version = (string)answer?["version"];
+			url = (string)answer?["url"];
+			return version != null;
 		}
 	}
 }

@@ -13,7 +13,8 @@ namespace Zenvitor.CommUtilities
 		{
 			try
 			{
-				Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+				// Mono's shell execute finds xdg-open but never runs it: on Linux the URL goes to xdg-open itself.
+				Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false } : new ProcessStartInfo(url) { UseShellExecute = true });
 			}
 			catch (Exception ex)
 			{
