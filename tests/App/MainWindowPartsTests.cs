@@ -78,5 +78,49 @@ namespace Tests.App
 				Call(Processor, "StopAll");
 			}
 		}
+			[Fact]
+		public void APastedUrlDownloadsThenTheCountdownFollowsAndTheFileConverts()
+		{
+			string dir = Path.Combine(TestHome.Path, "parts");
+			Directory.CreateDirectory(dir);
+			string clip = Path.Combine(dir, "clip.mp4");
+			Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=size=160x120:rate=10 -t 1 -pix_fmt yuv420p \"" + clip + "\"") { UseShellExecute = false }).WaitForExit();
+			// the library looks for its helper beside the exe (here the test runner) or in the common folder
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZenvitorVideoHelper.dll"), Path.Combine(Directory.GetParent(Config.UserAppDataPath).FullName, "ZenvitorVideoHelper.dll"), true);
+			var settings = new[] { "DownloadOutputDir", "ConvertOutputDir", "DownloadFinishTask" }.ToDictionary(n => n, n => Get<object>(Settings, n));
+			using (var server = new Tests.Lib001.LocalServer((method, url, body) => new Tests.Lib001.LocalServer.Reply { Type = "video/mp4", Body = File.ReadAllBytes(clip) }))
+			{
+				try
+				{
+					app.Run(() =>
+					{
+						Set(Settings, "DownloadOutputDir", Path.Combine(dir, "downloads"));
+						Set(Settings, "ConvertOutputDir", Path.Combine(dir, "converted"));
+						Set(Settings, "DownloadFinishTask", 2);   // lock the screen (a stand-in that only notes it)
+						Clipboard.SetText(server.Url + "/clip.mp4");
+					});
+					var page = Get<Control>(app.Main, "downloadTabPage");
+					app.Begin(() => Call(page, "btnPasteDownload_RegionClick", Get<Control>(page, "btnPasteDownload"), EventArgs.Empty));
+					app.End<TrialReminderFormNew>();
+					var countdown = app.WaitForm<ScheduleTaskCountDownForm>(25);
+					app.Run(() => countdown.Close());
+					string file = Directory.GetFiles(Path.Combine(dir, "downloads"), "*.mp4", SearchOption.AllDirectories).Single();
+					Assert.Equal(new FileInfo(clip).Length, new FileInfo(file).Length);
+
+					app.Run(() => app.Main.AddFilesToConvert(new[] { file }));
+					var convert = Get<Control>(app.Main, "convertTabPage");
+					Assert.True(app.Run(() => convert.Visible));
+					app.Begin(() => Get<RoundButton>(convert, "btnStart").PerformClick());
+					app.End<TrialReminderFormNew>();
+					var row = app.Run(() => Get<DataGridView>(convert, "dgvFiles").Rows[0].Tag);
+					app.Wait(() => Get<object>(row, "Status").ToString() == "Finished", 60);
+					Assert.True(new FileInfo(Get<string>(row, "Output")).Length > 0);
+				}
+				finally
+				{
+					app.Run(() => { foreach (var pair in settings) Set(Settings, pair.Key, pair.Value); });
+				}
+			}
+		}
 	}
 }
