@@ -114,6 +114,7 @@ namespace Tests.App
 					app.End<TrialReminderFormNew>();
 					var row = app.Run(() => Get<DataGridView>(convert, "dgvFiles").Rows[0].Tag);
 					app.Wait(() => Get<object>(row, "Status").ToString() == "Finished", 60);
+					app.End<MessageBoxForm>();   // "completed"
 					Assert.True(new FileInfo(Get<string>(row, "Output")).Length > 0);
 				}
 				finally

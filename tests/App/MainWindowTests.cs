@@ -98,7 +98,7 @@ namespace Tests.App
 			{
 				app.Run(() => VDCMainForm.OpenUrlDetecting("http://127.0.0.1:9/video-page"));
 				Opened("http://127.0.0.1:9/video-page");
-				Assert.True(DownloadDetecter.Detecting);
+				app.Wait(() => DownloadDetecter.Detecting);   // capture starts in the background
 			}
 			finally
 			{
