@@ -13,8 +13,7 @@ namespace Zenvitor.CommUtilities
 		{
 			try
 			{
-				// Mono's shell execute finds xdg-open but never runs it: on Linux the URL goes to xdg-open itself.
-				Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false } : new ProcessStartInfo(url) { UseShellExecute = true });
+				Open(url);
 			}
 			catch (Exception ex)
 			{
@@ -30,12 +29,18 @@ namespace Zenvitor.CommUtilities
 			try
 			{
 				if (Directory.Exists(dir))
-					Process.Start(new ProcessStartInfo(dir) { UseShellExecute = true });
+					Open(dir);
 			}
 			catch (Exception ex)
 			{
 				log.WarnFormat("Failed to open folder {0}: {1}", dir, ex.Message);
 			}
+		}
+
+		// Mono's shell execute can open neither a URL nor a folder: the desktop's opener is named on Unix
+		private static void Open(string target)
+		{
+			Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false } : new ProcessStartInfo(target) { UseShellExecute = true });
 		}
 
 		public static void RemoveFileDirectly(string path)
