@@ -30,9 +30,11 @@ namespace Tests.App
 				Assert.Equal(Zenvitor.VideoDownloadCapture.App.Name, app.Main.Text);
 				Assert.False(Get<bool>(Settings, "ConfirmOnClose") || Get<bool>(Settings, "CloseToTray"));   // as the fixture's Config.ini says (defaults: true)
 				Assert.Equal("English", Get<string>(Settings, "Language"));
+				Assert.Equal("English", Lang.CurrentLanguageName);
 				var download = Get<MainTabTile>(app.Main, "tileDownload");
 				Assert.True(download.Visible && download.IsSelected && Get<Control>(app.Main, "downloadStatusBar").Visible);
 				Assert.Equal(Lang.Get("tab_download"), download.Title);
+				Assert.NotEqual("tab_download", download.Title);
 			});
 		}
 
@@ -122,20 +124,15 @@ namespace Tests.App
 
 			app.Run(() =>
 			{
-				var menu = (ContextMenuStrip)Get<ToolStripMenuItem>(app.Main, "tsmiMainLang").DropDown;
-				if (Lang.LangInfos.Length == 0)
-				{
-					// the program looks for Languages beside the exe: here that is the test runner's folder
-					Lang.Init(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages"), false);
-					Call(typeof(Program).Assembly.GetType("Zenvitor.VideoDownloadCapture.LangHelper"), "LoadUILangItems", menu);
-				}
-				var english = menu.Items.Cast<ToolStripMenuItem>().Single();
+				var tile = Get<MainTabTile>(app.Main, "tileDownload");
+				var english = Get<ToolStripMenuItem>(app.Main, "tsmiMainLang").DropDownItems.Cast<ToolStripMenuItem>().Single();
 				Set(Settings, "Language", "");
+				Set(typeof(Program).Assembly.GetType("Zenvitor.VideoDownloadCapture.LangHelper"), "CurLangInfo", null);   // as if another language were on
+				tile.Title = "";
 				english.PerformClick();
 				Assert.True(english.Checked);
 				Assert.Equal("English", Get<string>(Settings, "Language"));   // Program.Main saves the settings at exit
-				Assert.Equal("English", Lang.CurrentLanguageName);
-				Assert.NotEqual("tab_download", Get<MainTabTile>(app.Main, "tileDownload").Title);   // texts switched live
+				Assert.Equal(Lang.Get("tab_download"), tile.Title);   // texts switched live
 			});
 
 			foreach (var link in new[] { new[] { "tsmiMainUserGuide", Urls.FAQ }, new[] { "tsmiMainForum", Urls.Forum }, new[] { "tsmiMainSuggestWebsite", Urls.SuggestSites }, new[] { "tsmiMainSupport", Urls.Support }, new[] { "tsmiFeedback", Urls.Support } })
