@@ -39,24 +39,30 @@ namespace Tests.App
 		}
 
 		[Fact]
-		public void SecondStartEndsAtOnceWithoutAWindow()
+		public void SecondStartEndsAtOnceAndClosingTheFirstSavesItsListsAndSettings()
 		{
-			// two starts by the README's command, with settings of their own (the test process's program has another folder)
-			string home = Path.Combine(TestHome.Path, "second-start");
-			Func<Process> start = () =>
+			// starts by the README's command on a display of their own, with settings of their own
+			string home = Path.Combine(TestHome.Path, "second-start"), settings = Path.Combine(home, "Zenvitor", "Streaming Video Recorder");
+			Directory.CreateDirectory(settings);
+			File.WriteAllText(Path.Combine(settings, "Config.ini"), "[Main]\r\nCloseToTray=False\r\nConfirmOnClose=False\r\n");
+			using (var x = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1600x1000x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true }))
 			{
-				var info = new ProcessStartInfo("mono", "StreamingVideoRecorder.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
-				info.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
-				return Process.Start(info);
-			};
-			using (var first = start())
-			{
+				string display = ":" + x.StandardOutput.ReadLine();
+				Func<string, string, Process> run = (file, args) =>
+				{
+					var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
+					info.EnvironmentVariables["XDG_CONFIG_HOME"] = home;
+					info.EnvironmentVariables["DISPLAY"] = display;
+					return Process.Start(info);
+				};
+				Process first = null;
 				try
 				{
-					string log = Path.Combine(home, "Zenvitor", "Streaming Video Recorder", "Log.txt");
-					for (var deadline = DateTime.Now.AddSeconds(30); !File.Exists(log); Thread.Sleep(100))
+					first = run("mono", "StreamingVideoRecorder.exe");
+					string window;
+					for (var deadline = DateTime.Now.AddSeconds(30); (window = run("xdotool", "search --onlyvisible --name \"Streaming Video Recorder\"").StandardOutput.ReadLine()) == null; Thread.Sleep(200))
 						Assert.True(DateTime.Now < deadline && !first.HasExited, "the first start failed");
-					using (var second = start())
+					using (var second = run("mono", "StreamingVideoRecorder.exe"))
 					{
 						bool ended = second.WaitForExit(20000);
 						if (!ended)
@@ -64,10 +70,17 @@ namespace Tests.App
 						Assert.True(ended, "a second program started while the first runs");
 					}
 					Assert.False(first.HasExited);
+
+					run("xdotool", "mousemove --window " + window + " 1180 23 click 1").WaitForExit();   // the header's close button (1200 - 11 - 18 / 2, 14 + 18 / 2)
+					Assert.True(first.WaitForExit(20000), "closing did not end the program");
+					Assert.True(File.Exists(Path.Combine(settings, "DownloadDownlading.xml")));   // the pages' closing work
+					Assert.Contains("Language=English", File.ReadAllText(Path.Combine(settings, "Config.ini")));   // settings written at exit
 				}
 				finally
 				{
-					first.Kill();
+					if (first != null && !first.HasExited)
+						first.Kill();
+					x.Kill();
 				}
 			}
 		}
