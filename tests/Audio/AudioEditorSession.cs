@@ -102,6 +102,13 @@ namespace Tests.Audio
 			});
 		}
 
+		// Clicks a menu item whose action shows dialogs (progress), and waits until it has returned.
+		public void Do(string item)
+		{
+			Start(() => Get<ToolStripMenuItem>(item).PerformClick());
+			Finish();
+		}
+
 		// Chooses the file with the given menu item, or with the load button when item is null.
 		public void Load(string path, string item = null)
 		{

@@ -54,5 +54,72 @@ namespace Tests.Audio
 				Assert.True(green > 100, "no wave drawn");
 			}
 		}
+
+		// Job 2: select, select all, deselect; cut, copy, paste (insert, append, mix), delete, reduce; insert silence;
+		// append, insert, mix, overwrite with a file: the total duration and the selection labels follow.
+		[Fact]
+		public void EditingChangesTheSoundAndItsDurations()
+		{
+			using (var s = new AudioEditorSession(app))
+			{
+				string a = s.MakeSound("a.wav", 2), b = s.MakeSound("b.wav", 0.5, 880);
+				s.Load(a);
+				double total = 2;
+				Action<double> expect = t => Assert.Equal(total = t, s.Duration("lblTotalDuration"), 2);
+
+				s.Drag(0.25, 0.5);
+				double sel = s.Duration("lblSelectionDuration");
+				Assert.Equal(0.5, sel, 1);
+				Assert.Equal(0.5, s.Duration("lblSelectionBegin"), 1);
+				s.Click("tsmiEditCopy");
+				s.Do("tsmiEditAppend");
+				expect(2 + sel);
+				Assert.Equal(2, s.Duration("lblSelectionBegin"), 2);
+				s.Do("tsmiEditCut");
+				expect(2);
+				Assert.Equal(0, s.Duration("lblSelectionDuration"));
+
+				s.Click("tsmiEditSelAll");
+				Assert.Equal(2, s.Duration("lblSelectionDuration"), 2);
+				s.Click("tsmiEditInvert");
+				Assert.Equal(0, s.Duration("lblSelectionDuration"));
+
+				s.Drag(0.25, 0.5);
+				s.Do("tsmiEditInsert");
+				expect(2 + sel);
+				s.Drag(0.9, 0.95);
+				double mixAt = s.Duration("lblSelectionBegin");
+				s.Do("tsmiEditMix");
+				expect(Math.Max(total, mixAt + sel));
+				s.Do("tsmiEditDelSel");
+				expect(total - sel);
+				s.Drag(0, 0.5);
+				sel = s.Duration("lblSelectionDuration");
+				s.Do("tsmiEditReduceSel");
+				expect(sel);
+
+				s.Start(() => s.Get<ToolStripMenuItem>("tsmiToolsSilence").PerformClick());
+				var silence = app.WaitForm<AudioSilenceForm>();
+				app.Run(() =>
+				{
+					var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+					((NumericUpDown)typeof(AudioSilenceForm).GetField("nudLength", flags).GetValue(silence)).Value = 250;
+					((Zenvitor.VideoDownloadCapture.Controls.RoundButton)typeof(AudioSilenceForm).GetField("btnOK", flags).GetValue(silence)).PerformClick();
+				});
+				s.Finish();
+				expect(total + 0.25);
+
+				s.Load(b, "tsmiToolsAppend");
+				expect(total + 0.5);
+				s.Load(b, "tsmiToolsInsert");
+				expect(total + 0.5);
+				s.Drag(0.9, 0.95);
+				mixAt = s.Duration("lblSelectionBegin");
+				s.Load(b, "tsmiToolsMix");
+				expect(mixAt + 0.5);
+				s.Load(a, "tsmiToolsOverwrite");
+				expect(2);
+			}
+		}
 	}
 }
