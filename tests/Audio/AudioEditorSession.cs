@@ -131,7 +131,7 @@ namespace Tests.Audio
 			});
 		}
 
-		public static double Seconds(string time) => TimeSpan.ParseExact(time, @"hh\:mm\:ss\.fff", CultureInfo.InvariantCulture).TotalSeconds;
+		public static double Seconds(string time) => TimeSpan.ParseExact(time, new[] { @"hh\:mm\:ss\.fff", @"mm\:ss\.fff" }, CultureInfo.InvariantCulture).TotalSeconds;
 
 		public double Duration(string label) => Seconds(Text(label));
 

@@ -121,5 +121,59 @@ namespace Tests.Audio
 				expect(2);
 			}
 		}
+
+		// Job 2 (zoom): in, out, to the selection, full; the visible range labels follow.
+		[Fact]
+		public void ZoomChangesTheVisibleRange()
+		{
+			using (var s = new AudioEditorSession(app))
+			{
+				s.Load(s.MakeSound("a.wav", 2));
+				Assert.Equal(2, s.Duration("lblRangeDuration"), 2);
+				s.Call("btnZoomIn_Click", null, EventArgs.Empty);
+				Assert.Equal(1, s.Duration("lblRangeDuration"), 2);
+				Assert.Equal(0.5, s.Duration("lblRangeBegin"), 2);
+				s.Click("tsmiZoomIn");
+				Assert.Equal(0.5, s.Duration("lblRangeDuration"), 2);
+				s.Click("tsmiZoomOut");
+				Assert.Equal(1, s.Duration("lblRangeDuration"), 2);
+				s.Click("tsmiZoomToFull");
+				Assert.Equal(2, s.Duration("lblRangeDuration"), 2);
+				s.Drag(0.5, 0.75);
+				s.Click("tsmiZoomToSel");
+				Assert.Equal(s.Text("lblSelectionBegin"), s.Text("lblRangeBegin"));
+				Assert.Equal(s.Text("lblSelectionEnd"), s.Text("lblRangeEnd"));
+				Assert.Equal(0.5, s.Duration("lblRangeDuration"), 2);
+			}
+		}
+
+		// Job 3: play all, pause, resume, stop, play the selection; the position is shown.
+		[Fact]
+		public void PlayPauseResumeStopShowThePosition()
+		{
+			using (var s = new AudioEditorSession(app))
+			{
+				s.Load(s.MakeSound("a.wav", 2));
+				Func<double> position = () => AudioEditorSession.Seconds(s.Text("lblPlayerPosition"));
+				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				app.Wait(() => position() > 0.2);
+				Assert.True(app.Run(() => s.Get<Control>("btnStop").Enabled));
+				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				Thread.Sleep(150);
+				double paused = position();
+				Thread.Sleep(300);
+				Assert.Equal(paused, position(), 2);
+				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				app.Wait(() => position() > paused + 0.1);
+				s.Call("btnStop_Click", null, EventArgs.Empty);
+				app.Wait(() => !s.Get<Control>("btnStop").Enabled);
+				Assert.True(position() < 1.5, "played on to the end");
+
+				s.Drag(0.5, 0.75);
+				s.Call("btnPlaySelection_Click", null, EventArgs.Empty);
+				app.Wait(() => position() >= 1.5 && !s.Get<Control>("btnStop").Enabled, 5);
+				Assert.True(position() <= 1.51);
+			}
+		}
 	}
 }
