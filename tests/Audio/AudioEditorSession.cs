@@ -90,22 +90,43 @@ namespace Tests.Audio
 			Assert.False(app.Run(() => Application.OpenForms.OfType<AudioLoadingForm>().Any()), "the progress dialog stayed open");
 		}
 
-		// Picks a file in the program's open/save dialog (Mono's own) as a user types its path and presses the button.
-		public void PickFile(string path)
+		// Picks a file in the program's open/save dialog (Mono's own) as a user types its path and presses the button;
+		// or presses a button of another of Mono's dialogs (path null).
+		public void PickFile(string path, string button = null, bool wait = true)
 		{
-			var dialog = app.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly));
-			app.Run(() =>
+			Func<Control, bool> wanted = b => b is Button && (button != null ? b.Text == button : new[] { "&Open", "Open", "&Save", "Save" }.Contains(b.Text));
+			var dialog = app.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly && AppFixture.Descendants(f).Any(wanted)));
+			var controls = app.Run(() => AppFixture.Descendants(dialog));
+			var click = (Button)controls.First(wanted);
+			app.Begin(() =>
 			{
-				var controls = AppFixture.Descendants(dialog);
-				controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-				controls.OfType<Button>().First(b => b.Text == "&Open" || b.Text == "Open" || b.Text == "&Save" || b.Text == "Save").PerformClick();
+				if (path != null)
+				{
+					// first into the folder of the file, as a user goes there (the dialog refuses a start folder that is gone)
+					var view = controls.First(c => c.GetType().Name == "MWFFileView");
+					view.GetType().GetMethod("ChangeDirectory", Any, null, new[] { typeof(object), typeof(string) }, null).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+					controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				}
+				click.PerformClick();
 			});
+			if (wait)
+				app.Wait(() => !dialog.Visible);
 		}
 
 		// Clicks a menu item whose action shows dialogs (progress), and waits until it has returned.
 		public void Do(string item)
 		{
 			Start(() => Get<ToolStripMenuItem>(item).PerformClick());
+			Finish();
+		}
+
+		// Clicks Export, closes the trial reminder shown first as a user does, and waits for the export to end.
+		public void Export(Action<AudioExportForm> details = null)
+		{
+			Start(() => Form.GetType().GetMethod("btnExport_Click", Any).Invoke(Form, new object[] { null, EventArgs.Empty }));
+			var reminder = app.WaitForm<RegisterBaseForm>();
+			app.Run(() => reminder.GetType().GetMethod("OnCloseButtonClicked", Any).Invoke(reminder, null));
+			details?.Invoke(app.WaitForm<AudioExportForm>());
 			Finish();
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -173,6 +174,79 @@ namespace Tests.Audio
 				s.Call("btnPlaySelection_Click", null, EventArgs.Empty);
 				app.Wait(() => position() >= 1.5 && !s.Get<Control>("btnStop").Enabled, 5);
 				Assert.True(position() <= 1.51);
+			}
+		}
+
+		// Job 4: export after the trial reminder, the whole sound in each format and quality offered straight to the output
+		// folder, the selection through the export options (format, quality, folder, asked name); the source stays.
+		[Fact]
+		public void ExportWritesEachFormatAndNeverTheSource()
+		{
+			using (var s = new AudioEditorSession(app))
+			{
+				string source = s.MakeSound("a.wav", 1);
+				byte[] original = System.IO.File.ReadAllBytes(source);
+				s.Load(source);
+				string format0 = (string)s.Setting("AudioEditorOutputFormat"), quality0 = (string)s.Setting("AudioEditorOutputQuality");
+				bool ask0 = (bool)s.Setting("AudioEditorExportAskFileName");
+				try
+				{
+					app.Run(() => s.Get<CheckBox>("chkExportDetail").Checked = false);
+					var sizes = new Dictionary<string, long>();
+					foreach (var format in Editor.ExportFormats)
+						foreach (var quality in format == "MP3" ? Editor.ExportQualitys : new[] { "Standard" })
+						{
+							s.Setting("AudioEditorOutputFormat", format);
+							s.Setting("AudioEditorOutputQuality", quality);
+							// the WAV export goes to the folder of the source, under its name
+							s.Setting("AudioEditorOutputDir", System.IO.Path.Combine(s.Dir, format == "WAV" ? "" : "out"));
+							s.Export();
+							string file = s.Text("lnkFileExported");
+							Assert.Equal(System.IO.Path.GetDirectoryName(file), (string)s.Setting("AudioEditorOutputDir"));
+							Assert.StartsWith("a", System.IO.Path.GetFileName(file));
+							Assert.EndsWith("." + format.ToLowerInvariant(), file);
+							var probe = AudioEditorSession.Probe(file);
+							Assert.Contains(new Dictionary<string, string> { ["WMA"] = "asf", ["M4A"] = "mp4" }.TryGetValue(format, out var f) ? f : format.ToLowerInvariant(), probe.format);
+							Assert.Equal(1, probe.seconds, 1);
+							sizes[format + quality] = new System.IO.FileInfo(file).Length;
+						}
+					Assert.True(sizes["MP3High"] > sizes["MP3Standard"] && sizes["MP3Standard"] > sizes["MP3Low"]);
+
+					// the selection, through the export options: OGG, low, a new folder, a name asked for
+					s.Drag(0.25, 0.75);
+					double sel = s.Duration("lblSelectionDuration");
+					app.Run(() => { s.Get<CheckBox>("chkExportDetail").Checked = true; s.Get<RadioButton>("rbtnExportSelection").Checked = true; });
+					Action<string, string> exportAs = (format, name) => s.Export(form =>
+					{
+						var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+						Func<string, object> field = n => typeof(AudioExportForm).GetField(n, flags).GetValue(form);
+						app.Run(() =>
+						{
+							((Zenvitor.VideoDownloadCapture.Controls.RoundDropDownList)field("cboFormats")).ComboBox.SelectedIndex = Array.IndexOf(Editor.ExportFormats, format);
+							((Zenvitor.VideoDownloadCapture.Controls.RoundDropDownList)field("cboQuality")).ComboBox.SelectedIndex = Array.IndexOf(Editor.ExportQualitys, "Low");
+							((CheckBox)field("chkAskFileName")).Checked = true;
+						});
+						app.Begin(((Zenvitor.VideoDownloadCapture.Controls.RoundButton)field("btnOK")).PerformClick);
+						s.PickFile(name, wait: name != source);
+						if (name == source)
+							s.PickFile(null, "OK");
+					});
+					exportAs("OGG", System.IO.Path.Combine(s.Dir, "chosen"));
+					string chosen = System.IO.Path.Combine(s.Dir, "chosen.ogg");
+					Assert.Equal(chosen, s.Text("lnkFileExported"));
+					Assert.Equal(sel, AudioEditorSession.Probe(chosen).seconds, 1);
+
+					// the user names the source file itself and confirms replacing it: the editor refuses
+					exportAs("WAV", source);
+					Assert.Contains("overwritten", s.Text("lblStatus"));
+					Assert.Equal(original, System.IO.File.ReadAllBytes(source));
+				}
+				finally
+				{
+					s.Setting("AudioEditorOutputFormat", format0);
+					s.Setting("AudioEditorOutputQuality", quality0);
+					s.Setting("AudioEditorExportAskFileName", ask0);
+				}
 			}
 		}
 	}

@@ -105,7 +105,8 @@ namespace Zenvitor.AudioEditor
 			}
 			long position = this.output.PositionMs;
 			this.editor.SetPlayPosition(position);
-			this.onPositionChanged?.Invoke(position, Editor.FormatTime(position));
+			// as the position label shows it (its designed text is "00:00.000")
+			this.onPositionChanged?.Invoke(position, string.Format("{0:00}:{1:00}.{2:000}", position / 60000, position / 1000 % 60, position % 1000));
 			if (!this.output.IsPlaying && !this.paused)
 			{
 				this.Stop();
