@@ -212,7 +212,8 @@ namespace Tests.Audio
 						}
 					Assert.True(sizes["MP3High"] > sizes["MP3Standard"] && sizes["MP3Standard"] > sizes["MP3Low"]);
 
-					// the selection, through the export options: OGG, low, a new folder, a name asked for
+					// the selection, through the export options: OGG, low, into the output folder they show
+					s.Setting("AudioEditorOutputDir", s.Dir);
 					s.Drag(0.25, 0.75);
 					double sel = s.Duration("lblSelectionDuration");
 					app.Run(() => { s.Get<CheckBox>("chkExportDetail").Checked = true; s.Get<RadioButton>("rbtnExportSelection").Checked = true; });
@@ -224,19 +225,25 @@ namespace Tests.Audio
 						{
 							((Zenvitor.VideoDownloadCapture.Controls.RoundDropDownList)field("cboFormats")).ComboBox.SelectedIndex = Array.IndexOf(Editor.ExportFormats, format);
 							((Zenvitor.VideoDownloadCapture.Controls.RoundDropDownList)field("cboQuality")).ComboBox.SelectedIndex = Array.IndexOf(Editor.ExportQualitys, "Low");
-							((CheckBox)field("chkAskFileName")).Checked = true;
+							((CheckBox)field("chkAskFileName")).Checked = name != null;
 						});
+						Assert.Equal(s.Dir, app.Run(() => ((Control)field("lblExportFolder")).Text));
 						app.Begin(((Zenvitor.VideoDownloadCapture.Controls.RoundButton)field("btnOK")).PerformClick);
-						s.PickFile(name, wait: name != source);
-						if (name == source)
+						if (name != null)
+						{
+							// the user names the file, then confirms replacing it
+							s.PickFile(name, wait: false);
 							s.PickFile(null, "OK");
+						}
 					});
-					exportAs("OGG", System.IO.Path.Combine(s.Dir, "chosen"));
-					string chosen = System.IO.Path.Combine(s.Dir, "chosen.ogg");
-					Assert.Equal(chosen, s.Text("lnkFileExported"));
-					Assert.Equal(sel, AudioEditorSession.Probe(chosen).seconds, 1);
+					exportAs("OGG", null);
+					string exported = s.Text("lnkFileExported");
+					Assert.Equal(s.Dir, System.IO.Path.GetDirectoryName(exported));
+					var selProbe = AudioEditorSession.Probe(exported);
+					Assert.Equal("ogg", selProbe.format);
+					Assert.Equal(sel, selProbe.seconds, 1);
 
-					// the user names the source file itself and confirms replacing it: the editor refuses
+					// the user names the source file itself: the editor refuses
 					exportAs("WAV", source);
 					Assert.Contains("overwritten", s.Text("lblStatus"));
 					Assert.Equal(original, System.IO.File.ReadAllBytes(source));
