@@ -71,8 +71,24 @@ namespace Tests.Audio
 
 		public string Text(string label) => app.Run(() => Get<Control>(label).Text);
 
-		// Calls a private handler or method of the editor window on the UI thread.
-		public void Call(string method, params object[] args) => app.Run(() => { Form.GetType().GetMethod(method, Any).Invoke(Form, args); });
+		// Clicks a button of the editor window as a user does, only when it is enabled; one that opens dialogs is
+		// only started (modal), Finish waits for it.
+		public void Press(string name, bool modal = false)
+		{
+			var c = Get<Control>(name);
+			Assert.True(app.Run(() => c.Enabled && c.Visible), name + " can't be pressed");
+			var at = new object[] { new MouseEventArgs(MouseButtons.Left, 1, c.Width / 2, c.Height / 2, 0) };
+			Action click = () =>
+			{
+				// the load button reacts to a click within its rounded region, the others to any click
+				foreach (var m in c is Zenvitor.VideoDownloadCapture.Controls.RoundButton ? new[] { "OnMouseMove", "OnMouseClick" } : new[] { "OnClick" })
+					typeof(Control).GetMethod(m, Any).Invoke(c, at);
+			};
+			if (modal)
+				Start(click);
+			else
+				app.Run(click);
+		}
 
 		public void Click(string item) => app.Run(() => Get<ToolStripMenuItem>(item).PerformClick());
 
@@ -123,7 +139,7 @@ namespace Tests.Audio
 		// Clicks Export, closes the trial reminder shown first as a user does, and waits for the export to end.
 		public void Export(Action<AudioExportForm> details = null)
 		{
-			Start(() => Form.GetType().GetMethod("btnExport_Click", Any).Invoke(Form, new object[] { null, EventArgs.Empty }));
+			Press("btnExport", true);
 			var reminder = app.WaitForm<RegisterBaseForm>();
 			app.Run(() => reminder.GetType().GetMethod("OnCloseButtonClicked", Any).Invoke(reminder, null));
 			details?.Invoke(app.WaitForm<AudioExportForm>());
@@ -133,7 +149,10 @@ namespace Tests.Audio
 		// Chooses the file with the given menu item, or with the load button when item is null.
 		public void Load(string path, string item = null)
 		{
-			Start(() => { if (item == null) Form.GetType().GetMethod("btnLoadFile_RegionClick", Any).Invoke(Form, new object[] { null, EventArgs.Empty }); else Get<ToolStripMenuItem>(item).PerformClick(); });
+			if (item == null)
+				Press("btnLoadFile", true);
+			else
+				Start(() => Get<ToolStripMenuItem>(item).PerformClick());
 			PickFile(path);
 			Finish();
 		}

@@ -30,7 +30,7 @@ namespace Tests.Audio
 				var clicked = new ManualResetEventSlim();
 				EditorProcessChangedHandler hold = (e, p) => { decoding.Set(); clicked.Wait(10000); };
 				editor.onProcessChanged += hold;
-				s.Start(() => s.Call("btnLoadFile_RegionClick", null, EventArgs.Empty));
+				s.Press("btnLoadFile", true);
 				s.PickFile(file);
 				Assert.True(decoding.Wait(10000));
 				editor.onProcessChanged -= hold;
@@ -131,7 +131,7 @@ namespace Tests.Audio
 			{
 				s.Load(s.MakeSound("a.wav", 2));
 				Assert.Equal(2, s.Duration("lblRangeDuration"), 2);
-				s.Call("btnZoomIn_Click", null, EventArgs.Empty);
+				s.Press("btnZoomIn");
 				Assert.Equal(1, s.Duration("lblRangeDuration"), 2);
 				Assert.Equal(0.5, s.Duration("lblRangeBegin"), 2);
 				s.Click("tsmiZoomIn");
@@ -156,22 +156,22 @@ namespace Tests.Audio
 			{
 				s.Load(s.MakeSound("a.wav", 2));
 				Func<double> position = () => AudioEditorSession.Seconds(s.Text("lblPlayerPosition"));
-				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				s.Press("btnPlayAll");
 				app.Wait(() => position() > 0.2);
 				Assert.True(app.Run(() => s.Get<Control>("btnStop").Enabled));
-				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				s.Press("btnPlayAll");
 				Thread.Sleep(150);
 				double paused = position();
 				Thread.Sleep(300);
 				Assert.Equal(paused, position(), 2);
-				s.Call("btnPlayAll_Click", null, EventArgs.Empty);
+				s.Press("btnPlayAll");
 				app.Wait(() => position() > paused + 0.1);
-				s.Call("btnStop_Click", null, EventArgs.Empty);
+				s.Press("btnStop");
 				app.Wait(() => !s.Get<Control>("btnStop").Enabled);
 				Assert.True(position() < 1.5, "played on to the end");
 
 				s.Drag(0.5, 0.75);
-				s.Call("btnPlaySelection_Click", null, EventArgs.Empty);
+				s.Press("btnPlaySelection");
 				app.Wait(() => position() >= 1.5 && !s.Get<Control>("btnStop").Enabled, 5);
 				Assert.True(position() <= 1.51);
 			}
