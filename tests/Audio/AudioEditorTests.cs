@@ -214,6 +214,7 @@ namespace Tests.Audio
 
 					// the selection, through the export options: OGG, low, into the output folder they show
 					s.Setting("AudioEditorOutputDir", s.Dir);
+					Assert.Equal(s.Dir, Editor.ExportFolder);
 					s.Drag(0.25, 0.75);
 					double sel = s.Duration("lblSelectionDuration");
 					app.Run(() => { s.Get<CheckBox>("chkExportDetail").Checked = true; s.Get<RadioButton>("rbtnExportSelection").Checked = true; });
