@@ -120,11 +120,17 @@ namespace Tests.Record
 		protected void WaitStatus(enumRecStatus status, int seconds = 15) => app.Wait(() => Rec.Status == status, seconds);
 
 		// The n-th finished recording of this test as the list shows it (size and duration filled in).
-		protected RecordAVFile WaitListed(int n, int seconds = 20) => app.Wait(() =>
+		protected RecordAVFile WaitListed(int n, int seconds = 20)
 		{
-			var files = Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").Where(f => f.FullPath.StartsWith(outDir)).ToList();
-			return files.Count == n && files.All(f => f.CanOperate && File.Exists(f.FullPath)) ? files[0] : null;
-		}, seconds);
+			var deadline = DateTime.Now.AddSeconds(seconds);
+			for (; ; Thread.Sleep(100))
+			{
+				var files = app.Run(() => Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").Where(f => f.FullPath.StartsWith(outDir)).ToList());
+				if (files.Count == n && files.All(f => f.CanOperate && File.Exists(f.FullPath)))
+					return files[0];
+				Assert.True(DateTime.Now < deadline, "listed: " + string.Join(", ", files.Select(f => f.FileName + " " + f.Size + " " + f.CanOperate)) + "; " + Rec.Status);
+			}
+		}
 
 		// The Record button (its button part, not the drop-down).
 		protected void ClickRecordButton() => app.Begin(() => Call(page, "btnRecord_ButtonClick", page, EventArgs.Empty));
