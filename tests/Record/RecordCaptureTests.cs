@@ -63,6 +63,7 @@ namespace Tests.Record
 			Assert.InRange(seconds, 1.2, 3);	// the pause is left out
 			Assert.Equal(TimeSpan.FromSeconds(Math.Round(seconds)).ToString(@"hh\:mm\:ss"), file.Duration);
 			Assert.EndsWith("B", file.Size);
+			Assert.Equal(new object[] { file.Size, file.Duration }, app.Run(() => { var row = Item<DataGridView>("dgvFileList").Rows[0]; return new[] { row.Cells[2].Value, row.Cells[3].Value }; }));
 			Assert.True(IsTarget(Pixel(file.FullPath, 0.5, 100, 40)), "the overlay is recorded");
 			Assert.False(IsTarget(Pixel(file.FullPath, 0.5, 100, 136)), "no trial watermark");
 			Assert.True(app.Wait(() => app.Main.Visible));
@@ -123,6 +124,8 @@ namespace Tests.Record
 			Click(form, "tsbtnStart");
 			WaitStatus(enumRecStatus.Recording);
 			Thread.Sleep(1000);
+			string elapsed = app.Run(() => form.Text);
+			Assert.InRange(int.Parse(elapsed.Substring(elapsed.Length - 2)), 1, 3);	// the pause is left out
 			Click(form, "tsbtnStop");
 
 			RecordAVFile file = WaitListed(1);
