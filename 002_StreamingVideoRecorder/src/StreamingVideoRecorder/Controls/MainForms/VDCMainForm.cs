@@ -753,6 +753,7 @@ namespace Zenvitor.VideoDownloadCapture
         {
             this.notifyIconTimer = new System.Timers.Timer();
             this.notifyIconTimer.Interval = 400;
+            this.notifyIconTimer.SynchronizingObject = this;
             this.notifyIconTimer.Elapsed += (sender, e) =>
             {
                 this.notifyIconTimerTickCount++;
