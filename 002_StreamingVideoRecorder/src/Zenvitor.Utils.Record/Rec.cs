@@ -313,7 +313,7 @@ namespace Zenvitor.Utils.Record
 			string segment = Path.Combine(s.TempDir, string.Format("{0}_{1}.mkv", s.Id, s.Segments.Count));
 			s.Segments.Add(segment);
 			bool feedback = s.Feedback != null && s.Options.AudioInput != enumAudioInput.None;
-			s.Process = FFmpegRunner.Start(BuildSegmentArgs(s, segment, feedback), feedback);
+			s.Process = FFmpegRunner.Start(string.Format("-progress \"{0}.progress\" ", segment) + BuildSegmentArgs(s, segment, feedback), feedback);
 			s.Elapsed.Start();
 			if (feedback)
 				s.Feedback.Read(s.Process);
@@ -321,6 +321,10 @@ namespace Zenvitor.Utils.Record
 
 		static void EndSegment(Session s)
 		{
+			// ffmpeg 写出第一份进度（开始写文件）之前结束的分段是坏文件
+			string progressFile = s.Segments[s.Segments.Count - 1] + ".progress";
+			for (int i = 0; i < 100 && !s.Process.HasExited && !(File.Exists(progressFile) && new FileInfo(progressFile).Length > 0); i++)
+				Thread.Sleep(100);
 			FFmpegRunner.Quit(s.Process);
 			s.Elapsed.Stop();
 		}
@@ -538,6 +542,7 @@ namespace Zenvitor.Utils.Record
 				try
 				{
 					File.Delete(file);
+					File.Delete(file + ".progress");
 				}
 				catch (Exception)
 				{
