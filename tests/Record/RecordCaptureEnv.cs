@@ -128,7 +128,7 @@ namespace Tests.Record
 				var files = app.Run(() => Field<System.Collections.Generic.List<RecordAVFile>>(page, "avFileList").Where(f => f.FullPath.StartsWith(outDir)).ToList());
 				if (files.Count == n && files.All(f => f.CanOperate && File.Exists(f.FullPath)))
 					return files[0];
-				Assert.True(DateTime.Now < deadline, "listed: " + string.Join(", ", files.Select(f => f.FileName + " " + f.Size + " " + f.CanOperate)) + "; " + Rec.Status);
+				Assert.True(DateTime.Now < deadline, "listed: " + string.Join(", ", files.Select(f => f.FileName + " " + f.Size + " " + f.CanOperate)) + "; " + Rec.Status + string.Join("\n", File.ReadAllLines(Path.Combine(Zenvitor.CommUtilities.Config.UserAppDataPath, "Log.txt")).Where(l => l.Contains("ERROR") || l.Contains("Rec"))));
 			}
 		}
 

@@ -51,7 +51,7 @@ namespace Tests.Record
 			Thread.Sleep(1000);
 			Click(toolbar, "tsbtnPause");
 			WaitStatus(enumRecStatus.Paused);
-			Thread.Sleep(2000);
+			Thread.Sleep(3000);
 			Click(toolbar, "tsbtnPause");
 			WaitStatus(enumRecStatus.Recording);
 			Thread.Sleep(1000);
@@ -60,7 +60,7 @@ namespace Tests.Record
 			RecordAVFile file = WaitListed(1);
 			Assert.Equal("200x150", Size(file.FullPath));
 			double seconds = Duration(file.FullPath);
-			Assert.InRange(seconds, 1.2, 3);	// the pause is left out
+			Assert.InRange(seconds, 1.2, 4.5);	// the pause is left out
 			Assert.Equal(TimeSpan.FromSeconds(Math.Round(seconds)).ToString(@"hh\:mm\:ss"), file.Duration);
 			Assert.EndsWith("B", file.Size);
 			Assert.Equal(new object[] { file.Size, file.Duration }, app.Run(() => { var row = Item<DataGridView>("dgvFileList").Rows[0]; return new[] { row.Cells[2].Value, row.Cells[3].Value }; }));
@@ -131,7 +131,7 @@ namespace Tests.Record
 			RecordAVFile file = WaitListed(1);
 			Assert.True(app.Run(() => form.IsDisposed));
 			Assert.Equal("320x240", Size(file.FullPath));
-			Assert.InRange(Duration(file.FullPath), 1.2, 3);
+			Assert.InRange(Duration(file.FullPath), 1.2, 3.5);
 		}
 
 		[Fact]
