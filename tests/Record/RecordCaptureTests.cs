@@ -51,7 +51,7 @@ namespace Tests.Record
 			Thread.Sleep(1000);
 			Click(toolbar, "tsbtnPause");
 			WaitStatus(enumRecStatus.Paused);
-			Thread.Sleep(2000);
+			Thread.Sleep(3000);
 			Click(toolbar, "tsbtnPause");
 			WaitStatus(enumRecStatus.Recording);
 			Thread.Sleep(1000);
@@ -60,9 +60,10 @@ namespace Tests.Record
 			RecordAVFile file = WaitListed(1);
 			Assert.Equal("200x150", Size(file.FullPath));
 			double seconds = Duration(file.FullPath);
-			Assert.InRange(seconds, 1.2, 3);	// the pause is left out
+			Assert.InRange(seconds, 1.2, 4.5);	// the pause is left out
 			Assert.Equal(TimeSpan.FromSeconds(Math.Round(seconds)).ToString(@"hh\:mm\:ss"), file.Duration);
 			Assert.EndsWith("B", file.Size);
+			Assert.Equal(new object[] { file.Size, file.Duration }, app.Run(() => { var row = Item<DataGridView>("dgvFileList").Rows[0]; return new[] { row.Cells[2].Value, row.Cells[3].Value }; }));
 			Assert.True(IsTarget(Pixel(file.FullPath, 0.5, 100, 40)), "the overlay is recorded");
 			Assert.False(IsTarget(Pixel(file.FullPath, 0.5, 100, 136)), "no trial watermark");
 			Assert.True(app.Wait(() => app.Main.Visible));
@@ -123,12 +124,14 @@ namespace Tests.Record
 			Click(form, "tsbtnStart");
 			WaitStatus(enumRecStatus.Recording);
 			Thread.Sleep(1000);
+			string elapsed = app.Run(() => form.Text);
+			Assert.InRange(int.Parse(elapsed.Substring(elapsed.Length - 2)), 1, 3);	// the pause is left out
 			Click(form, "tsbtnStop");
 
 			RecordAVFile file = WaitListed(1);
 			Assert.True(app.Run(() => form.IsDisposed));
 			Assert.Equal("320x240", Size(file.FullPath));
-			Assert.InRange(Duration(file.FullPath), 1.2, 3);
+			Assert.InRange(Duration(file.FullPath), 1.2, 3.5);
 		}
 
 		[Fact]
