@@ -366,7 +366,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 {
                     LibDownload.PauseDownload(_videoPassive);
                     if (VideoType != Net.Video.enumProtocolType.HLS)
-                        Status = canRestart ? DownloadStatus.Initialized : DownloadStatus.Stopped;
+                        Status = canRestart ? DownloadStatus.None : DownloadStatus.Stopped;
                 }
             }
             else if (Status == DownloadStatus.Converting)
