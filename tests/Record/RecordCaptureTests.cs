@@ -255,5 +255,18 @@ namespace Tests.Record
 			Assert.True(app.Wait(() => app.Main.Visible && Item<Control>("btnRecord").Enabled));
 			Assert.Empty(app.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name != "VDCMainForm").ToArray()));
 		}
+
+		[Fact]
+		public void RecordingThatCannotStartClosesItsOverlayAndBringsTheMainWindowBack()
+		{
+			RecorderConfig.RecShowCountdown = false;
+			RecorderConfig.RecShowHotkeyReminder = false;
+			RecorderConfig.OutputAutoSaveDir = System.IO.Path.Combine(typeof(Rec).Assembly.Location, "out");	// a folder under a file
+			Click(Item<ToolStripItem>("tsmiRecFullscreen"));
+			DismissTrialReminder();
+			Assert.True(app.Wait(() => app.Main.Visible && Item<Control>("btnRecord").Enabled));
+			Assert.NotEqual(enumRecStatus.Recording, Rec.Status);
+			Assert.Empty(app.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name != "VDCMainForm").ToArray()));
+		}
 	}
 }
