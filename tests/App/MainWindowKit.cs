@@ -6,44 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-namespace System.Runtime.CompilerServices
-{
-	[AttributeUsage(AttributeTargets.Method)]
-	sealed class ModuleInitializerAttribute : Attribute { }
-}
-
 namespace Tests.App
 {
 	// Helpers of the main-window tests: reflection on the window's members, clicks, dialogs, and the web browser.
 	static class MainWindowKit
 	{
-		// The default browser (FileManager.OpenWebUrl → Process.Start → xdg-open): a script that only notes the URL.
-		// Mono looks for xdg-open once per process, so PATH is set before any test runs.
-		static readonly string OpenedFile = Path.Combine(Path.GetTempPath(), "svr-opened-" + Guid.NewGuid().ToString("N"));
-
-		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void PointBrowserAtRecorder()
-		{
-			string dir = OpenedFile + ".bin";
-			Directory.CreateDirectory(dir);
-			string script = Path.Combine(dir, "xdg-open");
-			File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> '" + OpenedFile + "'\n");
-			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + script) { UseShellExecute = false }).WaitForExit();
-			Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
-			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(dir, true); File.Delete(OpenedFile); } catch (IOException) { } };
-		}
-
-		// Waits until the browser was asked to open url.
-		public static void Opened(string url)
-		{
-			var deadline = DateTime.Now.AddSeconds(10);
-			while (!(File.Exists(OpenedFile) && File.ReadAllLines(OpenedFile).Contains(url)))
-			{
-				Assert.True(DateTime.Now < deadline, "the browser was not asked to open " + url);
-				System.Threading.Thread.Sleep(50);
-			}
-		}
-
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		public static T Get<T>(object target, string name)

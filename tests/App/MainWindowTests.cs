@@ -111,7 +111,7 @@ namespace Tests.App
 			try
 			{
 				app.Run(() => VDCMainForm.OpenUrlDetecting("http://127.0.0.1:9/video-page"));
-				Opened("http://127.0.0.1:9/video-page");
+				Opener.Opened("http://127.0.0.1:9/video-page");
 				app.Wait(() => DownloadDetecter.Detecting);   // capture starts in the background
 			}
 			finally
@@ -150,7 +150,7 @@ namespace Tests.App
 			foreach (var link in new[] { new[] { "tsmiMainUserGuide", Urls.FAQ }, new[] { "tsmiMainForum", Urls.Forum }, new[] { "tsmiMainSuggestWebsite", Urls.SuggestSites }, new[] { "tsmiMainSupport", Urls.Support }, new[] { "tsmiFeedback", Urls.Support } })
 			{
 				app.Item(link[0]);
-				Opened(link[1]);
+				Opener.Opened(link[1]);
 			}
 
 			string asked = null;
@@ -162,7 +162,7 @@ namespace Tests.App
 				{
 					app.Item("tsmiMainUpdate");
 					app.End<MessageBoxForm>(DialogResult.OK);
-					Opened("http://127.0.0.1:9/new-version");
+					Opener.Opened("http://127.0.0.1:9/new-version");
 					Assert.Contains("name=" + Uri.EscapeDataString(Application.ProductName), asked);
 				}
 				finally
@@ -184,9 +184,9 @@ namespace Tests.App
 			app.Item("tsmiAppsiItunes");
 			app.End<iTunesForm>();
 			app.Item("tsmiAppsMoblie");
-			Opened(Urls.PhoneManagerHome);
+			Opener.Opened(Urls.PhoneManagerHome);
 			app.Item("tsmiAppsMore");
-			Opened(Zenvitor.VideoDownloadCapture.App.IsVelreDexVersion ? Urls.VelreDexMore : Urls.ZenvitorHome);
+			Opener.Opened(Zenvitor.VideoDownloadCapture.App.IsVelreDexVersion ? Urls.VelreDexMore : Urls.ZenvitorHome);
 		}
 
 		[Fact]
@@ -265,7 +265,7 @@ namespace Tests.App
 			Assert.False(RegisterMgr.IsRegistered);
 
 			app.Run(() => Click(app.Main, (System.Drawing.Rectangle)Call(app.Main, "GetStoreButtonRect")));
-			Opened(Urls.Purchase);
+			Opener.Opened(Urls.Purchase);
 		}
 	}
 }

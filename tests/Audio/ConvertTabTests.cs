@@ -20,16 +20,12 @@ namespace Tests.Audio
 		[Fact]
 		public void FilesConvertToTheChosenFormatInTheOutputFolderAndAStartedConversionStops()
 		{
-			string dir = MediaKit.NewDir(), output = Path.Combine(dir, "out"), bin = Directory.CreateDirectory(Path.Combine(dir, "bin")).FullName;
-			// "open folder" runs xdg-open: a stand-in one notes the folder it was given
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + Path.Combine(dir, "opened") + "\"\n");
-			MediaKit.Run("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"");
-			string path = Environment.GetEnvironmentVariable("PATH");
+			string dir = MediaKit.NewDir(), output = Path.Combine(dir, "out");
 			var settings = new[] { "ConvertOutputDir", "ConvertPromptOnComplete", "ConvertOpenOnComplete", "ConvertConfirmOnStop", "ConvertConfirmOnDelete", "ConvertCurrentProfile" };
 			var old = settings.Select(s => MediaKit.Setting(s)).ToArray();
 			try
 			{
-				Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+				Opener.Forget();
 				MediaKit.Setting("ConvertOutputDir", output);
 				MediaKit.Setting("ConvertPromptOnComplete", true);
 				MediaKit.Setting("ConvertOpenOnComplete", true);
@@ -57,7 +53,7 @@ namespace Tests.Audio
 				Assert.Equal(new[] { Lang.Get("completed"), Lang.Get("completed") }, app.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[5].Value).ToArray()));
 				Assert.Equal(new[] { "clip.mp3", "tone.mp3" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
 				Assert.Equal("audio", MediaKit.Probe(Path.Combine(output, "clip.mp3")).streams);
-				Assert.Equal(output, app.Wait(() => File.Exists(Path.Combine(dir, "opened")) ? File.ReadAllText(Path.Combine(dir, "opened")).Trim() : null));
+				Opener.Opened(output);   // "open folder" runs xdg-open
 				var bar = MediaKit.Field<Label>(app.Run(() => AppFixture.Descendants(app.Main).OfType<ConvertStatusBar>().Single()), "lblStatus");
 				Assert.Equal($"{Lang.Get("total")}: 2    {Lang.Get("converting")}: 0    {Lang.Get("completed")}: 2    {Lang.Get("failed")}: 0", app.Run(() => bar.Text));
 
@@ -80,7 +76,6 @@ namespace Tests.Audio
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("PATH", path);
 				for (int i = 0; i < settings.Length; i++)
 					MediaKit.Setting(settings[i], old[i]);
 				app.Run(() => app.Main.ShowTabPage(Zenvitor.VideoDownloadCapture.VDCMainForm.MainPageIndex.Download));

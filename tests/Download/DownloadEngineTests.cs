@@ -177,12 +177,7 @@ namespace Tests.Download
 		[Fact]
 		public void Job6_TryToDetectFailedPastedItem_OpensBrowserWithCapture_DownloadActiveUrlHandOver()
 		{
-			var bin = Path.Combine(TestHome.Path, "browser");
-			Directory.CreateDirectory(bin);
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + bin + "/opened\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x \"" + bin + "/xdg-open\"").WaitForExit();
-			var path = Environment.GetEnvironmentVariable("PATH");
-			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			Opener.Forget();
 			using (var server = new MediaServer())
 				try
 				{
@@ -193,8 +188,8 @@ namespace Tests.Download
 					var cell = app.Wait(() => dgv(page).Rows.Cast<DataGridViewRow>().Where(r => r.Tag == failed && r.Cells[1].ToolTipText == Lang.Get("try_to_detect")).Select(r => r.Cells[1]).FirstOrDefault());
 					app.Run(() => cell.GetType().GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
 						.Invoke(cell, new object[] { new DataGridViewCellMouseEventArgs(1, cell.RowIndex, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) }));
-					app.Wait(() => DownloadDetecter.Detecting && File.Exists(Path.Combine(bin, "opened")));
-					Assert.Equal(gone, File.ReadAllText(Path.Combine(bin, "opened")).Trim());
+					Opener.Opened(gone);
+					Assert.True(app.Run(() => DownloadDetecter.Detecting));
 					Remove(app, page, failed);
 
 					server.Files["/job6.mp4"] = Clip();
@@ -204,7 +199,6 @@ namespace Tests.Download
 				}
 				finally
 				{
-					Environment.SetEnvironmentVariable("PATH", path);
 					app.Run(() => DownloadDetecter.StopDetect());
 				}
 		}

@@ -102,22 +102,10 @@ namespace Tests.Download
 			Assert.Equal(d.OutFile, app.Run(() => player.PlayTask.FilePath));
 			app.Run(() => player.Close());
 
-			// the folder goes to the desktop's opener (xdg-open), here a script noting its argument
-			string bin = Path.Combine(p.Folder, "bin"), note = Path.Combine(p.Folder, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
-			Directory.CreateDirectory(bin);
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + note + "\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"").WaitForExit();
-			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-			try
-			{
-				p.Click("CmptedOpenFolder");
-				Assert.True(SpinWait.SpinUntil(() => File.Exists(note) && File.ReadAllText(note).Trim() != "", 10000));
-				Assert.Equal(p.Folder, File.ReadAllText(note).Trim());
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("PATH", path);
-			}
+			// the folder goes to the desktop's opener (xdg-open)
+			Opener.Forget();
+			p.Click("CmptedOpenFolder");
+			Opener.Opened(p.Folder);
 
 			app.Begin(() => p.Menu("CmptedLog").PerformClick());
 			DownloadLogForm log = app.WaitForm<DownloadLogForm>();

@@ -48,15 +48,9 @@ namespace Tests.Record
 		[Fact]
 		public void RecordListPlaysRenamesOpensConvertsRemovesClearsAndIsKept()
 		{
-			string bin = Path.Combine(TestHome.Path, "bin"), opened = Path.Combine(TestHome.Path, "opened.txt");
-			Directory.CreateDirectory(bin);
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + opened + "'\n");
-			Run("chmod", "+x \"" + Path.Combine(bin, "xdg-open") + "\"");
-			string path = Environment.GetEnvironmentVariable("PATH");
 			using (Config("RecAudioInput", "None"))
 			try
 			{
-				Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
 				var files = new List<string>();
 				for (int i = 0; i < 2; i++)
 				{
@@ -82,9 +76,9 @@ namespace Tests.Record
 				var player = app.WaitForm<FormPlayer>(20);
 				Assert.Equal(renamed, player.PlayTask.FilePath);
 				app.Run(() => player.Close());
+				Opener.Forget();
 				app.Run(() => Call(Page(app), "OpenFolderSelectedItem"));
-				app.Wait(() => File.Exists(opened));
-				Assert.Equal(Path.GetDirectoryName(renamed), File.ReadAllText(opened).Trim());
+				Opener.Opened(Path.GetDirectoryName(renamed));
 				app.Run(() => Call(Page(app), "VideoConvertSelectedItem"));
 				var convert = (DataGridView)Get(Get(app.Main, "convertTabPage"), "dgvFiles");
 				var row = app.Run(() => convert.Rows.Cast<DataGridViewRow>().Single(r => (string)Get(r.Tag, "Source") == renamed));
@@ -104,7 +98,6 @@ namespace Tests.Record
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("PATH", path);
 				if (IsRecording)
 					Stop(app);
 			}
