@@ -31,7 +31,7 @@ namespace Tests.Audio
 				MediaKit.Setting("ConvertOpenOnComplete", true);
 				MediaKit.Setting("ConvertConfirmOnStop", true);
 				MediaKit.Setting("ConvertConfirmOnDelete", false);
-				var files = new[] { MediaKit.Make(dir, "clip.mkv", 2), MediaKit.Make(dir, "tone.wav", 2, video: false) };
+				var files = new[] { MediaKit.Make(dir, "clip.mkv", 2), MediaKit.Make(dir, "tone.wav", 300, video: false) };
 
 				var page = app.Run(() => AppFixture.Descendants(app.Main).OfType<ConvertTabPage>().Single());
 				var grid = MediaKit.Field<DataGridView>(page, "dgvFiles");
@@ -42,7 +42,7 @@ namespace Tests.Audio
 
 				app.Run(() => app.Main.AddFilesToConvert(files));
 				Assert.True(app.Run(() => page.Visible));
-				app.Wait(() => grid.RowCount == 2 && row(1).StartsWith("tone.wav|00:00:02|"));
+				app.Wait(() => grid.RowCount == 2 && row(1).StartsWith("tone.wav|00:05:00|"));
 				app.Run(() => profiles.SelectedItem = "MP3");
 				Assert.Equal("MP3", MediaKit.Setting("ConvertCurrentProfile"));
 				Assert.EndsWith("|MP3||" + Lang.Get("waiting"), app.Run(() => row(0)));
@@ -52,7 +52,10 @@ namespace Tests.Audio
 				Assert.Equal(Lang.Get("completed"), MediaKit.Answer(app, seconds: 60));
 				Assert.Equal(new[] { Lang.Get("completed"), Lang.Get("completed") }, app.Run(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[5].Value).ToArray()));
 				Assert.Equal(new[] { "clip.mp3", "tone.mp3" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
-				Assert.Equal("audio", MediaKit.Probe(Path.Combine(output, "clip.mp3")).streams);
+				var (streams, seconds) = MediaKit.Probe(Path.Combine(output, "clip.mp3"));
+				Assert.Equal("audio", streams);
+				Assert.InRange(seconds, 0.5, 0.8);   // the trial converts 30% of each file (2 s here)...
+				Assert.InRange(MediaKit.Probe(Path.Combine(output, "tone.mp3")).duration, 59.5, 60.5);   // ...up to 1 minute (of 300 s)
 				Opener.Opened(output);   // "open folder" runs xdg-open
 				var bar = MediaKit.Field<Label>(app.Run(() => AppFixture.Descendants(app.Main).OfType<ConvertStatusBar>().Single()), "lblStatus");
 				Assert.Equal($"{Lang.Get("total")}: 2    {Lang.Get("converting")}: 0    {Lang.Get("completed")}: 2    {Lang.Get("failed")}: 0", app.Run(() => bar.Text));

@@ -20,6 +20,10 @@ namespace Zenvitor.Media.FFMpeg
 		/// Encoding threads, 0 = ffmpeg's choice.
 		/// </summary>
 		public int threads;
+		/// <summary>
+		/// Seconds of the input to convert, 0 = all.
+		/// </summary>
+		public double out_duration;
 
 		/// <summary>
 		/// Stream indexes set by CommonClass.CheckInputMedia, -1 = none.

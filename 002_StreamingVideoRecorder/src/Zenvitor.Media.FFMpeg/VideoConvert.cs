@@ -100,13 +100,17 @@ namespace Zenvitor.Media.FFMpeg
 			{
 				args.Add("-threads " + t.threads);
 			}
+			if (t.out_duration > 0)
+			{
+				args.Add(string.Format(CultureInfo.InvariantCulture, "-t {0:0.###}", t.out_duration));
+			}
 			args.Add(FFMpegProcess.Quote(t.out_file));
 
 			if (t.duration <= 0)
 			{
 				t.duration = CommonClass.GetMediaDuration(t.in_file);
 			}
-			this.Run(string.Join(" ", args), t.duration, t.out_file);
+			this.Run(string.Join(" ", args), t.out_duration > 0 ? Math.Min(t.duration, t.out_duration) : t.duration, t.out_file);
 		}
 
 		/// <summary>

@@ -269,6 +269,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return false;
             }
 
+            if (RegisterMgr.HasTrialLimited)
+            {
+                // the trial converts 30% of each file, up to 1 minute (trial_limitation_convert)
+                task.out_duration = Math.Min(60, task.duration * 0.3);
+            }
             task.out_fname = profile.Ext;
             task.out_acname = profile.AudioCodec;
             task.out_channel_layout = "stereo";
