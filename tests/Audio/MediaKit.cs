@@ -21,10 +21,10 @@ namespace Tests.Audio
 		}
 
 		// A clip of the given seconds: video (test pattern) and/or audio (sine), its format from the extension.
-		public static string Make(string dir, string name, double seconds, bool video = true, bool audio = true)
+		public static string Make(string dir, string name, double seconds, bool video = true, bool audio = true, string size = "160x120")
 		{
 			string file = Path.Combine(dir, name);
-			string args = "-v error -y " + (video ? $"-f lavfi -i testsrc=size=160x120:rate=10:duration={seconds} " : "")
+			string args = "-v error -y " + (video ? $"-f lavfi -i testsrc=size={size}:rate=10:duration={seconds} " : "")
 				+ (audio ? $"-f lavfi -i sine=frequency=440:duration={seconds} " : "")
 				+ (video && Path.GetExtension(name) != ".avi" ? "-c:v libx264 -preset ultrafast -pix_fmt yuv420p " : "") + $"\"{file}\"";
 			Assert.Equal(0, Run("ffmpeg", args));

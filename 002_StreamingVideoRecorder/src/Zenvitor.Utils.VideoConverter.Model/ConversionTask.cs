@@ -62,8 +62,9 @@ namespace Zenvitor.Utils.VideoConverter.Model
         {
             StopFrames();
 
+            // 32-bit frames: libgdiplus draws no 24-bit bitmap shown at its own size (a 16:9 frame as wide as the player)
             var p = FFMpegProcess.Start("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "-nostdin -v error {0}-ss {1:0.###} -i {2} -an -sn -vf \"{3}scale='min({4},iw)':-2\" {5}-f image2pipe -vcodec bmp -",
+                "-nostdin -v error {0}-ss {1:0.###} -i {2} -an -sn -vf \"{3}scale='min({4},iw)':-2\" {5}-f image2pipe -vcodec bmp -pix_fmt bgra -",
                 fps > 0 ? "-re " : "", start, FFMpegProcess.Quote(FilePath), fps > 0 ? "fps=" + fps + "," : "",
                 width > 0 ? width : 16384, fps > 0 ? "" : "-frames:v 1 "));
             frameProcess = p;
