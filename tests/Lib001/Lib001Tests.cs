@@ -107,6 +107,10 @@ namespace Tests.Lib001
 			using (var server = new LocalServer((m, u, b) =>
 			{
 				var q = HttpUtility.ParseQueryString(u.Query);
+				if (u.AbsolutePath == "/api/client" && q["type"] == "15" && q["vid"] == "lib001abcde" && q["pair"] == "5.3")
+				{
+					return "{\"items\":[{\"length\":\"8\",\"pair\":\"5.3\",\"value\":\"8,7,0,1\"}]}";   // the signature's characters to take
+				}
 				if (u.AbsolutePath != "/get_video_info")
 				{
 					return null;
@@ -117,11 +121,12 @@ namespace Tests.Lib001
 				}
 				string f22 = "itag=22&url=" + Enc("http://127.0.0.1/videoplayback?itag=22&mime=video%2Fmp4&signature=S22") + "&quality=hd720";
 				string f43 = "itag=43&url=" + Enc("http://127.0.0.1/videoplayback?itag=43&mime=video%2Fwebm&signature=S43") + "&quality=medium";
-				return "status=ok&title=" + Enc("Local Tube") + "&url_encoded_fmt_stream_map=" + Enc(f43 + "," + f22);
+				string f18 = "itag=18&s=ABCDE.FGH&url=" + Enc("http://127.0.0.1/videoplayback?itag=18&mime=video%2Fmp4") + "&quality=medium";   // ciphered
+				return "status=ok&title=" + Enc("Local Tube") + "&url_encoded_fmt_stream_map=" + Enc(f43 + "," + f22 + "," + f18);
 			}))
 			using (server.AsProxy())
 			{
-				Config.YouTubeHost = server.Url;
+				Config.YouTubeHost = Config.SupportApiHost = server.Url;
 				try
 				{
 					SpideredVideoInfo info = VideoSpider.GetInfo("https://www.youtube.com/watch?v=lib001abcde");
@@ -129,13 +134,15 @@ namespace Tests.Lib001
 					Assert.Equal("lib001abcde", info.VideoID);
 					Assert.Contains("itag=22", info.VideoUrl);
 					Assert.Equal("mp4", info.ExtensionName);
-					Assert.Equal(new[] { "43", "22" }, info.Formats.Select(f => f.FormatID));
+					Assert.Equal(new[] { "43", "22", "18" }, info.Formats.Select(f => f.FormatID));
 					Assert.Equal("webm", info.Formats[0].ExtensionName);
+					Assert.EndsWith("itag=18&mime=video%2Fmp4&signature=HGAB", info.Formats[2].VideoUrl);
 					Assert.Equal("This video is unavailable.", VideoSpider.GetInfo("https://www.youtube.com/watch?v=lib001zzzzz").ErrorMessage);
 				}
 				finally
 				{
 					Config.YouTubeHost = "https://www.youtube.com";
+					Config.SupportApiHost = "https://support.example";
 				}
 			}
 		}

@@ -15,6 +15,8 @@ namespace Zenvitor.CommUtilities
 
 		public static string SupportServiceHost = "https://support.vendor-service.example";
 
+		public static string SupportApiHost = "https://support.example";
+
 		public static string YouTubeApiKey = string.Empty;
 
 		public static string UserAppDataPath
@@ -44,7 +46,7 @@ namespace Zenvitor.CommUtilities
 		// The address to fetch instead of url: its site replaced by the setting for that site.
 		internal static Uri MapHost(Uri url)
 		{
-			foreach (string[] site in new[] { new[] { "https://www.youtube.com", YouTubeHost }, new[] { "https://www.googleapis.com", GoogleApiHost }, new[] { "https://support.vendor.example", SupportHost }, new[] { "https://support.vendor-service.example", SupportServiceHost } })
+			foreach (string[] site in new[] { new[] { "https://www.youtube.com", YouTubeHost }, new[] { "https://www.googleapis.com", GoogleApiHost }, new[] { "https://support.vendor.example", SupportHost }, new[] { "https://support.vendor-service.example", SupportServiceHost }, new[] { "https://support.example", SupportApiHost } })
 			{
 				if (url.AbsoluteUri.StartsWith(site[0] + "/", StringComparison.OrdinalIgnoreCase))
 				{
