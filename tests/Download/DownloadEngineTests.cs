@@ -115,6 +115,7 @@ namespace Tests.Download
 					var form = app.WaitForm<PlaylistForm>();
 					var items = app.Wait(() => Field<ListView>(form, "lvItems").Items.Cast<ListViewItem>().ToArray().Length == 3 ? Field<ListView>(form, "lvItems").Items.Cast<ListViewItem>().ToArray() : null, 20);
 					Assert.Equal(new[] { "One", "Two", "Three" }, items.Select(i => i.Text));
+					Assert.Equal(new[] { "Title", "Duration", "Date" }, app.Run(() => Field<ListView>(form, "lvItems").Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray()));   // names, not keys
 					app.Run(() => items[1].Checked = false);
 					Click(app, form, "btnOK_RegionClick");
 					var rows = new[] { "1", "3" }.Select(n => Row(app, page, "https://www.youtube.com/watch?v=job3aaaaaa" + n)).ToArray();

@@ -112,6 +112,7 @@ namespace Tests.Download
 			string text = app.Run(() => Get<RichTextBox>(log, "txtText").Text);
 			Assert.Contains("] : Start.", text);
 			Assert.Contains(p.Url("job9"), text);
+			Assert.Equal("Close", app.Run(() => Get<RoundButton>(log, "btnClose").TextStr));
 			app.Run(() => Call(log, "btnClose_RegionClick", null, EventArgs.Empty));
 			app.Wait(() => !log.Visible);
 		}

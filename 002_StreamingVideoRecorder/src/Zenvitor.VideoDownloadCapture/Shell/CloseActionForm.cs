@@ -22,7 +22,7 @@ namespace Zenvitor.VideoDownloadCapture
 			InitializeComponent();
 			Font = Fonts.Font12;
 			lblTip.Font = Fonts.Font14;
-			lblTip.Text = Lang.Get("main_tip_close");
+			lblTip.Text = Lang.Get("close_action_tip");
 			rdoTray.Text = Lang.Get("close_to_tray");
 			rdoQuit.Text = Lang.Get("quit_program");
 			chkDontAsk.TextStr = Lang.Get("dont_show_again");
