@@ -127,7 +127,16 @@ namespace Tests.App
 			Assert.True(app.Run(() => Get<ContextMenuStrip>(app.Main, "mainMenu").Visible));
 			app.Run(() => Get<ContextMenuStrip>(app.Main, "mainMenu").Close());
 
+			// the dark cover behind the dialog pictures the main window as it is, not what else lay over it on the screen
+			var over = app.Run(() => new Form { FormBorderStyle = FormBorderStyle.None, BackColor = System.Drawing.Color.Magenta, StartPosition = FormStartPosition.Manual, Bounds = app.Main.Bounds, ShowInTaskbar = false });
+			app.Run(() => { over.Show(); over.Refresh(); });
+			Thread.Sleep(500);
 			app.Item("tsmiMainSettings");
+			app.WaitForm<OptionsForm>();
+			var cover = Get<Form>(app.Main, "disableMask");
+			var picture = app.Wait(() => cover.Visible ? (System.Drawing.Bitmap)cover.BackgroundImage : null);
+			app.Run(() => over.Close());
+			Assert.DoesNotContain(app.Run(() => Enumerable.Range(0, picture.Width).Select(x => picture.GetPixel(x, picture.Height / 2)).ToArray()), c => c.R > 100 && c.G < 50 && c.B > 100);
 			app.End<OptionsForm>();
 			app.Item("tsmiMainRegister");
 			app.End<RegisterForm>();
