@@ -83,11 +83,11 @@ namespace Zenvitor.Net.Video.PlaylistParser
                                     obj6 = Utils.FormatTimeFromSecond2String(Conversions.ToInteger(obj4), true);
                                 }
                                 string dt = Conversions.ToString(obj3);
-                                DateTime dateTime = Conversions.ToDate(obj3);
+                                DateTime dateTime;
                                 object obj7 = DateTime.TryParse(dt, out dateTime);
-                                obj3 = dateTime;
                                 if (Conversions.ToBoolean(obj7))
                                 {
+                                    obj3 = dateTime;
                                     obj3 = obj3.ToString();
                                 }
                                 dictionary.Add(Conversions.ToString(obj), new Dictionary<string, string>
