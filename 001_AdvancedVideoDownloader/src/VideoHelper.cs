@@ -18,7 +18,7 @@ namespace Zenvitor.Net.Video
 {
     internal class VideoHelper
     {
-        private const string CONST_COMMON_ARGS = "--dump-single-json --no-check-certificate --youtube-skip-dash-manifest --no-playlist";
+        private const string CONST_COMMON_ARGS = "--dump-single-json --youtube-skip-dash-manifest --no-playlist";
 
         private const string CONST_HELPER_NAME = "ZenvitorVideoHelper.dll";
 
@@ -782,7 +782,7 @@ namespace Zenvitor.Net.Video
                 {
                     text += string.Format(" --video-password \"{0}\"", VideoHelper.EscapeArgument(viewpassword));
                 }
-                string text2 = string.Format(" {0} \"{1}\" {2}", "--dump-single-json --no-check-certificate --youtube-skip-dash-manifest --no-playlist", VideoHelper.EscapeArgument(url), text);
+                string text2 = string.Format(" {0} \"{1}\" {2}", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", VideoHelper.EscapeArgument(url), text);
                 string helperFile = VideoHelper.HelperFile;
                 string arguments = text2;
                 Exception ex = null;
@@ -846,7 +846,7 @@ namespace Zenvitor.Net.Video
                 for (int i = 0; i < array.Length; i++)
                 {
                     SpiderVideoAuthenticationInfo spiderVideoAuthenticationInfo2 = array[i];
-                    if (text.Contains(spiderVideoAuthenticationInfo2.Domain.ToLower()) || spiderVideoAuthenticationInfo2.Domain.ToLower().Contains(text))
+                    if (text == spiderVideoAuthenticationInfo2.Domain.ToLower() || text.EndsWith("." + spiderVideoAuthenticationInfo2.Domain.ToLower()))
                     {
                         spiderVideoAuthenticationInfo = spiderVideoAuthenticationInfo2;
                         break;
@@ -864,7 +864,7 @@ namespace Zenvitor.Net.Video
 
         public static string GetOutput(string url, string additional_args = "")
         {
-            string text = string.Format(" {0} {1} \"{2}\"", "--dump-single-json --no-check-certificate --youtube-skip-dash-manifest --no-playlist", additional_args, VideoHelper.EscapeArgument(url));
+            string text = string.Format(" {0} {1} \"{2}\"", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", additional_args, VideoHelper.EscapeArgument(url));
             string helperFile = VideoHelper.HelperFile;
             string arguments = text;
             Exception ex = null;
