@@ -80,7 +80,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 if (new[] { "bilibili.com" }.Any(s => host.Contains(s, StringComparison.OrdinalIgnoreCase)) &&
                     new[] { "page" }.Any(s => url.Contains(s, StringComparison.OrdinalIgnoreCase)))
                 {
-                    string index = url.Split('=')[1];
+                    string index = url.Split('#')[0].Split('?').Last().Split('&').Select(p => p.Split('='))
+                        .Where(p => p.Length > 1 && p[0].Equals("page", StringComparison.OrdinalIgnoreCase))
+                        .Select(p => p[1]).FirstOrDefault() ?? url.Split('=')[1];
                     url = url.Substring(0, url.LastIndexOf('/')) + "/index_" + index + ".html";
                 }
             }
