@@ -1211,7 +1211,7 @@ namespace Zenvitor.VideoDownloadCapture
                 }
                 catch (Exception ex)
                 {
-                    this.log.ErrorFormat("Error in {0}: {1}, {2}.", desc, this.FileObj.FullPath, ex.Message);
+                    this.log.ErrorFormat("Error in {0}: {1}, {2}.", desc, this.FileObj != null ? this.FileObj.FullPath : "", ex.Message);
                 }
             }
         }
