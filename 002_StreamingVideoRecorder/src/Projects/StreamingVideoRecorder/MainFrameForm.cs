@@ -641,7 +641,7 @@ namespace Zenvitor.VideoDownloadCapture
                 return Rectangle.Empty;
             }
             var spacing = DpiHelper.GetScaledValue(20, ScaleXY.X);
-            var rect = Account.UseAccount ? GetAccountButtonRect() : Account.ShowAcountMessages ? GetMenuButtonRect() : GetAppsButtonRect();
+            var rect = Account.UseAccount ? GetAccountButtonRect() : Account.ShowAcountMessages ? GetMessageButtonRect() : GetAppsButtonRect();
             rect.X -= spacing + buttonSize.Width;
             return rect;
         }
