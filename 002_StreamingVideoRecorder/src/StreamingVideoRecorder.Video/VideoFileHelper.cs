@@ -107,6 +107,10 @@ namespace Zenvitor.VideoDownloadCapture
                                 progress += 1.0 / progressParts;
                                 progressCallback?.Invoke(progress);
                             }
+                            else
+                            {
+                                throw new InvalidOperationException("Failed to concat video batch: " + itemOutFile);
+                            }
 
                             return list;
                         })
@@ -233,7 +237,7 @@ namespace Zenvitor.VideoDownloadCapture
             }
             else if (convertTask.out_fname == "aac" || convertTask.out_fname == ".aac")
             {
-                convertTask.out_acname = "libvo_aacenc ";
+                convertTask.out_acname = "libvo_aacenc";
                 convertTask.out_channel_layout = "stereo";
                 convertTask.out_abitrate = 192000;
                 convertTask.out_samplerate = 44100;
