@@ -306,7 +306,7 @@ namespace Zenvitor.VideoDownloadCapture
         public static bool HotkeyEnabled
         {
             get { return hotkeyEnabled; }
-            set { CheckAndSetValue(ref hotkeyEnabled, value, "ShowHotkeyErrorTip"); }
+            set { CheckAndSetValue(ref hotkeyEnabled, value, "HotkeyEnabled"); }
         }
 
         static bool hotkeyEnabled = true;
@@ -633,6 +633,7 @@ namespace Zenvitor.VideoDownloadCapture
             Ini.Write("Download", "ShowFinishTaskTip", DownloadShowFinishTaskTip);
             Ini.Write("Download", "VideoFormat", DownloadVideoFormat);
             Ini.Write("Download", "AudioFormat", DownloadAudioFormat);
+            Ini.Write("Download", "DefaultBrowerDetect", DownloadDefaultBrowerDetect);
 
             // Hotkey
             Ini.Write("Hotkey", "Enabled", HotkeyEnabled);
