@@ -446,7 +446,7 @@ namespace Zenvitor.VideoDownloadCapture
             Rectangle newRegion = this.movingGripper.CalculateNewRegion(this.gripperStartBounds);
             newRegion.Offset(-this.Location.X, -this.Location.Y);
             this.RecRegion = newRegion;
-            Rec.MoveRegionLocation(newRegion.X, newRegion.Y);
+            Rec.MoveRegionLocation(newRegion.X + this.Location.X, newRegion.Y + this.Location.Y);
             this.Refresh();
         }
 
