@@ -164,6 +164,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                             catch
                             {
                             }
+                            VideoDownloader.ProcessingUrls.TryRemove(address, out _);
                         }
 					}
 					else if (string.Equals(uri.Scheme, Uri.UriSchemeHttps, StringComparison.OrdinalIgnoreCase))
