@@ -498,9 +498,12 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
                                 var status = DownloadStatus.Stopped;
                                 var totalSize = Interlocked.Read(ref _totalSize);
-                                if (Interlocked.Read(ref _allGetSize) + _allExistSize >= totalSize
+                                if ((Interlocked.Read(ref _allGetSize) + _allExistSize >= totalSize
                                     && totalSize > 0)
+                                    || (totalSize <= 0 && tasks.All(item => item.Status == TaskStatus.RanToCompletion && File.Exists(item.Result))))
                                 {
+                                    if (totalSize <= 0)
+                                        Interlocked.Exchange(ref _totalSize, totalSize = tasks.Sum(item => new FileInfo(item.Result).Length));
                                     Size = totalSize;
                                     status = DownloadStatus.Merging;
                                     AddToLogs("Start: end. need merge.");
@@ -550,6 +553,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                                 if (audioInfo != null)
                                                 {
                                                     var taskGetFile = this.GetDownloadTaskFromUrl(audioInfo.VideoUrl, folder, audioInfo.HttpHeaderUserAgent, audioInfo.HttpHeaderReferer, audioInfo.HttpHeaderCookie, 1);
+                                                    try { taskGetFile.Wait(); } catch (AggregateException) { }
 
                                                     if (!taskGetFile.IsCanceled && !taskGetFile.IsFaulted)
                                                     {
@@ -679,6 +683,11 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                         catch (Exception err)
                                         {
                                             exceptionOccur = err;
+                                            if (task.IsFaulted || task.IsCanceled)
+                                            {
+                                                Status = DownloadStatus.Failed;
+                                                break;
+                                            }
                                             continue;
                                         }
                                         break;
@@ -868,6 +877,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 }, webClient);
 
                 var openReadCompleted = false;
+                var rangeAccepted = false;
                 var timerClient = new System.Timers.Timer { Interval = webClient.Timeout, AutoReset = false, Enabled = true };
                 timerClient.Elapsed += (sender, args) =>
                 {
@@ -901,7 +911,16 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                 {
                                     if (file.Length > 0 && file.CanSeek)
                                     {
-                                        file.Seek(-1, SeekOrigin.End);
+                                        if (rangeAccepted)
+                                        {
+                                            file.Seek(-1, SeekOrigin.End);
+                                        }
+                                        else
+                                        {
+                                            var oldLength = file.Length;
+                                            file.SetLength(0);
+                                            _allExistSize -= oldLength - 1;
+                                        }
                                     }
 
                                     var buffer = new byte[4096 * 4];
@@ -936,6 +955,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                         }
                                         catch
                                         {
+                                            break;
                                         }
                                     }
                                 }
@@ -1004,6 +1024,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                         var contentRange = wc.ResponseHeaders["Content-Range"];
                         if (!string.IsNullOrEmpty(contentRange))
                         {
+                            rangeAccepted = true;
                             string[] contentRngArr = contentRange.Split("-/".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                             if (contentRngArr.Length == 3)
                             {
