@@ -244,6 +244,11 @@ namespace Zenvitor.Utils.Record
 			Raise(() => onStopped(s.Id, stopType, s.Options.OutputFile));
 
 			Thread thread = new Thread(() => JoinSegments(s)) { IsBackground = true, Name = "Rec processing" };
+			if (wait && uiContext == SynchronizationContext.Current)
+			{
+				JoinSegments(s);
+				return;
+			}
 			thread.Start();
 			if (wait)
 				thread.Join();
