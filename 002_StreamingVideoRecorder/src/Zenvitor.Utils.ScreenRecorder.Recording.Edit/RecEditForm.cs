@@ -453,7 +453,7 @@ namespace Zenvitor.Utils.ScreenRecorder.Recording.Edit
                     CommitText();
                 }
             };
-            textBox.LostFocus += (sender, e) => { if (!IsDisposed) BeginInvoke(new MethodInvoker(CommitText)); };
+            textBox.LostFocus += (sender, e) => { if (!IsDisposed) BeginInvoke(new MethodInvoker(() => { if (textBox == sender) CommitText(); })); };
             Controls.Add(textBox);
             textBox.Focus();
         }
