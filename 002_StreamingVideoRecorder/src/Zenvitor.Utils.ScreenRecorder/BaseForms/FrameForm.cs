@@ -455,7 +455,7 @@ namespace Zenvitor.VideoDownloadCapture
         {
 
             // 确定窗口的哪个部分存在光标
-            int lparam = m.LParam.ToInt32();
+            int lparam = unchecked((int)m.LParam.ToInt64());
             Point loc = PointToClient(new Point(LOWORD(lparam), HIWORD(lparam)));
 
             if (WindowMovingRegion != null && WindowMovingRegion.IsVisible(loc))
