@@ -131,7 +131,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private AccountCtrl CreateAccountCtrl(AccountHelper.SpiderVideoAuthenticationInfoEx account)
         {
-            if (account == null || string.IsNullOrEmpty(account.Domain) || string.IsNullOrEmpty(account.Domain.Substring(0, account.Domain.IndexOf('.'))))
+            if (account == null || string.IsNullOrEmpty(account.Domain) || string.IsNullOrEmpty(account.Domain.Split('.')[0]))
                 return (AccountCtrl)null;
             return new AccountCtrl()
             {
