@@ -109,7 +109,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             this.chkPromptOnComplete.Checked = AppSettings.ConvertPromptOnComplete;
             this.chkOpenOnComplete.Checked = AppSettings.ConvertOpenOnComplete;
             this.chkUseProcessorsEnabled.Checked = AppSettings.ConvertUseProcessorsEnabled;
-            this.nudUseProcessors.Value = (Decimal)Convert.ToInt32(AppSettings.ConvertUseProcessors * (float)Environment.ProcessorCount);
+            this.nudUseProcessors.Value = (Decimal)Math.Max(1, Convert.ToInt32(AppSettings.ConvertUseProcessors * (float)Environment.ProcessorCount));
         }
 
         private void CheckValues()
