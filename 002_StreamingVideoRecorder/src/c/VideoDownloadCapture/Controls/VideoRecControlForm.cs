@@ -95,7 +95,7 @@ namespace Zenvitor.VideoDownloadCapture
             base.OnLoad(e);
             OnLanguageChanged();
             UpdateEditCfgTriLocation(null);
-            tsbtnEditCfgThin.Checked = true;
+            tsbtnEditCfgThin.Checked = EditConfig.LineWidth == RecorderConfig.EditThinLineWidth;
             UpdateRecordingTime();
             InitVolume();
             InitEdit();
