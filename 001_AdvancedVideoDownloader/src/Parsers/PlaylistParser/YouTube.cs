@@ -202,11 +202,11 @@ namespace Zenvitor.Net.Video.PlaylistParser
                         text = Conversions.ToString(Utils.GetJsonValueFromKey(jObject4, "channelTitle", ""));
                     }
                     string dt = Conversions.ToString(obj2);
-                    DateTime dateTime = Conversions.ToDate(obj2);
+                    DateTime dateTime;
                     object obj3 = DateTime.TryParse(dt, out dateTime);
-                    obj2 = dateTime;
                     if (Conversions.ToBoolean(obj3))
                     {
+                        obj2 = dateTime;
                         obj2 = obj2.ToString();
                     }
                     if (!dictionary.ContainsKey(Conversions.ToString( obj)))
