@@ -41,6 +41,14 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 		protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
 		{
 			base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts & ~DataGridViewPaintParts.ContentForeground);
+			if ((paintParts & DataGridViewPaintParts.Background) != 0)
+			{
+				var selected = (cellState & DataGridViewElementStates.Selected) != 0 && (paintParts & DataGridViewPaintParts.SelectionBackground) != 0;
+				using (var backBrush = new SolidBrush(selected ? cellStyle.SelectionBackColor : cellStyle.BackColor))
+					graphics.FillRectangle(backBrush, cellBounds);
+			}
+			if ((paintParts & DataGridViewPaintParts.Border) != 0)
+				PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 			var progress = value is double ? Math.Max(0, Math.Min(1, (double)value)) : 0;
 			var status = StatusCell?.Value is DownloadStatus ? (DownloadStatus)StatusCell.Value : DownloadStatus.None;
 			var barHeight = DpiHelper.GetScaledValue(6, ScaleXY.Y);
