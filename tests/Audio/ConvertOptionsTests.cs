@@ -61,6 +61,10 @@ namespace Tests.Audio
 				page = Open();
 				Assert.Equal(1m, app.Run(() => ((NumericUpDown)control("nudUseProcessors")).Value));
 				Close(page, "btnCancel");
+				MediaKit.Setting("ConvertUseProcessors", 0.4f / cores);   // a share saved on a machine with more cores
+				page = Open();
+				Assert.Equal(1m, app.Run(() => ((NumericUpDown)control("nudUseProcessors")).Value));
+				Close(page, "btnCancel");
 
 				var convert = app.Run(() => AppFixture.Descendants(app.Main).OfType<ConvertTabPage>().Single());
 				app.Run(() => app.Main.AddFilesToConvert(new string[0]));

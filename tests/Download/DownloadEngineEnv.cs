@@ -25,6 +25,7 @@ namespace Tests.Download
 		public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
 		public readonly ConcurrentQueue<string> Requests = new ConcurrentQueue<string>();
 		public int Slow;
+		public bool Plain;   // 200 with the whole file: no length, no ranges
 
 		public MediaServer()
 		{
@@ -54,11 +55,13 @@ namespace Tests.Download
 						s.Write(nf, 0, nf.Length);
 						return;
 					}
+					if (Plain)
+						range = null;
 					long from = range != null ? long.Parse(range.Split('=')[1].Split('-')[0]) : 0;
 					var ext = Path.GetExtension(path);
 					var type = ext == ".m3u8" ? "application/vnd.apple.mpegurl" : ext == ".ts" ? "video/mp2t" : ext == ".html" ? "text/html" : "video/mp4";
 					var h = Encoding.ASCII.GetBytes((range != null ? "HTTP/1.1 206 Partial Content\r\nContent-Range: bytes " + from + "-" + (body.Length - 1) + "/" + body.Length + "\r\n" : "HTTP/1.1 200 OK\r\n")
-						+ "Content-Type: " + type + "\r\nAccept-Ranges: bytes\r\nContent-Length: " + (body.Length - from) + "\r\nConnection: close\r\n\r\n");
+						+ "Content-Type: " + type + (Plain ? "" : "\r\nAccept-Ranges: bytes\r\nContent-Length: " + (body.Length - from)) + "\r\nConnection: close\r\n\r\n");
 					s.Write(h, 0, h.Length);
 					if (lines[0].StartsWith("HEAD"))
 						return;

@@ -238,6 +238,30 @@ namespace Tests.Download
 			}
 		}
 
+		// A server that sends no length and ignores Range: the stopped download starts again from 0 and still completes
+		[Fact]
+		public void Job7_ServerWithoutLengthOrRanges_StopThenStart_WholeFile()
+		{
+			using (var server = new MediaServer { Slow = 100, Plain = true })
+			{
+				server.Files["/plain.mp4"] = Clip(seconds: 2);
+				string url = server.Url + "/plain.mp4";
+				Paste(app, page, url);
+				var d = Row(app, page, url);
+				app.Wait(() => d.Status == DownloadStatus.Downloading, 30);
+				System.Threading.Thread.Sleep(1500);
+				Select(d);
+				Click(app, page, "btnStop_Click");
+				app.Wait(() => d.Status == DownloadStatus.Stopped);
+				Assert.InRange(Directory.GetFiles(d.TempPath).Select(f => new FileInfo(f).Length).Sum(), 1, server.Files["/plain.mp4"].Length - 1);
+				server.Slow = 0;
+				Select(d);
+				Click(app, page, "btnStart_Click");
+				Assert.Equal(server.Files["/plain.mp4"], File.ReadAllBytes(Completed(app, page, d)));
+				Remove(app, page, d);
+			}
+		}
+
 		[Fact]
 		public void Job5_PassiveCapture_MediaThroughProxyBecomesRows_HlsJoined_ExtensionFilter()
 		{

@@ -191,8 +191,8 @@ namespace Tests.Lib001
 		public void Job5_Playlists_YouTube_Vevo()
 		{
 			const string page1 = "{\"nextPageToken\":\"P2\",\"pageInfo\":{\"totalResults\":3},\"items\":[{\"snippet\":{\"title\":\"One\",\"publishedAt\":\"2020-01-02T03:04:05Z\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v1\"}}},{\"snippet\":{\"title\":\"Two\",\"publishedAt\":\"2020-02-02T03:04:05Z\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v2\"}}}]}";
-			const string page2 = "{\"prevPageToken\":\"P1\",\"pageInfo\":{\"totalResults\":3},\"items\":[{\"snippet\":{\"title\":\"Three\",\"publishedAt\":\"2020-03-02T03:04:05Z\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v3\"}}}]}";
-			const string store = "{\"default\":{\"videos\":{\"ISRC1\":{\"isrc\":\"ISRC1\",\"title\":\"Song\",\"releaseDate\":\"2016-05-06\",\"duration\":215,\"artistName\":\"Singer\"},\"ISRC2\":{\"isrc\":\"ISRC2\",\"youTubeId\":\"yt2\",\"title\":\"Tune\",\"releaseDate\":\"2017-01-01\",\"duration\":61,\"artistName\":\"Band\"}}}}";
+			const string page2 = "{\"prevPageToken\":\"P1\",\"pageInfo\":{\"totalResults\":3},\"items\":[{\"snippet\":{\"title\":\"Three\",\"publishedAt\":\"\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v3\"}}}]}";
+			const string store = "{\"default\":{\"videos\":{\"ISRC1\":{\"isrc\":\"ISRC1\",\"title\":\"Song\",\"releaseDate\":\"2016-05-06\",\"duration\":215,\"artistName\":\"Singer\"},\"ISRC2\":{\"isrc\":\"ISRC2\",\"youTubeId\":\"yt2\",\"title\":\"Tune\",\"releaseDate\":\"\",\"duration\":61,\"artistName\":\"Band\"}}}}";
 			using (var server = new LocalServer((m, u, b) =>
 			{
 				var q = HttpUtility.ParseQueryString(u.Query);
@@ -234,6 +234,7 @@ namespace Tests.Lib001
 					PlaylistVideoInfo second = VideoPlaylist.GetList(url, 2);
 					Assert.Equal(2, second.CurrentPage);
 					Assert.Equal("Three", Assert.Single(second.Items)["title"]);
+					Assert.Equal("", second.Items[0]["date"]);
 					Config.YouTubeApiKey = "wrong";
 					Assert.StartsWith("Exception:", VideoPlaylist.GetList("https://www.youtube.com/playlist?list=PLother", 1).ErrorMessage);
 				}
@@ -254,6 +255,7 @@ namespace Tests.Lib001
 					Assert.Equal("03:35", list.Items[0]["duration"]);
 					Assert.Equal("Singer", list.Items[0]["artist"]);
 					Assert.Contains("2016", list.Items[0]["date"]);
+					Assert.Equal("", list.Items[1]["date"]);
 					Assert.Equal("Invalid Playlist URL", VideoPlaylist.GetList("http://www.vevo.com/watch/playlist/empty", 1).ErrorMessage);
 				}
 			}
