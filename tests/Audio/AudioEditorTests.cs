@@ -17,7 +17,7 @@ namespace Tests.Audio
 
 		public AudioEditorTests(AppFixture app) { this.app = app; }
 
-		// Job 1: load a file; the progress dialog closes when loading ends or is canceled; duration and wave shown.
+		// Load a file; the progress dialog closes when loading ends or is canceled; duration and wave shown.
 		[Fact]
 		public void LoadShowsDurationAndWaveAndCancelStopsIt()
 		{
@@ -56,7 +56,7 @@ namespace Tests.Audio
 			}
 		}
 
-		// Job 2: select, select all, deselect; cut, copy, paste (insert, append, mix), delete, reduce; insert silence;
+		// Select, select all, deselect; cut, copy, paste (insert, append, mix), delete, reduce; insert silence;
 		// append, insert, mix, overwrite with a file: the total duration and the selection labels follow.
 		[Fact]
 		public void EditingChangesTheSoundAndItsDurations()
@@ -123,7 +123,7 @@ namespace Tests.Audio
 			}
 		}
 
-		// Job 2 (zoom): in, out, to the selection, full; the visible range labels follow.
+		// Zoom: in, out, to the selection, full; the visible range labels follow.
 		[Fact]
 		public void ZoomChangesTheVisibleRange()
 		{
@@ -148,7 +148,7 @@ namespace Tests.Audio
 			}
 		}
 
-		// Job 3: play all, pause, resume, stop, play the selection; the position is shown.
+		// Play all, pause, resume, stop, play the selection; the position is shown.
 		[Fact]
 		public void PlayPauseResumeStopShowThePosition()
 		{
@@ -177,7 +177,7 @@ namespace Tests.Audio
 			}
 		}
 
-		// Job 4: export after the trial reminder, the whole sound in each format and quality offered straight to the output
+		// Export after the trial reminder, the whole sound in each format and quality offered straight to the output
 		// folder, the selection through the export options (format, quality, folder, asked name); the source stays.
 		[Fact]
 		public void ExportWritesEachFormatAndNeverTheSource()

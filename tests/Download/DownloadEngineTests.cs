@@ -12,7 +12,7 @@ using static Tests.Download.DownloadEngineEnv;
 
 namespace Tests.Download
 {
-	// Jobs 1-7 of the Download tab, through the page inside the running program's main window; media served on 127.0.0.1.
+	// The Download tab's jobs, through the page inside the running program's main window; media served on 127.0.0.1.
 	[Collection("App")]
 	public class DownloadEngineTests : IDisposable
 	{
@@ -32,7 +32,7 @@ namespace Tests.Download
 		public void Dispose() => Setting("DownloadOutputDir", oldDir);
 
 		[Fact]
-		public void Job1_PasteUrl_DownloadsWithProgress_ThenCompleted_InvalidAndSecondInTrialRefused()
+		public void PasteUrl_DownloadsWithProgress_ThenCompleted_InvalidAndSecondInTrialRefused()
 		{
 			using (var server = new MediaServer { Slow = 300 })
 			{
@@ -63,7 +63,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job2_BatchUrls_EachSupportedBecomesRow_UnsupportedOfferedForDetection()
+		public void BatchUrls_EachSupportedBecomesRow_UnsupportedOfferedForDetection()
 		{
 			using (var server = new MediaServer())
 			{
@@ -88,7 +88,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job3_Playlist_ChosenItemsDownloadIntoSubFolder()
+		public void Playlist_ChosenItemsDownloadIntoSubFolder()
 		{
 			using (var media = new MediaServer())
 			using (var google = new Lib001.LocalServer((m, u, b) =>
@@ -135,7 +135,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job4_AudioChosen_FinishedFileConvertedToMp3()
+		public void AudioChosen_FinishedFileConvertedToMp3()
 		{
 			using (var server = new MediaServer())
 			{
@@ -176,7 +176,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job6_TryToDetectFailedPastedItem_OpensBrowserWithCapture_DownloadActiveUrlHandOver()
+		public void TryToDetectFailedPastedItem_OpensBrowserWithCapture_DownloadActiveUrlHandOver()
 		{
 			Opener.Forget();
 			using (var server = new MediaServer())
@@ -205,7 +205,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job7_OneAtATimeInTrial_StopKeepsPartialData_StartResumesByRange()
+		public void OneAtATimeInTrial_StopKeepsPartialData_StartResumesByRange()
 		{
 			using (var server = new MediaServer { Slow = 300 })
 			{
@@ -240,7 +240,7 @@ namespace Tests.Download
 
 		// A server that sends no length and ignores Range: the stopped download starts again from 0 and still completes
 		[Fact]
-		public void Job7_ServerWithoutLengthOrRanges_StopThenStart_WholeFile()
+		public void ServerWithoutLengthOrRanges_StopThenStart_WholeFile()
 		{
 			using (var server = new MediaServer { Slow = 100, Plain = true })
 			{
@@ -263,7 +263,7 @@ namespace Tests.Download
 		}
 
 		[Fact]
-		public void Job5_PassiveCapture_MediaThroughProxyBecomesRows_HlsJoined_ExtensionFilter()
+		public void PassiveCapture_MediaThroughProxyBecomesRows_HlsJoined_ExtensionFilter()
 		{
 			using (var server = new MediaServer())
 			{

@@ -30,7 +30,7 @@ namespace Tests.Download
 
 		bool In(string list, VideoDownloader d) => app.Run(() => p.List(list).Contains(d) && p.Grid(char.ToUpper(list[0]) + list.Substring(1)).Rows.Cast<DataGridViewRow>().Any(r => r.Tag == d));
 
-		// Job 8: remove to the trash (from Downloading and Completed), restore, restart, delete for good with and
+		// Remove to the trash (from Downloading and Completed), restore, restart, delete for good with and
 		// without the files, with and without the confirmation.
 		[Fact]
 		public void RemoveRestoreRestartAndDeleteMoveItemsBetweenTheLists()
@@ -78,7 +78,7 @@ namespace Tests.Download
 			}
 		}
 
-		// Job 9: rename (F2 / menu, edit in the grid), play, open the folder, the download log.
+		// Rename (F2 / menu, edit in the grid), play, open the folder, the download log.
 		[Fact]
 		public void RenamePlayOpenFolderAndLogActOnTheCompletedFile()
 		{
@@ -117,7 +117,7 @@ namespace Tests.Download
 			app.Wait(() => !log.Visible);
 		}
 
-		// Job 10: the three lists are saved as they change and at close, and a page starting later loads them.
+		// The three lists are saved as they change and at close, and a page starting later loads them.
 		[Fact]
 		public void TheThreeListsAreSavedAndLoadedAtTheNextStart()
 		{
@@ -165,7 +165,7 @@ namespace Tests.Download
 			p.Click("DlingRemoveSel");
 		}
 
-		// Job 11: Completed ▸ Add to ▸ Convert / iTunes hand the files to the Convert tab and the iTunes dialog.
+		// Completed ▸ Add to ▸ Convert / iTunes hand the files to the Convert tab and the iTunes dialog.
 		[Fact]
 		public void AddToConvertAndITunesHandTheFileOver()
 		{
@@ -189,7 +189,7 @@ namespace Tests.Download
 			app.Wait(() => !itunes.Visible);
 		}
 
-		// Job 12: the status bar chooses the task; when the last download ends it counts down from 10 and runs it
+		// The status bar chooses the task; when the last download ends it counts down from 10 and runs it
 		// (a power action, through the stand-in), or is cancelled. "Quit" would end this process: not tried here.
 		[Fact]
 		public void AfterTheLastDownloadTheChosenTaskCountsDownThenRunsOrIsCancelled()
@@ -228,7 +228,7 @@ namespace Tests.Download
 			}
 		}
 
-		// Job 13: Options ▸ Download loads and saves folder, prompts, filters and concurrency (locked at 1 for a
+		// Options ▸ Download loads and saves folder, prompts, filters and concurrency (locked at 1 for a
 		// trial account) to Config.ini.
 		[Fact]
 		public void DownloadOptionsAreSavedToConfigIniAndConcurrencyIsLockedInTrial()
@@ -270,7 +270,7 @@ namespace Tests.Download
 			}
 		}
 
-		// Job 14: a language change reaches the tab's texts.
+		// A language change reaches the tab's texts.
 		[Fact]
 		public void LanguageChangeUpdatesTheTabTexts()
 		{

@@ -21,7 +21,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job1_Init_SupportedSites_SiteIndex()
+		public void Init_SupportedSites_SiteIndex()
 		{
 			string[] sites = VideoSpider.SupportedSites;
 			Assert.Contains("youtube.com", sites);
@@ -34,7 +34,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job2_GetInfo_GetOutput_ThroughHelper()
+		public void GetInfo_GetOutput_ThroughHelper()
 		{
 			using (var server = new LocalServer((m, u, b) =>
 			{
@@ -72,7 +72,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job3_BuiltInParser_NhkOrJp()
+		public void BuiltInParser_NhkOrJp()
 		{
 			using (var server = new LocalServer((m, u, b) =>
 			{
@@ -102,7 +102,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job3_BuiltInParser_YouTube()
+		public void BuiltInParser_YouTube()
 		{
 			using (var server = new LocalServer((m, u, b) =>
 			{
@@ -165,7 +165,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job4_VideoDetector_FilterHttpTraffic()
+		public void VideoDetector_FilterHttpTraffic()
 		{
 			DetectedVideoInfo mp4 = Detect("http://127.0.0.1/a/clip?id=1", "video/mp4", 5000);
 			Assert.Equal("http://127.0.0.1/a/clip?id=1", mp4.Url);
@@ -188,7 +188,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job5_Playlists_YouTube_Vevo()
+		public void Playlists_YouTube_Vevo()
 		{
 			const string page1 = "{\"nextPageToken\":\"P2\",\"pageInfo\":{\"totalResults\":3},\"items\":[{\"snippet\":{\"title\":\"One\",\"publishedAt\":\"2020-01-02T03:04:05Z\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v1\"}}},{\"snippet\":{\"title\":\"Two\",\"publishedAt\":\"2020-02-02T03:04:05Z\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v2\"}}}]}";
 			const string page2 = "{\"prevPageToken\":\"P1\",\"pageInfo\":{\"totalResults\":3},\"items\":[{\"snippet\":{\"title\":\"Three\",\"publishedAt\":\"\",\"channelTitle\":\"Chan\",\"resourceId\":{\"videoId\":\"v3\"}}}]}";
@@ -262,7 +262,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job6_Search()
+		public void Search()
 		{
 			using (var server = new LocalServer((m, u, b) =>
 			{
@@ -293,7 +293,7 @@ namespace Tests.Lib001
 		}
 
 		[Fact]
-		public void Job7_ServerInfo_HelperSelfUpdate()
+		public void ServerInfo_HelperSelfUpdate()
 		{
 			Assert.True(Lib001Env.UpdateSucceeded, "helper update not installed");
 			for (int i = 0; i < 100 && VideoSpider.VideoHelperVersion != Lib001Env.NewHelperVersion.Replace(".", ""); i++)
