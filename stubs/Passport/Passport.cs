@@ -1,5 +1,5 @@
 // Stands in for the maker's passport (sign-in) client and its online service, which can't be had here.
-// Per DESIGN.md nobody is ever logged in: no account, no messages, nothing expires.
+// Nobody is ever logged in: no account, no messages, nothing expires.
 using System;
 using System.Windows.Forms;
 
