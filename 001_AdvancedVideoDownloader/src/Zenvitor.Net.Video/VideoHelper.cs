@@ -50,27 +50,27 @@ namespace Zenvitor.Net.Video
         {
             add
             {
-                VideoHelper.OnNewVersionAvaliableEventHandler onNewVersionAvaliableEventHandler = VideoHelper.OnNewVersionAvaliableEvent;
-                VideoHelper.OnNewVersionAvaliableEventHandler onNewVersionAvaliableEventHandler2;
+                VideoHelper.OnNewVersionAvaliableEventHandler current = VideoHelper.OnNewVersionAvaliableEvent;
+                VideoHelper.OnNewVersionAvaliableEventHandler previous;
                 do
                 {
-                    onNewVersionAvaliableEventHandler2 = onNewVersionAvaliableEventHandler;
-                    VideoHelper.OnNewVersionAvaliableEventHandler value2 = (VideoHelper.OnNewVersionAvaliableEventHandler)Delegate.Combine(onNewVersionAvaliableEventHandler2, value);
-                    onNewVersionAvaliableEventHandler = Interlocked.CompareExchange<VideoHelper.OnNewVersionAvaliableEventHandler>(ref VideoHelper.OnNewVersionAvaliableEvent, value2, onNewVersionAvaliableEventHandler2);
+                    previous = current;
+                    VideoHelper.OnNewVersionAvaliableEventHandler combined = (VideoHelper.OnNewVersionAvaliableEventHandler)Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnNewVersionAvaliableEventHandler>(ref VideoHelper.OnNewVersionAvaliableEvent, combined, previous);
                 }
-                while (onNewVersionAvaliableEventHandler != onNewVersionAvaliableEventHandler2);
+                while (current != previous);
             }
             remove
             {
-                VideoHelper.OnNewVersionAvaliableEventHandler onNewVersionAvaliableEventHandler = VideoHelper.OnNewVersionAvaliableEvent;
-                VideoHelper.OnNewVersionAvaliableEventHandler onNewVersionAvaliableEventHandler2;
+                VideoHelper.OnNewVersionAvaliableEventHandler current = VideoHelper.OnNewVersionAvaliableEvent;
+                VideoHelper.OnNewVersionAvaliableEventHandler previous;
                 do
                 {
-                    onNewVersionAvaliableEventHandler2 = onNewVersionAvaliableEventHandler;
-                    VideoHelper.OnNewVersionAvaliableEventHandler value2 = (VideoHelper.OnNewVersionAvaliableEventHandler)Delegate.Remove(onNewVersionAvaliableEventHandler2, value);
-                    onNewVersionAvaliableEventHandler = Interlocked.CompareExchange<VideoHelper.OnNewVersionAvaliableEventHandler>(ref VideoHelper.OnNewVersionAvaliableEvent, value2, onNewVersionAvaliableEventHandler2);
+                    previous = current;
+                    VideoHelper.OnNewVersionAvaliableEventHandler remaining = (VideoHelper.OnNewVersionAvaliableEventHandler)Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnNewVersionAvaliableEventHandler>(ref VideoHelper.OnNewVersionAvaliableEvent, remaining, previous);
                 }
-                while (onNewVersionAvaliableEventHandler != onNewVersionAvaliableEventHandler2);
+                while (current != previous);
             }
         }
 
@@ -78,27 +78,27 @@ namespace Zenvitor.Net.Video
         {
             add
             {
-                VideoHelper.OnDownloadingUpdateEventHandler onDownloadingUpdateEventHandler = VideoHelper.OnDownloadingUpdateEvent;
-                VideoHelper.OnDownloadingUpdateEventHandler onDownloadingUpdateEventHandler2;
+                VideoHelper.OnDownloadingUpdateEventHandler current = VideoHelper.OnDownloadingUpdateEvent;
+                VideoHelper.OnDownloadingUpdateEventHandler previous;
                 do
                 {
-                    onDownloadingUpdateEventHandler2 = onDownloadingUpdateEventHandler;
-                    VideoHelper.OnDownloadingUpdateEventHandler value2 = (VideoHelper.OnDownloadingUpdateEventHandler)Delegate.Combine(onDownloadingUpdateEventHandler2, value);
-                    onDownloadingUpdateEventHandler = Interlocked.CompareExchange<VideoHelper.OnDownloadingUpdateEventHandler>(ref VideoHelper.OnDownloadingUpdateEvent, value2, onDownloadingUpdateEventHandler2);
+                    previous = current;
+                    VideoHelper.OnDownloadingUpdateEventHandler combined = (VideoHelper.OnDownloadingUpdateEventHandler)Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnDownloadingUpdateEventHandler>(ref VideoHelper.OnDownloadingUpdateEvent, combined, previous);
                 }
-                while (onDownloadingUpdateEventHandler != onDownloadingUpdateEventHandler2);
+                while (current != previous);
             }
             remove
             {
-                VideoHelper.OnDownloadingUpdateEventHandler onDownloadingUpdateEventHandler = VideoHelper.OnDownloadingUpdateEvent;
-                VideoHelper.OnDownloadingUpdateEventHandler onDownloadingUpdateEventHandler2;
+                VideoHelper.OnDownloadingUpdateEventHandler current = VideoHelper.OnDownloadingUpdateEvent;
+                VideoHelper.OnDownloadingUpdateEventHandler previous;
                 do
                 {
-                    onDownloadingUpdateEventHandler2 = onDownloadingUpdateEventHandler;
-                    VideoHelper.OnDownloadingUpdateEventHandler value2 = (VideoHelper.OnDownloadingUpdateEventHandler)Delegate.Remove(onDownloadingUpdateEventHandler2, value);
-                    onDownloadingUpdateEventHandler = Interlocked.CompareExchange<VideoHelper.OnDownloadingUpdateEventHandler>(ref VideoHelper.OnDownloadingUpdateEvent, value2, onDownloadingUpdateEventHandler2);
+                    previous = current;
+                    VideoHelper.OnDownloadingUpdateEventHandler remaining = (VideoHelper.OnDownloadingUpdateEventHandler)Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnDownloadingUpdateEventHandler>(ref VideoHelper.OnDownloadingUpdateEvent, remaining, previous);
                 }
-                while (onDownloadingUpdateEventHandler != onDownloadingUpdateEventHandler2);
+                while (current != previous);
             }
         }
 
@@ -106,27 +106,27 @@ namespace Zenvitor.Net.Video
         {
             add
             {
-                VideoHelper.OnDownloadUpdateCompleteEventHandler onDownloadUpdateCompleteEventHandler = VideoHelper.OnDownloadUpdateCompleteEvent;
-                VideoHelper.OnDownloadUpdateCompleteEventHandler onDownloadUpdateCompleteEventHandler2;
+                VideoHelper.OnDownloadUpdateCompleteEventHandler current = VideoHelper.OnDownloadUpdateCompleteEvent;
+                VideoHelper.OnDownloadUpdateCompleteEventHandler previous;
                 do
                 {
-                    onDownloadUpdateCompleteEventHandler2 = onDownloadUpdateCompleteEventHandler;
-                    VideoHelper.OnDownloadUpdateCompleteEventHandler value2 = (VideoHelper.OnDownloadUpdateCompleteEventHandler)Delegate.Combine(onDownloadUpdateCompleteEventHandler2, value);
-                    onDownloadUpdateCompleteEventHandler = Interlocked.CompareExchange<VideoHelper.OnDownloadUpdateCompleteEventHandler>(ref VideoHelper.OnDownloadUpdateCompleteEvent, value2, onDownloadUpdateCompleteEventHandler2);
+                    previous = current;
+                    VideoHelper.OnDownloadUpdateCompleteEventHandler combined = (VideoHelper.OnDownloadUpdateCompleteEventHandler)Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnDownloadUpdateCompleteEventHandler>(ref VideoHelper.OnDownloadUpdateCompleteEvent, combined, previous);
                 }
-                while (onDownloadUpdateCompleteEventHandler != onDownloadUpdateCompleteEventHandler2);
+                while (current != previous);
             }
             remove
             {
-                VideoHelper.OnDownloadUpdateCompleteEventHandler onDownloadUpdateCompleteEventHandler = VideoHelper.OnDownloadUpdateCompleteEvent;
-                VideoHelper.OnDownloadUpdateCompleteEventHandler onDownloadUpdateCompleteEventHandler2;
+                VideoHelper.OnDownloadUpdateCompleteEventHandler current = VideoHelper.OnDownloadUpdateCompleteEvent;
+                VideoHelper.OnDownloadUpdateCompleteEventHandler previous;
                 do
                 {
-                    onDownloadUpdateCompleteEventHandler2 = onDownloadUpdateCompleteEventHandler;
-                    VideoHelper.OnDownloadUpdateCompleteEventHandler value2 = (VideoHelper.OnDownloadUpdateCompleteEventHandler)Delegate.Remove(onDownloadUpdateCompleteEventHandler2, value);
-                    onDownloadUpdateCompleteEventHandler = Interlocked.CompareExchange<VideoHelper.OnDownloadUpdateCompleteEventHandler>(ref VideoHelper.OnDownloadUpdateCompleteEvent, value2, onDownloadUpdateCompleteEventHandler2);
+                    previous = current;
+                    VideoHelper.OnDownloadUpdateCompleteEventHandler remaining = (VideoHelper.OnDownloadUpdateCompleteEventHandler)Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<VideoHelper.OnDownloadUpdateCompleteEventHandler>(ref VideoHelper.OnDownloadUpdateCompleteEvent, remaining, previous);
                 }
-                while (onDownloadUpdateCompleteEventHandler != onDownloadUpdateCompleteEventHandler2);
+                while (current != previous);
             }
         }
 
@@ -223,13 +223,11 @@ namespace Zenvitor.Net.Video
             int result = 0;
             if (File.Exists(fileName))
             {
-                string text = fileName;
-                string text2 = "--version";
                 Exception ex = null;
-                string text3 = Utils.RegexGet(Utils.GetProcessOutput(text, text2, ref ex), "\\d+\\.\\d+\\.\\d+", true).Replace(".", "");
-                if (Versioned.IsNumeric(text3))
+                string versionDigits = Utils.RegexGet(Utils.GetProcessOutput(fileName, "--version", ref ex), "\\d+\\.\\d+\\.\\d+", true).Replace(".", "");
+                if (Versioned.IsNumeric(versionDigits))
                 {
-                    result = Conversions.ToInteger(text3);
+                    result = Conversions.ToInteger(versionDigits);
                 }
             }
             return checked((uint)result);
@@ -245,7 +243,7 @@ namespace Zenvitor.Net.Video
         private static void CheckUpdateAsync(object sender, DoWorkEventArgs e)
         {
             VideoHelper.CheckVersion();
-            string text = VideoHelper.Version;
+            string currentVersion = VideoHelper.Version;
             if (File.Exists(VideoHelper.m_commDirUpdateFile))
             {
                 if (Utils.MoveFile(VideoHelper.m_commDirUpdateFile, VideoHelper.m_commDirFile))
@@ -258,36 +256,36 @@ namespace Zenvitor.Net.Video
             }
             try
             {
-                if (Conversions.ToDouble(text) > 0.0)
+                if (Conversions.ToDouble(currentVersion) > 0.0)
                 {
-                    string url = string.Format("{0}?type=16&platform=win&name={1}&format=json&id={2}", "https://support.vendor.example/api/client", e.Argument.ToString(), text);
-                    Logger.Log.i("Current version is " + text + ", checking...,");
+                    string url = string.Format("{0}?type=16&platform=win&name={1}&format=json&id={2}", "https://support.vendor.example/api/client", e.Argument.ToString(), currentVersion);
+                    Logger.Log.i("Current version is " + currentVersion + ", checking...,");
                     string html = EasyHttp.Get(url).Html;
                     Logger.Log.i("Response: " + html);
-                    JObject jObject = Utils.ParseJson(html);
-                    if (jObject != null && Utils.IsValidJsonResult(jObject))
+                    JObject json = Utils.ParseJson(html);
+                    if (json != null && Utils.IsValidJsonResult(json))
                     {
-                        object objectValue = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jObject, "id", ""));
-                        VideoHelper.m_isUpdateInstaller = Operators.ConditionalCompareObjectEqual(Utils.GetJsonValueFromKey(jObject, "installer", ""), "1", false);
-                        object objectValue2 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jObject, "url", ""));
+                        object newVersion = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(json, "id", ""));
+                        VideoHelper.m_isUpdateInstaller = Operators.ConditionalCompareObjectEqual(Utils.GetJsonValueFromKey(json, "installer", ""), "1", false);
+                        object updateUrl = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(json, "url", ""));
                         try
                         {
-                            if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue)) && Conversions.ToDouble(text) > 0.0 && Operators.ConditionalCompareObjectGreater(objectValue, text, false))
+                            if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(newVersion)) && Conversions.ToDouble(currentVersion) > 0.0 && Operators.ConditionalCompareObjectGreater(newVersion, currentVersion, false))
                             {
                                 VideoHelper.OnNewVersionAvaliableEventHandler onNewVersionAvaliableEvent = VideoHelper.OnNewVersionAvaliableEvent;
                                 if (onNewVersionAvaliableEvent != null)
                                 {
-                                    onNewVersionAvaliableEvent(null, Conversions.ToString(objectValue));
+                                    onNewVersionAvaliableEvent(null, Conversions.ToString(newVersion));
                                 }
-                                new Uri(Conversions.ToString(objectValue2));
+                                new Uri(Conversions.ToString(updateUrl));
                                 Logger.Log.i(string.Concat(new object[]
 								{
 									"Found new version: ",
-									objectValue,
+									newVersion,
 									", is installer: ",
 									VideoHelper.m_isUpdateInstaller
 								}));
-                                VideoHelper.DownloadUpdate(Conversions.ToString(objectValue2));
+                                VideoHelper.DownloadUpdate(Conversions.ToString(updateUrl));
                             }
                         }
                         catch (Exception exception)
@@ -348,8 +346,8 @@ namespace Zenvitor.Net.Video
         {
             try
             {
-                string text = Path.Combine(Config.TempDir, "ZenvitorVideoHelper.dll");
-                Logger.Log.i("Output file: " + text);
+                string outputFile = Path.Combine(Config.TempDir, "ZenvitorVideoHelper.dll");
+                Logger.Log.i("Output file: " + outputFile);
                 EasyHttp easyHttp = new EasyHttp();
                 EasyHttp.ProgressChangedDelegate progressChanged = (sender, args) =>
                 {
@@ -359,7 +357,7 @@ namespace Zenvitor.Net.Video
                         onDownloadingUpdateEvent(sender, args);
                     }
                 };
-                easyHttp.DownloadFileAsync(updateUrl, progressChanged, new EasyHttp.CompletedDelegate(VideoHelper.DownloadUpdateComplete), true, text, false, null);
+                easyHttp.DownloadFileAsync(updateUrl, progressChanged, new EasyHttp.CompletedDelegate(VideoHelper.DownloadUpdateComplete), true, outputFile, false, null);
             }
             catch (Exception exception)
             {
@@ -439,32 +437,32 @@ namespace Zenvitor.Net.Video
                 string absolutePath = uri.AbsolutePath;
                 if (host.Contains("googlevideo.com") && Operators.CompareString(absolutePath, "videoplayback", false) != 0 && absolutePath.Contains("/itag/") && absolutePath.Contains("source/youtube"))
                 {
-                    string text = string.Format("{0}://{1}/videoplayback", uri.Scheme, uri.Host);
-                    string[] array = url.Replace(text, "").Trim(new char[]
+                    string baseUrl = string.Format("{0}://{1}/videoplayback", uri.Scheme, uri.Host);
+                    string[] pathParts = url.Replace(baseUrl, "").Trim(new char[]
 					{
 						'/'
 					}).Split(new char[]
 					{
 						'/'
 					});
-                    if (array.Count<string>() % 2 == 0)
+                    if (pathParts.Count<string>() % 2 == 0)
                     {
                         StringBuilder stringBuilder = new StringBuilder();
-                        int num = array.Count<string>() - 1;
-                        for (int i = 0; i <= num; i += 2)
+                        int lastIndex = pathParts.Count<string>() - 1;
+                        for (int i = 0; i <= lastIndex; i += 2)
                         {
-                            string text2 = array[i];
-                            string arg = array[i + 1].Replace(",", "%2C");
-                            if (Operators.CompareString(text2, "range", false) != 0)
+                            string key = pathParts[i];
+                            string value = pathParts[i + 1].Replace(",", "%2C");
+                            if (Operators.CompareString(key, "range", false) != 0)
                             {
-                                stringBuilder.AppendFormat("{0}={1}&", text2, arg);
+                                stringBuilder.AppendFormat("{0}={1}&", key, value);
                             }
                         }
-                        string arg2 = stringBuilder.ToString().Trim(new char[]
+                        string query = stringBuilder.ToString().Trim(new char[]
 						{
 							'&'
 						});
-                        result = string.Format("{0}?{1}", text, arg2);
+                        result = string.Format("{0}?{1}", baseUrl, query);
                         return result;
                     }
                 }
@@ -531,60 +529,60 @@ namespace Zenvitor.Net.Video
 			{
 				Utils.GetJsonValueFromKey(jsonInfo, "play_path", "")
 			}, null, null);
-            JObject jObject = (JObject)jsonInfo["http_headers"];
-            if (jObject != null)
+            JObject httpHeaders = (JObject)jsonInfo["http_headers"];
+            if (httpHeaders != null)
             {
                 NewLateBinding.LateSet(vi, null, "HttpHeaderUserAgent", new object[]
 				{
-					Utils.GetJsonValueFromKey(jObject, "User-Agent", "")
+					Utils.GetJsonValueFromKey(httpHeaders, "User-Agent", "")
 				}, null, null);
                 NewLateBinding.LateSet(vi, null, "HttpHeaderCookie", new object[]
 				{
-					Utils.GetJsonValueFromKey(jObject, "Cookie", "")
+					Utils.GetJsonValueFromKey(httpHeaders, "Cookie", "")
 				}, null, null);
                 NewLateBinding.LateSet(vi, null, "HttpHeaderReferer", new object[]
 				{
-					Utils.GetJsonValueFromKey(jObject, "Referer", "")
+					Utils.GetJsonValueFromKey(httpHeaders, "Referer", "")
 				}, null, null);
             }
-            object objectValue = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "filesize", ""));
-            if (!string.IsNullOrEmpty(Conversions.ToString(objectValue)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue)))
+            object fileSize = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "filesize", ""));
+            if (!string.IsNullOrEmpty(Conversions.ToString(fileSize)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(fileSize)))
             {
                 NewLateBinding.LateSet(vi, null, "FileSize", new object[]
 				{
-					objectValue
+					fileSize
 				}, null, null);
             }
-            object objectValue2 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "duration", ""));
-            if (!string.IsNullOrEmpty(Conversions.ToString(objectValue2)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue2)))
+            object duration = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "duration", ""));
+            if (!string.IsNullOrEmpty(Conversions.ToString(duration)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(duration)))
             {
                 NewLateBinding.LateSet(vi, null, "Duration", new object[]
 				{
-					objectValue2
+					duration
 				}, null, null);
             }
-            object objectValue3 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "height", ""));
-            object objectValue4 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "width", ""));
-            object objectValue5 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "abr", ""));
-            if (!string.IsNullOrEmpty(Conversions.ToString(objectValue4)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue4)))
+            object height = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "height", ""));
+            object width = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "width", ""));
+            object audioBitrate = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jsonInfo, "abr", ""));
+            if (!string.IsNullOrEmpty(Conversions.ToString(width)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(width)))
             {
                 NewLateBinding.LateSet(vi, null, "Width", new object[]
 				{
-					objectValue4
+					width
 				}, null, null);
             }
-            if (!string.IsNullOrEmpty(Conversions.ToString(objectValue3)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue3)))
+            if (!string.IsNullOrEmpty(Conversions.ToString(height)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(height)))
             {
                 NewLateBinding.LateSet(vi, null, "Height", new object[]
 				{
-					objectValue3
+					height
 				}, null, null);
             }
-            if (!string.IsNullOrEmpty(Conversions.ToString(objectValue5)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(objectValue5)))
+            if (!string.IsNullOrEmpty(Conversions.ToString(audioBitrate)) && Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(audioBitrate)))
             {
                 NewLateBinding.LateSet(vi, null, "AudioBitrate", new object[]
 				{
-					objectValue5
+					audioBitrate
 				}, null, null);
             }
             NewLateBinding.LateSet(vi, null, "VideoCodec", new object[]
@@ -626,7 +624,7 @@ namespace Zenvitor.Net.Video
             }
             try
             {
-                string text = Utils.GetJsonValueFromKey(jsonInfo, "protocol", "").ToString().ToLower();
+                string protocol = Utils.GetJsonValueFromKey(jsonInfo, "protocol", "").ToString().ToLower();
                 if (Conversions.ToBoolean(NewLateBinding.LateGet(NewLateBinding.LateGet(vi, null, "VideoUrl", new object[0], null, null, null), null, "Contains", new object[]
 				{
 					"rtmp"
@@ -652,15 +650,15 @@ namespace Zenvitor.Net.Video
                         }
                         else if (Operators.CompareString(scheme, "http", false) == 0 || Operators.CompareString(scheme, "https", false) == 0)
                         {
-                            string text2 = Path.GetExtension(uri.AbsolutePath).Replace(".", "");
-                            if (text.Contains("m3u8") || Operators.CompareString(text2, "m3u8", false) == 0)
+                            string extension = Path.GetExtension(uri.AbsolutePath).Replace(".", "");
+                            if (protocol.Contains("m3u8") || Operators.CompareString(extension, "m3u8", false) == 0)
                             {
                                 NewLateBinding.LateSet(vi, null, "ProtocolType", new object[]
 								{
 									enumProtocolType.HLS
 								}, null, null);
                             }
-                            else if (Operators.CompareString(text2, "f4m", false) == 0)
+                            else if (Operators.CompareString(extension, "f4m", false) == 0)
                             {
                                 NewLateBinding.LateSet(vi, null, "ProtocolType", new object[]
 								{
@@ -707,25 +705,24 @@ namespace Zenvitor.Net.Video
         private static SpideredVideoFormatItem[] GetVideoFormatItems(JObject jsonInfo)
         {
             SpideredVideoFormatItem[] result;
-            JArray jArray = (JArray)jsonInfo["formats"];
-            if (jArray != null)
+            JArray formats = (JArray)jsonInfo["formats"];
+            if (formats != null)
             {
-                List<SpideredVideoFormatItem> list = new List<SpideredVideoFormatItem>();
-                using (IEnumerator<JToken> enumerator = jArray.GetEnumerator())
+                List<SpideredVideoFormatItem> items = new List<SpideredVideoFormatItem>();
+                using (IEnumerator<JToken> enumerator = formats.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
-                        JObject jObject = (JObject)enumerator.Current;
+                        JObject formatJson = (JObject)enumerator.Current;
                         SpideredVideoFormatItem spideredVideoFormatItem = new SpideredVideoFormatItem();
-                        SpideredVideoFormatItem spideredVideoFormatItem2 = spideredVideoFormatItem;
-                        object vi = spideredVideoFormatItem2;
-                        VideoHelper.ParseBaseInfo(jObject, ref vi);
+                        object vi = spideredVideoFormatItem;
+                        VideoHelper.ParseBaseInfo(formatJson, ref vi);
                         spideredVideoFormatItem = (SpideredVideoFormatItem)vi;
                         spideredVideoFormatItem.WebpageUrl = Conversions.ToString(Utils.GetJsonValueFromKey(jsonInfo, "webpage_url", ""));
-                        list.Add(spideredVideoFormatItem);
+                        items.Add(spideredVideoFormatItem);
                     }
                 }
-                result = list.ToArray();
+                result = items.ToArray();
             }
             else
             {
@@ -737,29 +734,27 @@ namespace Zenvitor.Net.Video
         private static SpideredVideoSegmentItem[] GetVideoSegmentItems(object jsonInfo)
         {
             SpideredVideoSegmentItem[] result;
-            JArray jArray = (JArray)NewLateBinding.LateGet(jsonInfo, null, "Item", new object[]
+            JArray entries = (JArray)NewLateBinding.LateGet(jsonInfo, null, "Item", new object[]
 			{
 				"entries"
 			}, null, null, null);
-            if (jArray != null)
+            if (entries != null)
             {
-                List<SpideredVideoSegmentItem> list = new List<SpideredVideoSegmentItem>();
-                using (IEnumerator<JToken> enumerator = jArray.GetEnumerator())
+                List<SpideredVideoSegmentItem> items = new List<SpideredVideoSegmentItem>();
+                using (IEnumerator<JToken> enumerator = entries.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
-                        JObject jObject = (JObject)enumerator.Current;
+                        JObject entryJson = (JObject)enumerator.Current;
                         SpideredVideoSegmentItem spideredVideoSegmentItem = new SpideredVideoSegmentItem();
-                        JObject jsonInfo2 = jObject;
-                        SpideredVideoSegmentItem spideredVideoSegmentItem2 = spideredVideoSegmentItem;
-                        object vi = spideredVideoSegmentItem2;
-                        VideoHelper.ParseBaseInfo(jsonInfo2, ref vi);
+                        object vi = spideredVideoSegmentItem;
+                        VideoHelper.ParseBaseInfo(entryJson, ref vi);
                         spideredVideoSegmentItem = (SpideredVideoSegmentItem)vi;
-                        spideredVideoSegmentItem.Formats = VideoHelper.GetVideoFormatItems(jObject);
-                        list.Add(spideredVideoSegmentItem);
+                        spideredVideoSegmentItem.Formats = VideoHelper.GetVideoFormatItems(entryJson);
+                        items.Add(spideredVideoSegmentItem);
                     }
                 }
-                result = list.ToArray();
+                result = items.ToArray();
             }
             else
             {
@@ -773,44 +768,41 @@ namespace Zenvitor.Net.Video
             SpideredVideoInfo spideredVideoInfo = new SpideredVideoInfo();
             try
             {
-                string text = "";
+                string authArgs = "";
                 if (!string.IsNullOrEmpty(username) && !string.IsNullOrEmpty(password))
                 {
-                    text = string.Format("--username \"{0}\" --password \"{1}\"", VideoHelper.EscapeArgument(username), VideoHelper.EscapeArgument(password));
+                    authArgs = string.Format("--username \"{0}\" --password \"{1}\"", VideoHelper.EscapeArgument(username), VideoHelper.EscapeArgument(password));
                 }
                 if (!string.IsNullOrEmpty(viewpassword))
                 {
-                    text += string.Format(" --video-password \"{0}\"", VideoHelper.EscapeArgument(viewpassword));
+                    authArgs += string.Format(" --video-password \"{0}\"", VideoHelper.EscapeArgument(viewpassword));
                 }
-                string text2 = string.Format(" {0} \"{1}\" {2}", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", VideoHelper.EscapeArgument(url), text);
+                string arguments = string.Format(" {0} \"{1}\" {2}", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", VideoHelper.EscapeArgument(url), authArgs);
                 string helperFile = VideoHelper.HelperFile;
-                string arguments = text2;
                 Exception ex = null;
-                string text3 = VideoHelper.FilterYouTubeOutput(Utils.GetProcessOutput(helperFile, arguments, ref ex));
-                string text4 = Utils.RegexGet(text3, "\\{.*\\}", true);
-                spideredVideoInfo.DownloadHelperOutput = text4;
-                if (!string.IsNullOrEmpty(text4))
+                string output = VideoHelper.FilterYouTubeOutput(Utils.GetProcessOutput(helperFile, arguments, ref ex));
+                string json = Utils.RegexGet(output, "\\{.*\\}", true);
+                spideredVideoInfo.DownloadHelperOutput = json;
+                if (!string.IsNullOrEmpty(json))
                 {
-                    JObject jObject = JObject.Parse(text4);
-                    if (jObject != null)
+                    JObject jsonInfo = JObject.Parse(json);
+                    if (jsonInfo != null)
                     {
-                        JObject jsonInfo = jObject;
-                        SpideredVideoInfo spideredVideoInfo2 = spideredVideoInfo;
-                        object vi = spideredVideoInfo2;
+                        object vi = spideredVideoInfo;
                         VideoHelper.ParseBaseInfo(jsonInfo, ref vi);
                         spideredVideoInfo = (SpideredVideoInfo)vi;
-                        spideredVideoInfo.Formats = VideoHelper.GetVideoFormatItems(jObject);
-                        spideredVideoInfo.Segments = VideoHelper.GetVideoSegmentItems(jObject);
+                        spideredVideoInfo.Formats = VideoHelper.GetVideoFormatItems(jsonInfo);
+                        spideredVideoInfo.Segments = VideoHelper.GetVideoSegmentItems(jsonInfo);
                         spideredVideoInfo.CheckData();
                     }
                     else
                     {
-                        spideredVideoInfo.ErrorMessage = text3;
+                        spideredVideoInfo.ErrorMessage = output;
                     }
                 }
                 else
                 {
-                    spideredVideoInfo.ErrorMessage = text3;
+                    spideredVideoInfo.ErrorMessage = output;
                 }
             }
             catch (Exception exception)
@@ -840,21 +832,21 @@ namespace Zenvitor.Net.Video
             if (SpiderVideoAuthenticationInfos != null)
             {
                 Uri uri = new Uri(url);
-                string text = uri.Host.Replace("www.", "").Trim().ToLower();
-                SpiderVideoAuthenticationInfo spiderVideoAuthenticationInfo = null;
+                string host = uri.Host.Replace("www.", "").Trim().ToLower();
+                SpiderVideoAuthenticationInfo matchedInfo = null;
                 SpiderVideoAuthenticationInfo[] array = SpiderVideoAuthenticationInfos;
                 for (int i = 0; i < array.Length; i++)
                 {
-                    SpiderVideoAuthenticationInfo spiderVideoAuthenticationInfo2 = array[i];
-                    if (text == spiderVideoAuthenticationInfo2.Domain.ToLower() || text.EndsWith("." + spiderVideoAuthenticationInfo2.Domain.ToLower()))
+                    SpiderVideoAuthenticationInfo authInfo = array[i];
+                    if (host == authInfo.Domain.ToLower() || host.EndsWith("." + authInfo.Domain.ToLower()))
                     {
-                        spiderVideoAuthenticationInfo = spiderVideoAuthenticationInfo2;
+                        matchedInfo = authInfo;
                         break;
                     }
                 }
-                if (spiderVideoAuthenticationInfo != null)
+                if (matchedInfo != null)
                 {
-                    result = VideoHelper.GetInfo(url, spiderVideoAuthenticationInfo.UserName, spiderVideoAuthenticationInfo.UserPassword, spiderVideoAuthenticationInfo.Viewpassword);
+                    result = VideoHelper.GetInfo(url, matchedInfo.UserName, matchedInfo.UserPassword, matchedInfo.Viewpassword);
                     return result;
                 }
             }
@@ -864,9 +856,8 @@ namespace Zenvitor.Net.Video
 
         public static string GetOutput(string url, string additional_args = "")
         {
-            string text = string.Format(" {0} {1} \"{2}\"", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", additional_args, VideoHelper.EscapeArgument(url));
+            string arguments = string.Format(" {0} {1} \"{2}\"", "--dump-single-json --youtube-skip-dash-manifest --no-playlist", additional_args, VideoHelper.EscapeArgument(url));
             string helperFile = VideoHelper.HelperFile;
-            string arguments = text;
             Exception ex = null;
             return VideoHelper.FilterYouTubeOutput(Utils.GetProcessOutput(helperFile, arguments, ref ex));
         }
@@ -901,10 +892,10 @@ namespace Zenvitor.Net.Video
             {
                 if (!string.IsNullOrEmpty(@out))
                 {
-                    string text = Utils.RegexGet(@out, "type.*to update.*", true);
-                    if (!string.IsNullOrEmpty(text))
+                    string updateHint = Utils.RegexGet(@out, "type.*to update.*", true);
+                    if (!string.IsNullOrEmpty(updateHint))
                     {
-                        @out = @out.Replace(text, "");
+                        @out = @out.Replace(updateHint, "");
                     }
                     @out = @out.Replace("https://yt-dl.org/bug", CommProduct.GetSupportUrl("English"));
                     @out = @out.Replace("youtube-dl", Path.GetFileNameWithoutExtension("ZenvitorVideoHelper.dll"));
