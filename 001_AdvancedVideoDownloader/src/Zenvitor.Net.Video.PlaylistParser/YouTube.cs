@@ -42,31 +42,31 @@ namespace Zenvitor.Net.Video.PlaylistParser
         private static string GetYouTubePlaylistAPIUrl(string webpageUrl, int page)
         {
             string youTubePageToken = YouTube.GetYouTubePageToken(webpageUrl, page);
-            string text = string.Empty;
+            string playlistId = string.Empty;
             string result = string.Empty;
             try
             {
                 Uri uri = new Uri(webpageUrl);
-                string value = uri.AbsolutePath;
-                if (value.StartsWith("/user") || value.StartsWith("/channel"))
+                string path = uri.AbsolutePath;
+                if (path.StartsWith("/user") || path.StartsWith("/channel"))
                 {
-                    string text2 = uri.Segments[2].Replace("/", "");
+                    string userOrChannelId = uri.Segments[2].Replace("/", "");
                     string urlpattern = string.Empty;
-                    if (value.StartsWith("/user"))
+                    if (path.StartsWith("/user"))
                     {
-                        urlpattern = YouTube.BuildYouTubeChannelUrl("forUsername", text2);
+                        urlpattern = YouTube.BuildYouTubeChannelUrl("forUsername", userOrChannelId);
                     }
                     else
                     {
-                        urlpattern = YouTube.BuildYouTubeChannelUrl("id", text2);
+                        urlpattern = YouTube.BuildYouTubeChannelUrl("id", userOrChannelId);
                     }
                     string htmlFromCache = XWebClient.GetHtmlFromCache(urlpattern);
                     if (!string.IsNullOrEmpty(htmlFromCache) && !htmlFromCache.StartsWith("Exception"))
                     {
-                        JArray jArray = (JArray)JObject.Parse(htmlFromCache)["items"];
-                        if (jArray != null && jArray.Count > 0)
+                        JArray items = (JArray)JObject.Parse(htmlFromCache)["items"];
+                        if (items != null && items.Count > 0)
                         {
-                            text = Conversions.ToString(Utils.GetJsonValueFromKey(jArray[0], new string[]
+                            playlistId = Conversions.ToString(Utils.GetJsonValueFromKey(items[0], new string[]
 							{
 								"contentDetails",
 								"relatedPlaylists",
@@ -75,22 +75,22 @@ namespace Zenvitor.Net.Video.PlaylistParser
                         }
                     }
                 }
-                else if (value.StartsWith("/playlist"))
+                else if (path.StartsWith("/playlist"))
                 {
-                    text = Utils.RegexGet(uri.PathAndQuery, "list=[\\w\\-]+", true).Replace("list=", "").Trim();
+                    playlistId = Utils.RegexGet(uri.PathAndQuery, "list=[\\w\\-]+", true).Replace("list=", "").Trim();
                 }
-                else if (value.StartsWith("/watch"))
+                else if (path.StartsWith("/watch"))
                 {
-                    text = Utils.RegexGet(uri.PathAndQuery, "list=[\\w\\-]+", true).Replace("list=", "").Trim();
+                    playlistId = Utils.RegexGet(uri.PathAndQuery, "list=[\\w\\-]+", true).Replace("list=", "").Trim();
                 }
             }
             catch (Exception exception)
             {
                 Log.e(exception);
             }
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(playlistId))
             {
-                result = YouTube.BuildYouTubeRSSUrl(text, youTubePageToken);
+                result = YouTube.BuildYouTubeRSSUrl(playlistId, youTubePageToken);
             }
             return result;
         }
@@ -100,23 +100,23 @@ namespace Zenvitor.Net.Video.PlaylistParser
             int result;
             try
             {
-                string text = Utils.RegexGet(Utils.RegexGet(duration, "\\d+H", true), "\\d+", true);
-                string text2 = Utils.RegexGet(Utils.RegexGet(duration, "\\d+M", true), "\\d+", true);
-                string text3 = Utils.RegexGet(Utils.RegexGet(duration, "\\d+S", true), "\\d+", true);
-                int num = 0;
-                if (!string.IsNullOrEmpty(text) && Versioned.IsNumeric(text))
+                string hours = Utils.RegexGet(Utils.RegexGet(duration, "\\d+H", true), "\\d+", true);
+                string minutes = Utils.RegexGet(Utils.RegexGet(duration, "\\d+M", true), "\\d+", true);
+                string seconds = Utils.RegexGet(Utils.RegexGet(duration, "\\d+S", true), "\\d+", true);
+                int totalSeconds = 0;
+                if (!string.IsNullOrEmpty(hours) && Versioned.IsNumeric(hours))
                 {
-                    num = (int)Math.Round( (double)num + Conversions.ToDouble(text) * 3600.0);
+                    totalSeconds = (int)Math.Round( totalSeconds + Conversions.ToDouble(hours) * 3600.0);
                 }
-                if (!string.IsNullOrEmpty(text2) && Versioned.IsNumeric(text2))
+                if (!string.IsNullOrEmpty(minutes) && Versioned.IsNumeric(minutes))
                 {
-                    num =   (int)Math.Round( (double)num + Conversions.ToDouble(text2) * 60.0);
+                    totalSeconds =   (int)Math.Round( totalSeconds + Conversions.ToDouble(minutes) * 60.0);
                 }
-                if (!string.IsNullOrEmpty(text3) && Versioned.IsNumeric(text3))
+                if (!string.IsNullOrEmpty(seconds) && Versioned.IsNumeric(seconds))
                 {
-                    num =   (int) Math.Round( (double)num + Conversions.ToDouble(text3));
+                    totalSeconds =   (int) Math.Round( totalSeconds + Conversions.ToDouble(seconds));
                 }
-                result = num;
+                result = totalSeconds;
             }
             catch (Exception exception)
             {
@@ -128,12 +128,12 @@ namespace Zenvitor.Net.Video.PlaylistParser
         private static object FormatYouTubeDuration(long seconds)
         {
             TimeSpan timeSpan = TimeSpan.FromSeconds((double)seconds);
-            string text = string.Format("{0:D2}:{1:D2}", (int)Math.Floor(timeSpan.TotalMinutes), timeSpan.Seconds);
+            string formatted = string.Format("{0:D2}:{1:D2}", (int)Math.Floor(timeSpan.TotalMinutes), timeSpan.Seconds);
             if (seconds > 3600L)
             {
-                text = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+                formatted = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
             }
-            return text;
+            return formatted;
         }
 
         private static void SetYouTubePageToken(string webpageUrl, int page, string token)
@@ -167,88 +167,88 @@ namespace Zenvitor.Net.Video.PlaylistParser
             PlaylistVideoInfo result;
             try
             {
-                PlaylistVideoInfo result2 = new PlaylistVideoInfo();
-                result2.CountPerPage = 50;
-                string text = string.Empty;
-                JObject jObject = JObject.Parse(html);
-                JObject jObject2 = (JObject)jObject["pageInfo"];
-                result2.TotalCount = (int)jObject2["totalResults"];
-                object jsonValueFromKey = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jObject, "prevPageToken", ""));
-                object jsonValueFromKey2 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jObject, "nextPageToken", ""));
-                if (!string.IsNullOrEmpty(Conversions.ToString(jsonValueFromKey2)))
+                PlaylistVideoInfo playlist = new PlaylistVideoInfo();
+                playlist.CountPerPage = 50;
+                string channelTitle = string.Empty;
+                JObject response = JObject.Parse(html);
+                JObject pageInfo = (JObject)response["pageInfo"];
+                playlist.TotalCount = (int)pageInfo["totalResults"];
+                object prevPageToken = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(response, "prevPageToken", ""));
+                object nextPageToken = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(response, "nextPageToken", ""));
+                if (!string.IsNullOrEmpty(Conversions.ToString(nextPageToken)))
                 {
-                    YouTube.SetYouTubePageToken(webpageUrl, currentPage + 1, Conversions.ToString(jsonValueFromKey2));
+                    YouTube.SetYouTubePageToken(webpageUrl, currentPage + 1, Conversions.ToString(nextPageToken));
                 }
-                if (!string.IsNullOrEmpty(Conversions.ToString(jsonValueFromKey)))
+                if (!string.IsNullOrEmpty(Conversions.ToString(prevPageToken)))
                 {
-                    YouTube.SetYouTubePageToken(webpageUrl, currentPage - 1, Conversions.ToString(jsonValueFromKey));
+                    YouTube.SetYouTubePageToken(webpageUrl, currentPage - 1, Conversions.ToString(prevPageToken));
                 }
-                Dictionary<string, Dictionary<string, string>> dictionary = new Dictionary<string, Dictionary<string, string>>();
-                List<string> list = new List<string>();
-                JArray jArray = (JArray)jObject["items"];
-                foreach (JObject jObject3 in jArray)
+                Dictionary<string, Dictionary<string, string>> videos = new Dictionary<string, Dictionary<string, string>>();
+                List<string> videoIds = new List<string>();
+                JArray items = (JArray)response["items"];
+                foreach (JObject item in items)
                 {
-                    JObject jObject4 = (JObject)jObject3["snippet"];
-                    object obj = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)jObject3["id"], "videoId", ""));
-                    if (string.IsNullOrEmpty(Conversions.ToString(obj)))
+                    JObject snippet = (JObject)item["snippet"];
+                    object videoId = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)item["id"], "videoId", ""));
+                    if (string.IsNullOrEmpty(Conversions.ToString(videoId)))
                     {
-                        obj = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)jObject4["resourceId"], "videoId", ""));
+                        videoId = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)snippet["resourceId"], "videoId", ""));
                     }
-                    string value = string.Format("https://www.youtube.com/watch?v={0}", RuntimeHelpers.GetObjectValue(obj));
-                    object jsonValueFromKey3 = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey(jObject4, "title", ""));
-                    object obj2 = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey(jObject4, "publishedAt", ""));
-                    if (string.IsNullOrEmpty(text))
+                    string videoUrl = string.Format("https://www.youtube.com/watch?v={0}", RuntimeHelpers.GetObjectValue(videoId));
+                    object title = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey(snippet, "title", ""));
+                    object publishedAt = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey(snippet, "publishedAt", ""));
+                    if (string.IsNullOrEmpty(channelTitle))
                     {
-                        text = Conversions.ToString(Utils.GetJsonValueFromKey(jObject4, "channelTitle", ""));
+                        channelTitle = Conversions.ToString(Utils.GetJsonValueFromKey(snippet, "channelTitle", ""));
                     }
-                    string dt = Conversions.ToString(obj2);
+                    string publishedAtText = Conversions.ToString(publishedAt);
                     DateTime dateTime;
-                    object obj3 = DateTime.TryParse(dt, out dateTime);
-                    if (Conversions.ToBoolean(obj3))
+                    object isDate = DateTime.TryParse(publishedAtText, out dateTime);
+                    if (Conversions.ToBoolean(isDate))
                     {
-                        obj2 = dateTime;
-                        obj2 = obj2.ToString();
+                        publishedAt = dateTime;
+                        publishedAt = publishedAt.ToString();
                     }
-                    if (!dictionary.ContainsKey(Conversions.ToString( obj)))
+                    if (!videos.ContainsKey(Conversions.ToString( videoId)))
                     {
-                        dictionary.Add(Conversions.ToString(obj), new Dictionary<string, string>
+                        videos.Add(Conversions.ToString(videoId), new Dictionary<string, string>
 						{
 							{
 								"id",
-								Conversions.ToString(obj)
+								Conversions.ToString(videoId)
 							},
 							{
 								"url",
-								value
+								videoUrl
 							},
 							{
 								"title",
-								Conversions.ToString(jsonValueFromKey3)
+								Conversions.ToString(title)
 							},
 							{
 								"date",
-								Conversions.ToString(obj2)
+								Conversions.ToString(publishedAt)
 							}
 						});
-                        list.Add(Conversions.ToString(obj));
+                        videoIds.Add(Conversions.ToString(videoId));
                     }
                     else
                     {
-                        result2.TotalCount--;
+                        playlist.TotalCount--;
                     }
                 }
-                string text3 = string.Join(",", list);
-                JArray jArray2 = (JArray)JObject.Parse(XWebClient.GetHtmlFromCache( string.Format ( "https://www.googleapis.com/youtube/v3/videos?part=contentDetails&id={0}&fields=items(ageGating%2CcontentDetails(contentRating%2CcountryRestriction%2Cdefinition%2Cduration)%2Cid%2Csnippet%2Cstatistics%2Cstatus)&key={1}", text3, Config.YouTubeApiKey)))["items"];
-                foreach (JObject jObject5 in jArray2)
+                string videoIdList = string.Join(",", videoIds);
+                JArray details = (JArray)JObject.Parse(XWebClient.GetHtmlFromCache( string.Format ( "https://www.googleapis.com/youtube/v3/videos?part=contentDetails&id={0}&fields=items(ageGating%2CcontentDetails(contentRating%2CcountryRestriction%2Cdefinition%2Cduration)%2Cid%2Csnippet%2Cstatistics%2Cstatus)&key={1}", videoIdList, Config.YouTubeApiKey)))["items"];
+                foreach (JObject detail in details)
                 {
-                    object jsonValueFromKey5 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(jObject5, "id", ""));
-                    string value2 = Conversions.ToString(YouTube.FormatYouTubeDuration(Conversions.ToLong(Conversions.ToString(YouTube.ParseYouTubeDuration((string)jObject5["contentDetails"]["duration"])))));
-                    dictionary[Conversions.ToString(jsonValueFromKey5)].Add("duration", value2);
+                    object id = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey(detail, "id", ""));
+                    string duration = Conversions.ToString(YouTube.FormatYouTubeDuration(Conversions.ToLong(Conversions.ToString(YouTube.ParseYouTubeDuration((string)detail["contentDetails"]["duration"])))));
+                    videos[Conversions.ToString(id)].Add("duration", duration);
                 }
-                result2.Items = dictionary.Values.ToArray();
-                result2.Title = text;
-                result2.CurrentPage = currentPage;
-                result = result2;
+                playlist.Items = videos.Values.ToArray();
+                playlist.Title = channelTitle;
+                playlist.CurrentPage = currentPage;
+                result = playlist;
             }
             catch (Exception exception)
             {
@@ -266,14 +266,14 @@ namespace Zenvitor.Net.Video.PlaylistParser
                 string youTubePlaylistAPIUrl = YouTube.GetYouTubePlaylistAPIUrl(webpageUrl, page);
                 if (!string.IsNullOrEmpty(youTubePlaylistAPIUrl))
                 {
-                    string str = XWebClient.GetHtmlFromCache(youTubePlaylistAPIUrl);
-                    if (str.StartsWith("Exception:"))
+                    string response = XWebClient.GetHtmlFromCache(youTubePlaylistAPIUrl);
+                    if (response.StartsWith("Exception:"))
                     {
-                        playlistVideoInfo.ErrorMessage = str;
+                        playlistVideoInfo.ErrorMessage = response;
                     }
                     else
                     {
-                        playlistVideoInfo = YouTube.ParseYouTubeDataJson(webpageUrl, str, page);
+                        playlistVideoInfo = YouTube.ParseYouTubeDataJson(webpageUrl, response, page);
                     }
                 }
                 else
@@ -304,9 +304,9 @@ namespace Zenvitor.Net.Video.PlaylistParser
         public bool IsPlaylist(Uri uri)
         {
             bool result;
-            string value = uri.AbsolutePath;
+            string path = uri.AbsolutePath;
             string query = uri.Query;
-            if (value.StartsWith("/channel") || value.StartsWith("/user") || value.StartsWith("/playlist") || (value.StartsWith("/watch") && query.Contains("list=")))
+            if (path.StartsWith("/channel") || path.StartsWith("/user") || path.StartsWith("/playlist") || (path.StartsWith("/watch") && query.Contains("list=")))
             {
                 result = true;
             }
