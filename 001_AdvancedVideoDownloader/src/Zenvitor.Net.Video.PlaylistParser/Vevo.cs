@@ -54,75 +54,75 @@ namespace Zenvitor.Net.Video.PlaylistParser
                 string htmlFromCache = XWebClient.GetHtmlFromCache(webpageUrl);
                 if (!string.IsNullOrEmpty(htmlFromCache))
                 {
-                    string text = Utils.RegexGetGroup(htmlFromCache, "window.__INITIAL_STORE__\\s+=\\s+(\\{.*\\})", 1, true);
-                    if (!string.IsNullOrEmpty(text))
+                    string storeJson = Utils.RegexGetGroup(htmlFromCache, "window.__INITIAL_STORE__\\s+=\\s+(\\{.*\\})", 1, true);
+                    if (!string.IsNullOrEmpty(storeJson))
                     {
-                        JObject jObject = JObject.Parse(text);
-                        if (jObject != null && jObject["default"] != null && jObject["default"]["videos"] != null)
+                        JObject store = JObject.Parse(storeJson);
+                        if (store != null && store["default"] != null && store["default"]["videos"] != null)
                         {
-                            JToken jToken = jObject["default"]["videos"];
-                            Dictionary<string, Dictionary<string, string>> dictionary = new Dictionary<string, Dictionary<string, string>>();
-                            foreach (JToken current in ((IEnumerable<JToken>)jToken))
+                            JToken videos = store["default"]["videos"];
+                            Dictionary<string, Dictionary<string, string>> items = new Dictionary<string, Dictionary<string, string>>();
+                            foreach (JToken current in ((IEnumerable<JToken>)videos))
                             {
-                                JToken first = current.First;
-                                object obj = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey((JObject)first, "isrc", ""));
-                                string value = string.Format("http://www.vevo.com/watch/{0}", RuntimeHelpers.GetObjectValue(obj));
-                                object obj2 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)first, "youTubeId", ""));
-                                if (!string.IsNullOrEmpty(Conversions.ToString(obj2)))
+                                JToken video = current.First;
+                                object id = RuntimeHelpers.GetObjectValue( Utils.GetJsonValueFromKey((JObject)video, "isrc", ""));
+                                string url = string.Format("http://www.vevo.com/watch/{0}", RuntimeHelpers.GetObjectValue(id));
+                                object youTubeId = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)video, "youTubeId", ""));
+                                if (!string.IsNullOrEmpty(Conversions.ToString(youTubeId)))
                                 {
-                                    obj = RuntimeHelpers.GetObjectValue(obj2);
-                                    value = string.Format("http://www.youtube.com/watch?v={0}", RuntimeHelpers.GetObjectValue(obj2));
+                                    id = RuntimeHelpers.GetObjectValue(youTubeId);
+                                    url = string.Format("http://www.youtube.com/watch?v={0}", RuntimeHelpers.GetObjectValue(youTubeId));
                                 }
-                                object jsonValueFromKey = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)first, "title", ""));
-                                object obj3 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)first, "releaseDate", ""));
-                                object obj4 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)first, "duration", ""));
-                                object obj5 = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)first, "artistName", ""));
-                                object obj6 = RuntimeHelpers.GetObjectValue(obj4);
-                                if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(obj4)))
+                                object title = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)video, "title", ""));
+                                object releaseDate = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)video, "releaseDate", ""));
+                                object duration = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)video, "duration", ""));
+                                object artistName = RuntimeHelpers.GetObjectValue(Utils.GetJsonValueFromKey((JObject)video, "artistName", ""));
+                                object durationText = RuntimeHelpers.GetObjectValue(duration);
+                                if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(duration)))
                                 {
-                                    obj6 = Utils.FormatTimeFromSecond2String(Conversions.ToInteger(obj4), true);
+                                    durationText = Utils.FormatTimeFromSecond2String(Conversions.ToInteger(duration), true);
                                 }
-                                string dt = Conversions.ToString(obj3);
+                                string releaseDateText = Conversions.ToString(releaseDate);
                                 DateTime dateTime;
-                                object obj7 = DateTime.TryParse(dt, out dateTime);
-                                if (Conversions.ToBoolean(obj7))
+                                object isDate = DateTime.TryParse(releaseDateText, out dateTime);
+                                if (Conversions.ToBoolean(isDate))
                                 {
-                                    obj3 = dateTime;
-                                    obj3 = obj3.ToString();
+                                    releaseDate = dateTime;
+                                    releaseDate = releaseDate.ToString();
                                 }
-                                dictionary.Add(Conversions.ToString(obj), new Dictionary<string, string>
+                                items.Add(Conversions.ToString(id), new Dictionary<string, string>
 						{
 							{
 								"id",
-								Conversions.ToString(obj)
+								Conversions.ToString(id)
 							},
 							{
 								"url",
-								value
+								url
 							},
 							{
 								"title",
-								Conversions.ToString(jsonValueFromKey)
+								Conversions.ToString(title)
 							},
 							{
 								"duration",
-								Conversions.ToString(obj6)
+								Conversions.ToString(durationText)
 							},
 							{
 								"artist",
-								Conversions.ToString(obj5)
+								Conversions.ToString(artistName)
 							},
 							{
 								"date",
-								Conversions.ToString(obj3)
+								Conversions.ToString(releaseDate)
 							}
 						});
                             }
-                            playlistVideoInfo.CountPerPage = dictionary.Count;
-                            playlistVideoInfo.TotalCount = dictionary.Count;
+                            playlistVideoInfo.CountPerPage = items.Count;
+                            playlistVideoInfo.TotalCount = items.Count;
                             playlistVideoInfo.Title = Utils.GetHtmlTitle(htmlFromCache);
                             playlistVideoInfo.CurrentPage = page;
-                            playlistVideoInfo.Items = dictionary.Values.ToArray();
+                            playlistVideoInfo.Items = items.Values.ToArray();
                         }
                         else
                         {
