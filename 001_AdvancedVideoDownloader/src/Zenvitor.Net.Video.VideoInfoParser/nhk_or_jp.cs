@@ -15,17 +15,17 @@ using Microsoft.VisualBasic;
         
         public static bool CanHandleUrl(string url)
         {
-            bool CanHandleUrl;
+            bool result;
             if (Conversions.ToBoolean(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(Zenvitor.Net.Video.Utils.GetUrlHost(url, false)), null, "Contains", new object[] {
                         "nhk.or.jp"}, null, null, null)))
             {
-                CanHandleUrl = true;
+                result = true;
             }
             else
             {
-                CanHandleUrl = false;
+                result = false;
             }
-            return CanHandleUrl;
+            return result;
         }
         
         public virtual string[] GetExampleUrls()
@@ -41,10 +41,10 @@ using Microsoft.VisualBasic;
             {
                 string title = CommUtilities.Utils.GetHtmlTitle(XWebClient.GetHtmlFromCache(webpageUrl, "shift-jis"));
                 Uri u = new System.Uri(webpageUrl);
-                string Queryktring = u.Query;
-                string archive = System.Web.HttpUtility.ParseQueryString(Queryktring).@Get("f");
-                string chapter = System.Web.HttpUtility.ParseQueryString(Queryktring).@Get("chapter");
-                string title_q = CommUtilities.Utils.RemoveInvalidChars(System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.ParseQueryString(Queryktring).@Get("title")));
+                string query = u.Query;
+                string archive = System.Web.HttpUtility.ParseQueryString(query).@Get("f");
+                string chapter = System.Web.HttpUtility.ParseQueryString(query).@Get("chapter");
+                string title_q = CommUtilities.Utils.RemoveInvalidChars(System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.ParseQueryString(query).@Get("title")));
                 if (!string.IsNullOrEmpty(title_q))
                 {
                     Info.Title = title_q;
@@ -59,9 +59,9 @@ using Microsoft.VisualBasic;
                     if (!string.IsNullOrEmpty(strXML))
                     {
                         string groupXML = CommUtilities.Utils.RegexGet(strXML, ("<group id=\"" + (chapter + "\".*")), true);
-                        string value = CommUtilities.Utils.RegexGet(groupXML, "rtmp=\".*?\"", true).Replace("rtmp=", "").Replace("\"", "").Trim();
+                        string rtmp = CommUtilities.Utils.RegexGet(groupXML, "rtmp=\".*?\"", true).Replace("rtmp=", "").Replace("\"", "").Trim();
                         string episode = CommUtilities.Utils.RegexGet(groupXML, "movie=\".*?\"", true).Replace("movie=", "").Replace("\"", "").Trim();
-                        string RealUri = (value + episode);
+                        string RealUri = (rtmp + episode);
                         if (!string.IsNullOrEmpty(RealUri))
                         {
                             Info.ExtensionName = "mp4";

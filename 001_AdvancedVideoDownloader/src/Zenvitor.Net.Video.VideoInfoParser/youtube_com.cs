@@ -74,20 +74,20 @@ using Microsoft.VisualBasic;
         
         public static bool CanHandleUrl(string url)
         {
-            bool CanHandleUrl;
+            bool result;
             object objUrlHost = RuntimeHelpers.GetObjectValue(Zenvitor.Net.Video.Utils.GetUrlHost(url, false));
             if (Conversions.ToBoolean((Conversions.ToBoolean(NewLateBinding.LateGet(objUrlHost, null, "Contains", new object[] {
                             "youtube.com"}, null, null, null)) || (Conversions.ToBoolean(NewLateBinding.LateGet(objUrlHost, null, "Contains", new object[] {
                             "youtu.be"}, null, null, null)) || Conversions.ToBoolean(NewLateBinding.LateGet(objUrlHost, null, "Contains", new object[] {
                             "m.youtube.com"}, null, null, null))))))
             {
-                CanHandleUrl = true;
+                result = true;
             }
             else
             {
-                CanHandleUrl = false;
+                result = false;
             }
-            return CanHandleUrl;
+            return result;
         }
         
         public virtual string[] GetExampleUrls()
@@ -238,7 +238,7 @@ using Microsoft.VisualBasic;
         
         private string GetExtensionNameFromVideoUrl(string url)
         {
-            string GetExtensionNameFromVideoUrl;
+            string result;
             try
             {
                 Uri u = new System.Uri(url);
@@ -254,13 +254,13 @@ using Microsoft.VisualBasic;
                 Exception ex2 = ex;
                 ProjectData.ClearProjectError();
             }
-            GetExtensionNameFromVideoUrl = "mp4";
-            return GetExtensionNameFromVideoUrl;
+            result = "mp4";
+            return result;
         }
         
         public string GetVideoID(Uri uri)
         {
-            string GetVideoID;
+            string result;
             string ID = string.Empty;
             System.Collections.Generic.Dictionary<object, object> dic = CommUtilities.Utils.ParseQueryStringToDictionary(uri.Query);
             string[] keys = new string[] {
@@ -281,15 +281,15 @@ using Microsoft.VisualBasic;
             {
                 ID = uri.Segments[(uri.Segments.Count() - 1)];
             }
-            GetVideoID = ID;
-            return GetVideoID;
+            result = ID;
+            return result;
         }
         
         private string GetDecrytpedSignature(string signature, string video_id)
         {
             System.Collections.Generic.IEnumerator<Newtonsoft.Json.Linq.JToken> tokenEnumerator;
             System.Collections.Generic.List<EncryptPair>.Enumerator pairEnumerator;
-            string GetDecrytpedSignature;
+            string result;
             try
             {
                 char[] EncryptedSignature = signature.ToCharArray();
@@ -301,15 +301,15 @@ using Microsoft.VisualBasic;
                     System.Collections.Generic.Dictionary<object, object> jsonFromUriDic = CommUtilities.Utils.ParaseDictionaryFromJson(CommUtilities.EasyHttp.@Get(string.Format("{0}?type=15&name={1}&vid={2}&pair={3}&format=json", "https://support.example/api/client", VideoSpider.AppName, video_id, pair)).Html);
                     if ((jsonFromUriDic != null))
                     {
-                        Newtonsoft.Json.Linq.JArray arr = ((Newtonsoft.Json.Linq.JArray)(jsonFromUriDic["items"]));
-                        tokenEnumerator = arr.GetEnumerator();
+                        Newtonsoft.Json.Linq.JArray items = ((Newtonsoft.Json.Linq.JArray)(jsonFromUriDic["items"]));
+                        tokenEnumerator = items.GetEnumerator();
                         while (tokenEnumerator.MoveNext())
                         {
                             Newtonsoft.Json.Linq.JToken token = tokenEnumerator.Current;
                             EncryptPair newPair = new EncryptPair();
                             newPair.Length = Conversions.ToString(CommUtilities.Utils.GetJsonValueFromKey(((Newtonsoft.Json.Linq.JObject)(token)), "length", ""));
                             newPair.Pair = Conversions.ToString(CommUtilities.Utils.GetJsonValueFromKey(((Newtonsoft.Json.Linq.JObject)(token)), "pair", ""));
-                            newPair.Value = ((object)(CommUtilities.Utils.GetJsonValueFromKey(((Newtonsoft.Json.Linq.JObject)(token)), "value", ""))).ToString().Split(',');
+                            newPair.Value = (CommUtilities.Utils.GetJsonValueFromKey(((Newtonsoft.Json.Linq.JObject)(token)), "value", "")).ToString().Split(',');
                             if ((this.YouTubeDecryptedPairs == null))
                             {
                                 this.YouTubeDecryptedPairs = new System.Collections.Generic.List<EncryptPair>();
@@ -318,7 +318,7 @@ using Microsoft.VisualBasic;
                         }
                     }
                 }
-                string[] arr2 = null;
+                string[] positions = null;
                 if ((this.YouTubeDecryptedPairs != null))
                 {
                     pairEnumerator = this.YouTubeDecryptedPairs.GetEnumerator();
@@ -327,21 +327,21 @@ using Microsoft.VisualBasic;
                         EncryptPair item = pairEnumerator.Current;
                         if ((Conversions.ToDouble(item.Length) == len && (Operators.CompareString(item.Pair, pair, false) == 0)))
                         {
-                            arr2 = item.Value;
+                            positions = item.Value;
                             break;
                         }
                     }
                 }
-                System.Text.StringBuilder pp = new System.Text.StringBuilder();
-                string[] arr2_2 = arr2;
+                System.Text.StringBuilder decrypted = new System.Text.StringBuilder();
+                string[] arr2_2 = positions;
                 int I = 0;
                 while (I < arr2_2.Length)
                 {
                     string i = arr2_2[I];
-                    pp.Append(EncryptedSignature[int.Parse(i)]);
+                    decrypted.Append(EncryptedSignature[int.Parse(i)]);
                     I = (I + 1);
                 }
-                return pp.ToString();
+                return decrypted.ToString();
             }
             catch (Exception ex)
             {
@@ -349,8 +349,8 @@ using Microsoft.VisualBasic;
                 Exception ex2 = ex;
                 ProjectData.ClearProjectError();
             }
-            GetDecrytpedSignature = string.Empty;
-            return GetDecrytpedSignature;
+            result = string.Empty;
+            return result;
         }
     }
 }
