@@ -92,7 +92,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     var hostUri = uri.Host;
                     if (new[] { "youtube.com", "youtu.be" }.Any(s => hostUri.Contains(s, StringComparison.OrdinalIgnoreCase)))
                     {
-                        var adTyoe = query.ContainsKey("ad_type") ? query["ad_type"] : null;
+                        var adType = query.ContainsKey("ad_type") ? query["ad_type"] : null;
                         var uriSegments = uri.Segments;
                         var videoId = query.ContainsKey("v") && uriSegments.Contains("watch", StringComparer.OrdinalIgnoreCase)
                             ? query["v"]
@@ -101,7 +101,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                 : uri.Host.Contains("youtu.be", StringComparison.OrdinalIgnoreCase) && uriSegments.Length > 1
                                     ? uriSegments[1]
                                     : uriSegments.SkipWhile(s => !s.Contains("embed/", StringComparison.OrdinalIgnoreCase)).Skip(1).FirstOrDefault();
-                        if (!string.IsNullOrEmpty(videoId) && string.IsNullOrEmpty(adTyoe))
+                        if (!string.IsNullOrEmpty(videoId) && string.IsNullOrEmpty(adType))
                         {
                             var urlSlash = uri.Host.Contains("youtu.be", StringComparison.OrdinalIgnoreCase) ? "/" : "/watch?v=";
                             outUrl = uri.GetLeftPart(UriPartial.Authority).TrimEnd('/') + urlSlash + videoId;
@@ -149,12 +149,12 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                 {
                                     var encode = XElement.Parse(oriJson).XPathSelectElement("./data/v_code").Value;
                                     var conf = JObject.Parse(XElement.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(encode))).XPathSelectElement("./playurl").Value);
-                                    var t = new[] {conf["dispatch"] as JObject, conf["dispatchbak"] as JObject, conf["dispatchbak1"] as JObject, conf["dispatchbak2"] as JObject}.Where(token => token != null).Take(1).SelectMany(token => token.Properties()).Select(property => property.Value.Children().OfType<JValue>().Select(Convert.ToString).ToArray()).Where(strings => strings.Length == 4).ToArray();
-                                    if (t.Length > 0)
+                                    var dispatchEntries = new[] {conf["dispatch"] as JObject, conf["dispatchbak"] as JObject, conf["dispatchbak1"] as JObject, conf["dispatchbak2"] as JObject}.Where(token => token != null).Take(1).SelectMany(token => token.Properties()).Select(property => property.Value.Children().OfType<JValue>().Select(Convert.ToString).ToArray()).Where(strings => strings.Length == 4).ToArray();
+                                    if (dispatchEntries.Length > 0)
                                     {
-                                        var index = (quality.Item2 - 1 - quality.Item1).EnsureRange(0, t.Length - 1);
-                                        outUrl = t[index][0];
-                                        suggestFilaname = System.IO.Path.GetFileName(t[index][2]);
+                                        var index = (quality.Item2 - 1 - quality.Item1).EnsureRange(0, dispatchEntries.Length - 1);
+                                        outUrl = dispatchEntries[index][0];
+                                        suggestFilaname = System.IO.Path.GetFileName(dispatchEntries[index][2]);
                                         originalUrl = address;
                                         DebugWriteLine("TakeOver", "pFunFilter: result");
                                         return FilterResult.TakeOver;

@@ -222,9 +222,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
 		{
 			get
 			{
-				var s = Status;
-				return s == DownloadStatus.Initializing || s == DownloadStatus.Initialized || s == DownloadStatus.Starting || s == DownloadStatus.Downloading
-					|| s == DownloadStatus.Redirecting || s == DownloadStatus.Merging || s == DownloadStatus.Converting;
+				var currentStatus = Status;
+				return currentStatus == DownloadStatus.Initializing || currentStatus == DownloadStatus.Initialized || currentStatus == DownloadStatus.Starting || currentStatus == DownloadStatus.Downloading
+					|| currentStatus == DownloadStatus.Redirecting || currentStatus == DownloadStatus.Merging || currentStatus == DownloadStatus.Converting;
 			}
 		}
 
