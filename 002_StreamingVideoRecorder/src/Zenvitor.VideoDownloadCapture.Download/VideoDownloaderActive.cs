@@ -108,11 +108,11 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
         public override bool Equals(VideoDownloader other)
         {
-            var dla = other as VideoDownloaderActive;
-            if (dla == null)
+            var otherActive = other as VideoDownloaderActive;
+            if (otherActive == null)
                 return false;
 
-            return base.Equals(other) && string.Equals(_urlActive, dla._urlActive);
+            return base.Equals(other) && string.Equals(_urlActive, otherActive._urlActive);
         }
 
         public override int GetHashCode()
@@ -132,8 +132,8 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 return new InitializeResult { Status = DownloadStatus.Failed };
             }
 
-            SpideredVideoInfo sv;
-            SpideredBasicVideoInfo bv;
+            SpideredVideoInfo spideredInfo;
+            SpideredBasicVideoInfo basicInfo;
             long size;
             string host;
             string fileName;
@@ -154,7 +154,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
             try
             {
                 AddToLogs(string.Format("Initialize: Getting video info, version: {0}, {1}.", "20170427", VideoSpider.VideoHelperVersion));
-                sv = GetVideoActive(_urlActive);
+                spideredInfo = GetVideoActive(_urlActive);
 
                 if (this.Status == DownloadStatus.Stopped)
                 {
@@ -164,59 +164,55 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     };
                 }
 
-                if (sv == null)
+                if (spideredInfo == null)
                 {
                     AddToLogs("Initialize: Video.GetInfo get null video info. Failed.");
 
-                    var result = this.Retry() ?? new InitializeResult { Status = DownloadStatus.Failed };
-
-                    return result;
+                    return this.Retry() ?? new InitializeResult { Status = DownloadStatus.Failed };
                 }
 
-                bv = sv;
+                basicInfo = spideredInfo;
 
                 // note: mode active,
                 // 1 requested quality: 720p, 360p
-                _videoQualityInfo = sv.GetVideoQualityInfo(Quality);
+                _videoQualityInfo = spideredInfo.GetVideoQualityInfo(Quality);
 
                 // note: mode active,
                 // 2 other qualities, include unknown_video
                 if (_videoQualityInfo == null)
                 {
                     AddToLogs("Initialize: Video.GetInfo got empty quality info.");
-                    if (!string.IsNullOrEmpty(sv.ErrorMessage))
+                    if (!string.IsNullOrEmpty(spideredInfo.ErrorMessage))
                     {
-                        AddToLogs("Initialize: Video.GetInfo error msg: " + sv.ErrorMessage);
+                        AddToLogs("Initialize: Video.GetInfo error msg: " + spideredInfo.ErrorMessage);
                     }
 
                     //unknown_video only check basic video
-                    if (string.IsNullOrEmpty(bv.VideoUrl) || string.Equals(bv.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase))
+                    if (string.IsNullOrEmpty(basicInfo.VideoUrl) || string.Equals(basicInfo.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase))
                     {
-                        bv = (sv.Formats?.Length == 1
-                                  ? sv.Formats?.OfType<SpideredBasicVideoInfo>().FirstOrDefault(
+                        basicInfo = (spideredInfo.Formats?.Length == 1
+                                  ? spideredInfo.Formats?.OfType<SpideredBasicVideoInfo>().FirstOrDefault(
                                       info => !string.IsNullOrEmpty(info.VideoUrl) && !string.Equals(info.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase))
-                                  : null) ?? (sv.Segments?.Length == 1
-                                                  ? sv.Segments?.OfType<SpideredBasicVideoInfo>().FirstOrDefault(
+                                  : null) ?? (spideredInfo.Segments?.Length == 1
+                                                  ? spideredInfo.Segments?.OfType<SpideredBasicVideoInfo>().FirstOrDefault(
                                                       info => !string.IsNullOrEmpty(info.VideoUrl) && !string.Equals(info.ExtensionName, "unknown_video", StringComparison.OrdinalIgnoreCase))
                                                   : null);
                     }
 
                     //unknown_video and no basic info, try from segments or formats
-                    if (bv == null)
+                    if (basicInfo == null)
                     {
-                        if (sv.Formats?.Length < 1)
+                        if (spideredInfo.Formats?.Length < 1)
                         {
-                            if (sv.Segments?.Length < 1)
+                            if (spideredInfo.Segments?.Length < 1)
                             {
                                 AddToLogs("Initialize: Video.GetInfo video url is empty.");
-                                var result = this.Retry() ?? new InitializeResult { Status = DownloadStatus.Failed };
-
-                                return result;
+                                return this.Retry() ?? new InitializeResult { Status = DownloadStatus.Failed };
                             }
                         }
                     }
 
-                    if (bv != null && bv != sv)
+                    if (basicInfo != null && basicInfo != spideredInfo)
                     {
                         AddToLogs("Initialize: Video.GetInfo from Segments or Formats.");
                     }
@@ -225,28 +221,28 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 host = "";
 
                 // generate output file path
-                if (bv != null)
+                if (basicInfo != null)
                 {
                     // init result file is active's file name
                     var suggestedFileName = !string.IsNullOrEmpty(SpecifiedFileTitle)
                                                 ? SpecifiedFileTitle
-                                                : !string.IsNullOrEmpty((bv as SpideredVideoInfo)?.SuggestedName)
-                                                          ? ((SpideredVideoInfo)bv).SuggestedName
-                                                          : bv.Title;
+                                                : !string.IsNullOrEmpty((basicInfo as SpideredVideoInfo)?.SuggestedName)
+                                                          ? ((SpideredVideoInfo)basicInfo).SuggestedName
+                                                          : basicInfo.Title;
                     string extensionName = _videoQualityInfo != null && _videoQualityInfo.Items.Length == 1
                                                ? _videoQualityInfo.Items[0].ExtensionName
-                                               : bv.ExtensionName;
+                                               : basicInfo.ExtensionName;
                     fileName = GetFileNameFromSuggested(suggestedFileName, extensionName);
 
                     // Note: set file size same as yt, but may wrong! dailymotion mode active.
-                    size = bv.FileSize;
+                    size = basicInfo.FileSize;
 
                     // init result source
                     try
                     {
-                        if (!string.IsNullOrWhiteSpace((bv as SpideredVideoInfo)?.Host))
+                        if (!string.IsNullOrWhiteSpace((basicInfo as SpideredVideoInfo)?.Host))
                         {
-                            host = ((SpideredVideoInfo)bv).Host;
+                            host = ((SpideredVideoInfo)basicInfo).Host;
                         }
                         else
                         {
@@ -262,23 +258,23 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     // init result with download urls
                     LibDownload.VideoDownloadInformation[] urls = null;
 
-                    if (_videoQualityInfo == null && bv.ProtocolType != enumProtocolType.HTTP)
+                    if (_videoQualityInfo == null && basicInfo.ProtocolType != enumProtocolType.HTTP)
                     {
                         //url is rtmp or mms
-                        urls = (bv as SpideredVideoSegmentItem)?.Formats == null ? new[]
+                        urls = (basicInfo as SpideredVideoSegmentItem)?.Formats == null ? new[]
                                    {
                                        new VideoDownloadInformation
                                        {
-                                           RealUrl = bv.ProtocolType == enumProtocolType.RTMP && !string.IsNullOrWhiteSpace(bv.VideoUrl)
-                                                     ? (!string.IsNullOrWhiteSpace(bv.PlayPath)
-                                                            ? string.Format("rtmpdump -r \"{0}\" -y \"{1}\" -o \"{2:N}.{3}\"", EscapeCommandValue(bv.VideoUrl), EscapeCommandValue(bv.PlayPath), Guid.NewGuid(), EscapeCommandValue(bv.ExtensionName))
-                                                            : string.Format("rtmpdump -r \"{0}\" -o \"{1:N}.{2}\"", EscapeCommandValue(bv.VideoUrl), Guid.NewGuid(), EscapeCommandValue(bv.ExtensionName)))
-                                                     : bv.VideoUrl,
+                                           RealUrl = basicInfo.ProtocolType == enumProtocolType.RTMP && !string.IsNullOrWhiteSpace(basicInfo.VideoUrl)
+                                                     ? (!string.IsNullOrWhiteSpace(basicInfo.PlayPath)
+                                                            ? string.Format("rtmpdump -r \"{0}\" -y \"{1}\" -o \"{2:N}.{3}\"", EscapeCommandValue(basicInfo.VideoUrl), EscapeCommandValue(basicInfo.PlayPath), Guid.NewGuid(), EscapeCommandValue(basicInfo.ExtensionName))
+                                                            : string.Format("rtmpdump -r \"{0}\" -o \"{1:N}.{2}\"", EscapeCommandValue(basicInfo.VideoUrl), Guid.NewGuid(), EscapeCommandValue(basicInfo.ExtensionName)))
+                                                     : basicInfo.VideoUrl,
                                            OutFile = fileName,
-                                           VideoType = bv.ProtocolType,
-                                           Request = string.Join(Environment.NewLine, new[] { bv.HttpHeaderCookie == null ? null : "Cookie: " + bv.HttpHeaderCookie, bv.HttpHeaderUserAgent == null ? null : "User-Agent: " + bv.HttpHeaderUserAgent }.Where(s => !string.IsNullOrWhiteSpace(s)))
+                                           VideoType = basicInfo.ProtocolType,
+                                           Request = string.Join(Environment.NewLine, new[] { basicInfo.HttpHeaderCookie == null ? null : "Cookie: " + basicInfo.HttpHeaderCookie, basicInfo.HttpHeaderUserAgent == null ? null : "User-Agent: " + basicInfo.HttpHeaderUserAgent }.Where(s => !string.IsNullOrWhiteSpace(s)))
                                        }
-                                   } : ((SpideredVideoSegmentItem)bv).Formats.Select(
+                                   } : ((SpideredVideoSegmentItem)basicInfo).Formats.Select(
                                        item => new VideoDownloadInformation
                                        {
                                            RealUrl = item.ProtocolType == enumProtocolType.RTMP && !string.IsNullOrWhiteSpace(item.VideoUrl)
@@ -308,20 +304,20 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 else
                 {
                     // init result file is active's file name
-                    var suggestedFileName = !string.IsNullOrEmpty(sv?.SuggestedName)
-                                                ? sv.SuggestedName
-                                                : sv.Title;
-                    fileName = GetFileNameFromSuggested(suggestedFileName, !string.IsNullOrWhiteSpace(sv.ExtensionName) ? sv.ExtensionName : "mp4");
+                    var suggestedFileName = !string.IsNullOrEmpty(spideredInfo?.SuggestedName)
+                                                ? spideredInfo.SuggestedName
+                                                : spideredInfo.Title;
+                    fileName = GetFileNameFromSuggested(suggestedFileName, !string.IsNullOrWhiteSpace(spideredInfo.ExtensionName) ? spideredInfo.ExtensionName : "mp4");
 
                     // Note: set file size same as yt, but may wrong! dailymotion mode active.
-                    size = sv.FileSize;
+                    size = spideredInfo.FileSize;
 
                     // init result source
                     try
                     {
-                        if (!string.IsNullOrWhiteSpace(sv?.Host))
+                        if (!string.IsNullOrWhiteSpace(spideredInfo?.Host))
                         {
-                            host = sv.Host;
+                            host = spideredInfo.Host;
                         }
                         else
                         {
@@ -386,8 +382,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                             OutFile = GetOutputFilePath();
                             ExistPaths.TryAdd(OutFile, null);
 
-                            var nameInPath = Path.GetFileName(OutFile);
-                            FileName = nameInPath ?? FileName;
+                            FileName = Path.GetFileName(OutFile) ?? FileName;
                             TempPath = PathExt.GetValidPath(CacheDir, FileName, ExistPaths.Keys.ToArray());
                             ExistPaths.TryAdd(TempPath, null);
 
@@ -538,9 +533,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                             string uniqueVideoFile = filePaths[0];
 
                                             ConvertTask convertTask = new ConvertTask { in_file = uniqueVideoFile };
-                                            int iRet = CommonClass.CheckInputMedia(convertTask);
+                                            int checkResult = CommonClass.CheckInputMedia(convertTask);
 
-                                            if (iRet >= 0 && convertTask.audio_stream < 0) //no audio
+                                            if (checkResult >= 0 && convertTask.audio_stream < 0) //no audio
                                             {
                                                 AddToLogs("Video doesn't have audio, need download a audio.");
 
@@ -564,7 +559,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                                             if (duration >= 0)
                                                             {
                                                                 convertTask.audio_stream = -1;
-                                                                convertTask.external_audioinfo = (Zenvitor.Media.FFMpeg.ExternalAudioInfo)new ExternalAudioInfo
+                                                                convertTask.external_audioinfo = new ExternalAudioInfo
                                                                 {
                                                                     AudioPath = downloadFile,
                                                                     Duration = duration,
@@ -602,10 +597,10 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
                                     // audio files merging and convert
                                     var tempFileMerged = Path.Combine(AppSettings.DownloadOutputDir, string.Format("{0}.tmp.{1}", FileTitle, FileExt));
-                                    var mergeResult2 = this.MergeDownloadFiles(filePaths, folder, tempFileMerged);
-                                    if (mergeResult2 != DownloadStatus.Done)
+                                    var tempMergeResult = this.MergeDownloadFiles(filePaths, folder, tempFileMerged);
+                                    if (tempMergeResult != DownloadStatus.Done)
                                     {
-                                        return mergeResult2;
+                                        return tempMergeResult;
                                     }
 
                                     Status = DownloadStatus.Converting;
@@ -849,7 +844,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
             #endregion
 
-            var task = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 XWebClient webClient = new XWebClient { UserAgent = httpHeaderUserAgent, Cookies = httpHeaderCookie, Referer = httpHeaderReferer };
 
@@ -867,9 +862,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
                 AddToLogs(string.Format("Start: Index={0}, Target={1}, ExistsSize={2}", index, targetFilePath, webClient.RangeFrom + 1));
 
-                _cts.Token.Register(o =>
+                _cts.Token.Register(clientState =>
                 {
-                    var wc = o as WebClient;
+                    var wc = clientState as WebClient;
                     if (wc != null)
                     {
                         wc.CancelAsync();
@@ -890,13 +885,13 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 };
 
                 var taskSource = new TaskCompletionSource<object>(new { CTS = _cts, File = targetFilePath, List = ProcessingUrls });
-                var t = taskSource.Task.ContinueWith(task2 =>
+                var readTask = taskSource.Task.ContinueWith(openReadTask =>
                 {
-                    dynamic state = task2.AsyncState;
+                    dynamic state = openReadTask.AsyncState;
                     string outFile = state.File as string;
                     var tmpPath = string.Format("{0}_", outFile);
 
-                    dynamic response = task2.Result;
+                    dynamic response = openReadTask.Result;
                     AddToLogs(string.Format("Start: Index={0}, begin read.", index));
 
                     try
@@ -1112,12 +1107,10 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     taskSource.TrySetException(err);
                 }
 
-                t.Wait();
+                readTask.Wait();
 
                 return targetFilePath;
             }, _cts.Token, TaskCreationOptions.None, _taskScheduler);
-
-            return task;
         }
 
         private Task<string>[] GetDownloadTasksFromUrls(SpideredBasicVideoInfo[] videoInfos, string folder)
@@ -1132,9 +1125,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                                 return null;
                             }
 
-                            var result = GetDownloadTaskFromUrl(videoInfo.VideoUrl, folder, videoInfo.HttpHeaderUserAgent, videoInfo.HttpHeaderReferer, videoInfo.HttpHeaderCookie, index);
-
-                            return result;
+                            return GetDownloadTaskFromUrl(videoInfo.VideoUrl, folder, videoInfo.HttpHeaderUserAgent, videoInfo.HttpHeaderReferer, videoInfo.HttpHeaderCookie, index);
                         }
                         catch (Exception e)
                         {
@@ -1227,7 +1218,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 {
                     AVCodecID videoCodecId = convertTask.video_info.codec_id;
                     //webm
-                    if ((int)videoCodecId == 141 || (int)videoCodecId == 169)
+                    if (videoCodecId == AVCodecID.AV_CODEC_ID_VP8 || videoCodecId == AVCodecID.AV_CODEC_ID_VP9)
                     {
                         if (this.FileExt.ToLower() != "webm")
                         {
@@ -1252,7 +1243,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 }
 
                 convertTask.audio_stream = -1;
-                convertTask.external_audioinfo = (Zenvitor.Media.FFMpeg.ExternalAudioInfo)new ExternalAudioInfo { AudioPath = fileList[0], Duration = duration };
+                convertTask.external_audioinfo = new ExternalAudioInfo { AudioPath = fileList[0], Duration = duration };
                 convertTask.change = true;
 
                 VideoProgressEventHandler onVideoProOccur = (data, args) =>
@@ -1409,7 +1400,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 }
 
                 //c1.x version not support resume when switch quality
-                VideoDownloader downloader = new VideoDownloaderActive(url, quality)
+                return new VideoDownloaderActive(url, quality)
                 {
                     Status = GetStatusFromXmlStr(xElement.Attribute("Done")?.Value),
                     FileName = xElement.Attribute("FileName")?.Value,
@@ -1431,8 +1422,6 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     CompleteTime = DateTime.Parse(xElement.Attribute("CompleteTime")?.Value),
                     Source = xElement.Attribute("Source")?.Value
                 };
-
-                return (VideoDownloaderActive)downloader;
             }
             catch (Exception err)
             {
