@@ -69,9 +69,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
         public override bool Equals(VideoDownloader other)
         {
-            if (!(other is VideoDownloaderPassive p))
+            if (!(other is VideoDownloaderPassive otherPassive))
                 return false;
-            return base.Equals(other) && Equals(_videoPassive, p._videoPassive);
+            return base.Equals(other) && Equals(_videoPassive, otherPassive._videoPassive);
         }
         public override int GetHashCode()
         {
@@ -183,7 +183,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
             Status = DownloadStatus.Merging;
             Progress = 0;
 
-            DownloadStatus ret = DownloadStatus.Done;
+            DownloadStatus result = DownloadStatus.Done;
             var files = _filesOfM3U8.Where(File.Exists).ToArray();
             _filesOfM3U8.Clear();
 
@@ -202,15 +202,15 @@ namespace Zenvitor.VideoDownloadCapture.Download
             {
                 try
                 {
-                    var fiTs = new FileInfo(files[0]);
-                    AddToLogs(string.Format("Ending HLS: {0} -> {1}", fiTs.FullName, OutFile));
-                    fiTs.MoveToOverwrite(OutFile);
+                    var tsFile = new FileInfo(files[0]);
+                    AddToLogs(string.Format("Ending HLS: {0} -> {1}", tsFile.FullName, OutFile));
+                    tsFile.MoveToOverwrite(OutFile);
                 }
                 catch (Exception ex)
                 {
                     log.Error($"Moving file error: {ex.Message}");
                     Exception = new AggregateException(ex);
-                    ret = DownloadStatus.Failed;
+                    result = DownloadStatus.Failed;
                 }
             }
             else if (files.Length >= 2)
@@ -221,11 +221,11 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     Progress = percentage;
                 };
                 if (!VideoFileHelper.ConcatVideos(OutFile, files, "", progress))
-                    ret = DownloadStatus.Failed;
+                    result = DownloadStatus.Failed;
             }
             else
             {
-                ret = DownloadStatus.Failed;
+                result = DownloadStatus.Failed;
             }
 
             try
@@ -252,9 +252,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
             if (PassedTime > TimeSpan.Zero && Size > 0)
                 Speed = Convert.ToInt64(Size * 1000 / PassedTime.TotalMilliseconds);
 
-            if (ret == DownloadStatus.Done)
+            if (result == DownloadStatus.Done)
                 Progress = 1;
-            Status = ret;
+            Status = result;
 
             if (Status == DownloadStatus.Done)
                 SetCompleteTimeAndDuration();
@@ -328,7 +328,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
                     Status = DownloadStatus.Downloading;
 
-                    var fnSaved = FileName; // Saved filename
+                    var savedFileName = FileName; // Saved filename
                     lock (ExistPaths)
                     {
                         if (!_specifyPath)
@@ -338,7 +338,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                             ExistPaths.TryAdd(OutFile, null);
                             FileName = Path.GetFileName(OutFile) ?? FileName;
                             TempPath = CacheDir.GetValidPath(FileName, ExistPaths.Keys.ToArray());
-                            _videoPassive.OutFile = TempPath.GetValidPath(string.IsNullOrEmpty(fnSaved) ? FileName : fnSaved);
+                            _videoPassive.OutFile = TempPath.GetValidPath(string.IsNullOrEmpty(savedFileName) ? FileName : savedFileName);
                             ExistPaths.TryAdd(TempPath, null);
                             _specifyPath = true;
                         }
@@ -440,9 +440,9 @@ namespace Zenvitor.VideoDownloadCapture.Download
                 FileName = Path.ChangeExtension(FileName, audioFormat);
 
                 //convert file to audio
-                bool ret = VideoFileHelper.ConvertVideoToAudio(tempOutFile, OutFile, ref videoConverter, out bool skipped,
+                bool converted = VideoFileHelper.ConvertVideoToAudio(tempOutFile, OutFile, ref videoConverter, out bool skipped,
                     OnConvertingFinished, OnConvertingError, OnConvertingProgress, true);
-                if (!ret)
+                if (!converted)
                 {
                     AddToLogs("Converting: failed");
                     Status = DownloadStatus.Failed;
@@ -601,8 +601,8 @@ namespace Zenvitor.VideoDownloadCapture.Download
 
         public static VideoDownloaderPassive LoadFromXml(XElement xElement, log4net.ILog s_log)
         {
-            string _url = xElement.Attribute("Passive.Url")?.Value;
-            if (string.IsNullOrEmpty(_url))
+            string url = xElement.Attribute("Passive.Url")?.Value;
+            if (string.IsNullOrEmpty(url))
                 return null;
 
             try
@@ -612,7 +612,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     videoType = Net.Video.enumProtocolType.HTTP;
                 var passiveVideo = new LibDownload.VideoDownloadInformation()
                 {
-                    RealUrl = _url,
+                    RealUrl = url,
                     OutFile = xElement.Attribute("Passive.OutFile")?.Value,
                     VideoType = videoType,
                     Size = double.Parse(xElement.Attribute("Passive.Size")?.Value ?? "0", NumberStyles.Any, CultureInfo.InvariantCulture),
@@ -620,7 +620,7 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     Response = xElement.Attribute("Passive.Response")?.Value
                 };
 
-                var downloader = new VideoDownloaderPassive(passiveVideo)
+                return new VideoDownloaderPassive(passiveVideo)
                 {
                     Status = GetStatusFromXmlStr(xElement.Attribute("Done")?.Value),
                     FileName = xElement.Attribute("FileName")?.Value,
@@ -641,8 +641,6 @@ namespace Zenvitor.VideoDownloadCapture.Download
                     CompleteTime = DateTime.Parse(xElement.Attribute("CompleteTime")?.Value),
                     Source = xElement.Attribute("Source")?.Value
                 };
-
-                return downloader;
             }
             catch (Exception ex)
             {
