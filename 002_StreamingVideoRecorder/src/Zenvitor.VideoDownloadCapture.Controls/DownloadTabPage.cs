@@ -190,9 +190,9 @@ void DataGridViewEditingControlShowing(object sender, DataGridViewEditingControl
     if (txt != null)
         txt.Focus();
 
-    e.Control.KeyPress += (object sender2, KeyPressEventArgs e2) =>
+    e.Control.KeyPress += (object keySender, KeyPressEventArgs keyArgs) =>
     {
-        e2.Handled = e2.KeyChar != 8 && FileNameHelper.FileNameErrorChars.IndexOf(e2.KeyChar) != -1;
+        keyArgs.Handled = keyArgs.KeyChar != 8 && FileNameHelper.FileNameErrorChars.IndexOf(keyArgs.KeyChar) != -1;
     };
 }
 
@@ -276,16 +276,16 @@ void dgvDownloading_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         if (row.Cells.Count <= 3)
             continue;
 
-        VideoDownloader en = row.Tag as VideoDownloader;
-        if (en == null) continue;
+        VideoDownloader downloader = row.Tag as VideoDownloader;
+        if (downloader == null) continue;
 
-        row.Cells[1].Value = en.Status;
-        row.Cells[2].Value = en.FileTitle;
-        row.Cells[2].ToolTipText = en.OutFile;
-        row.Cells[3].Value = en.Progress;
-        row.Cells[4].Value = en.Speed;
-        row.Cells[5].Value = en.Size;
-        row.Cells[6].Value = en.Source;
+        row.Cells[1].Value = downloader.Status;
+        row.Cells[2].Value = downloader.FileTitle;
+        row.Cells[2].ToolTipText = downloader.OutFile;
+        row.Cells[3].Value = downloader.Progress;
+        row.Cells[4].Value = downloader.Speed;
+        row.Cells[5].Value = downloader.Size;
+        row.Cells[6].Value = downloader.Source;
 
         DataGridViewDownloadStatusCell statusCell = row.Cells[1] as DataGridViewDownloadStatusCell;
         DataGridViewDownloadProgressCell progCell = row.Cells[3] as DataGridViewDownloadProgressCell;
@@ -293,7 +293,7 @@ void dgvDownloading_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         if (statusCell != null && progCell != null)
         {
             progCell.StatusCell = statusCell;
-            statusCell.UnderLink = en.FromPaste;
+            statusCell.UnderLink = downloader.FromPaste;
             statusCell.DownloadStatusChanged += dgvDownloading_DownloadStatusChanged;
             statusCell.DetectLinkClick += dgvDownloading_DetectLinkClick;
         }
@@ -338,9 +338,9 @@ void dgvDownloading_CellFormatting(object sender, DataGridViewCellFormattingEven
     case 4: // Speed
         {
             var speed = e.Value as long?;
-            var sp = (speed.HasValue ? speed.Value : -1);
-            e.Value = downloader.Status == DownloadStatus.Downloading && sp >= 0 ? 
-                (sp.ToFileSizeFormat() + "/s") : "--";
+            var bytesPerSecond = (speed.HasValue ? speed.Value : -1);
+            e.Value = downloader.Status == DownloadStatus.Downloading && bytesPerSecond >= 0 ? 
+                (bytesPerSecond.ToFileSizeFormat() + "/s") : "--";
         }
         break;
 
@@ -353,8 +353,8 @@ void dgvDownloading_CellFormatting(object sender, DataGridViewCellFormattingEven
             else
             {
                 var size = e.Value as long?;
-                var s = (size.HasValue ? size.Value : -1);
-                e.Value = s >= 0 ? s.ToFileSizeFormat() : "--";
+                var bytes = (size.HasValue ? size.Value : -1);
+                e.Value = bytes >= 0 ? bytes.ToFileSizeFormat() : "--";
             }
         }
         break;
@@ -534,9 +534,9 @@ public void AddPassiveToDownload(VideoDownloadInformation info)
     {
         try
         {
-            Uri u = new Uri(info.Url).ForceCanonical();
-            UriBuilder builder = new UriBuilder(u);
-            builder.Query = string.Join("&", u.Query.TrimStart(new char[]{ '?' }).Split("&".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
+            Uri uri = new Uri(info.Url).ForceCanonical();
+            UriBuilder builder = new UriBuilder(uri);
+            builder.Query = string.Join("&", uri.Query.TrimStart(new char[]{ '?' }).Split("&".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
                                                                                                   .Where(s => !string.IsNullOrEmpty(s) && !s.StartsWith("range=", StringComparison.OrdinalIgnoreCase)));      // query without empty
             info.RealUrl = builder.ToString();      // remove range
         }
