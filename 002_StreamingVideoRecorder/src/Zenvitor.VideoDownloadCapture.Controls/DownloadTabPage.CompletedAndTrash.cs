@@ -18,28 +18,28 @@ namespace Zenvitor.VideoDownloadCapture.Controls
     {
         private void tsmiDlingSelFailed_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in (IEnumerable) dgvDownloading.Rows)
+            foreach (DataGridViewRow row in dgvDownloading.Rows)
             {
-                var tag = row.Tag as VideoDownloader;
-                row.Selected = tag != null && tag.Status == DownloadStatus.Failed;
+                var downloader = row.Tag as VideoDownloader;
+                row.Selected = downloader != null && downloader.Status == DownloadStatus.Failed;
             }
         }
 
         private void tsmiDlingSelPaused_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in (IEnumerable) dgvDownloading.Rows)
+            foreach (DataGridViewRow row in dgvDownloading.Rows)
             {
-                var tag = row.Tag as VideoDownloader;
-                row.Selected = tag != null && tag.Status == DownloadStatus.Stopped;
+                var downloader = row.Tag as VideoDownloader;
+                row.Selected = downloader != null && downloader.Status == DownloadStatus.Stopped;
             }
         }
 
         private void tsmiDlingSel_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row in (IEnumerable) dgvDownloading.Rows)
+            foreach (DataGridViewRow row in dgvDownloading.Rows)
             {
-                var tag = row.Tag as VideoDownloader;
-                row.Selected = tag != null && tag.InDownloadingProgress;
+                var downloader = row.Tag as VideoDownloader;
+                row.Selected = downloader != null && downloader.InDownloadingProgress;
             }
         }
 
@@ -49,10 +49,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (downloader == null || cell == null)
                 return;
-            var fn = downloader.FileName;
+            var originalName = downloader.FileName;
             if (cell.Value == null)
             {
-                cell.Value = fn;
+                cell.Value = originalName;
             }
             else
             {
@@ -60,10 +60,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
                 log.InfoFormat("Renaming file, file name: {0}, new title: {1}.", downloader.FileName, value);
 
-                var newFn = downloader.FileExt == "" ? value : string.Format("{0}.{1}", value, downloader.FileExt);
+                var newFileName = downloader.FileExt == "" ? value : string.Format("{0}.{1}", value, downloader.FileExt);
 
                 bool fileExist = false;
-                if (DownloadIO.RenameFile(downloader, newFn, ref fileExist))
+                if (DownloadIO.RenameFile(downloader, newFileName, ref fileExist))
                 {
                     DownloadEnv.SaveStatus(completedVideos, DownloadEnv.ListType.Completed);
                     cell.ToolTipText = downloader.OutFile;
@@ -76,11 +76,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                     {
                         var dir = Path.GetDirectoryName(downloader.OutFile);
                         MessageBoxForm.Show(string.Format("{0}\n{1}", Lang.Get("rec_record_FileNameExist"),
-                                        Path.Combine(dir, newFn)), Lang.Get("error"), MessageBoxButtons.OK,
+                                        Path.Combine(dir, newFileName)), Lang.Get("error"), MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                     }
 
-                    cell.Value = fn;
+                    cell.Value = originalName;
 
                     log.Info("Renaming failed.");
                 }
@@ -94,19 +94,19 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             switch (e.ColumnIndex)
             {
                 case 2:
-                    var nullable1 = e.Value as long?;
-                    var num1 = nullable1.HasValue ? nullable1.GetValueOrDefault() : -1L;
-                    e.Value = num1 < 0L ? "--" : num1.ToFileSizeFormat();
+                    var nullableSize = e.Value as long?;
+                    var size = nullableSize.HasValue ? nullableSize.GetValueOrDefault() : -1L;
+                    e.Value = size < 0L ? "--" : size.ToFileSizeFormat();
                     break;
                 case 3:
-                    var nullable2 = e.Value as DateTime?;
-                    var dateTime = nullable2.HasValue ? nullable2.GetValueOrDefault() : DateTime.MinValue;
+                    var nullableDate = e.Value as DateTime?;
+                    var dateTime = nullableDate.HasValue ? nullableDate.GetValueOrDefault() : DateTime.MinValue;
                     e.Value = dateTime == DateTime.MinValue ? "--" : dateTime.ToShortDateString();
                     break;
                 case 4:
-                    var nullable3 = e.Value as long?;
-                    var num2 = nullable3.HasValue ? nullable3.GetValueOrDefault() : -1L;
-                    e.Value = num2 < 0L ? "--" : TimeHelper.SecondToFormattedTime(num2);
+                    var nullableDuration = e.Value as long?;
+                    var duration = nullableDuration.HasValue ? nullableDuration.GetValueOrDefault() : -1L;
+                    e.Value = duration < 0L ? "--" : TimeHelper.SecondToFormattedTime(duration);
                     break;
                 default:
                     return;
@@ -126,36 +126,36 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             for (var index = 0; index < e.RowCount; ++index)
             {
-                var num = e.RowIndex + index;
-                if (num >= 0 && num < dgvCompleted.RowCount)
+                var rowIndex = e.RowIndex + index;
+                if (rowIndex >= 0 && rowIndex < dgvCompleted.RowCount)
                 {
-                    var row = dgvCompleted.Rows[num];
-                    var data = row.Tag as VideoDownloader;
-                    if (!(data == null))
+                    var row = dgvCompleted.Rows[rowIndex];
+                    var downloader = row.Tag as VideoDownloader;
+                    if (!(downloader == null))
                     {
-                        row.Cells[1].Value = data.FileName;
-                        row.Cells[1].ToolTipText = data.OutFile;
-                        row.Cells[2].Value = data.Size;
-                        row.Cells[3].Value = data.CreateTime;
-                        row.Cells[4].Value = data.Duration;
-                        row.Cells[5].Value = data.Source;
-                        data.PropertyChanged += delegate(object osender, PropertyChangedEventArgs args)
+                        row.Cells[1].Value = downloader.FileName;
+                        row.Cells[1].ToolTipText = downloader.OutFile;
+                        row.Cells[2].Value = downloader.Size;
+                        row.Cells[3].Value = downloader.CreateTime;
+                        row.Cells[4].Value = downloader.Duration;
+                        row.Cells[5].Value = downloader.Source;
+                        downloader.PropertyChanged += delegate(object source, PropertyChangedEventArgs args)
                         {
                             if (args.PropertyName == "OutFile")
                             {
-                                row.Cells[1].ToolTipText = data.OutFile;
+                                row.Cells[1].ToolTipText = downloader.OutFile;
                             }
                             else if (args.PropertyName == "FileName")
                             {
-                                row.Cells[1].Value = data.FileName;
+                                row.Cells[1].Value = downloader.FileName;
                             }
                             else if (args.PropertyName == "Size")
                             {
-                                row.Cells[2].Value = data.Size;
+                                row.Cells[2].Value = downloader.Size;
                             }
                             else if (args.PropertyName == "Duration")
                             {
-                                row.Cells[4].Value = data.Duration;
+                                row.Cells[4].Value = downloader.Duration;
                             }
                         };
                     }
@@ -227,22 +227,22 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (dgvCompleted.SelectedRows.Count <= 0)
                 return;
-            var tag = dgvCompleted.SelectedRows[0].Tag as VideoDownloader;
-            if (tag == null)
+            var downloader = dgvCompleted.SelectedRows[0].Tag as VideoDownloader;
+            if (downloader == null)
                 return;
             using (var downloadLogForm = new DownloadLogForm())
             {
-                downloadLogForm.Text = tag.FileName;
-                downloadLogForm.Downloader = tag;
+                downloadLogForm.Text = downloader.FileName;
+                downloadLogForm.Downloader = downloader;
                 downloadLogForm.ShowDialog(FindForm());
             }
         }
 
         private void tsmiCmptedConvert_Click(object sender, EventArgs e)
         {
-            var array = GetSelectedDownloadersOfList(dgvCompleted).Select(downloader => downloader.OutFile).ToArray();
+            var outFiles = GetSelectedDownloadersOfList(dgvCompleted).Select(downloader => downloader.OutFile).ToArray();
 
-            VDCMainForm.Instance.AddFilesToConvert(array);
+            VDCMainForm.Instance.AddFilesToConvert(outFiles);
         }
 
         private void tsmiCmptedMobile_Click(object sender, EventArgs e)
@@ -252,32 +252,32 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void tsmiCmptediTunes_Click(object sender, EventArgs e)
         {
-            var downloaderOfList = GetSelectedDownloadersOfList(dgvCompleted);
+            var selectedDownloaders = GetSelectedDownloadersOfList(dgvCompleted);
 
-            if (downloaderOfList.Length == 0)
+            if (selectedDownloaders.Length == 0)
             {
                 iTunesForm.ShowForm(FindForm(), null);
                 return;
             }
 
             var filesToAdd = new List<string>();
-            downloaderOfList.ForEach(delegate(VideoDownloader downloader) { filesToAdd.Add(downloader.OutFile); });
+            selectedDownloaders.ForEach(delegate(VideoDownloader downloader) { filesToAdd.Add(downloader.OutFile); });
             iTunesForm.ShowForm(FindForm(), filesToAdd);
         }
 
         private void completedListMenu_Opening(object sender, CancelEventArgs e)
         {
-            var cmpltedRemoveSel = tsmiCmptedPlay;
-            var cmptedOpenFolder = tsmiCmptedOpenFolder;
-            var cmptedRename = tsmiCmptedRename;
-            bool flag1;
-            tsmiCmptedRemoveSel.Enabled = flag1 = tsmiCmptedLog.Enabled = dgvCompleted.SelectedRows.Count > 0;
-            var flag2 = flag1;
-            cmptedRename.Enabled = flag2;
-            var flag3 = flag2;
-            cmptedOpenFolder.Enabled = flag3;
-            var flag4 = flag3;
-            cmpltedRemoveSel.Enabled = flag4;
+            var playItem = tsmiCmptedPlay;
+            var openFolderItem = tsmiCmptedOpenFolder;
+            var renameItem = tsmiCmptedRename;
+            bool hasSelection;
+            tsmiCmptedRemoveSel.Enabled = hasSelection = tsmiCmptedLog.Enabled = dgvCompleted.SelectedRows.Count > 0;
+            var renameEnabled = hasSelection;
+            renameItem.Enabled = renameEnabled;
+            var openFolderEnabled = renameEnabled;
+            openFolderItem.Enabled = openFolderEnabled;
+            var playEnabled = openFolderEnabled;
+            playItem.Enabled = playEnabled;
             tsmiCmptedClear.Enabled = dgvCompleted.RowCount > 0;
         }
 
@@ -310,18 +310,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             for (var index = 0; index < e.RowCount; ++index)
             {
-                var num = e.RowIndex + index;
-                if (num >= 0 && num < dgvTrash.RowCount)
+                var rowIndex = e.RowIndex + index;
+                if (rowIndex >= 0 && rowIndex < dgvTrash.RowCount)
                 {
-                    var row = dgvTrash.Rows[num];
-                    var tag = row.Tag as VideoDownloader;
-                    if (!(tag == null))
+                    var row = dgvTrash.Rows[rowIndex];
+                    var downloader = row.Tag as VideoDownloader;
+                    if (!(downloader == null))
                     {
-                        row.Cells[1].Value = tag.FileName;
-                        row.Cells[1].ToolTipText = tag.OutFile;
-                        row.Cells[2].Value = tag.Size;
-                        row.Cells[3].Value = tag.CreateTime;
-                        row.Cells[4].Value = tag.Source;
+                        row.Cells[1].Value = downloader.FileName;
+                        row.Cells[1].ToolTipText = downloader.OutFile;
+                        row.Cells[2].Value = downloader.Size;
+                        row.Cells[3].Value = downloader.CreateTime;
+                        row.Cells[4].Value = downloader.Source;
                     }
                 }
             }
@@ -334,13 +334,13 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             switch (e.ColumnIndex)
             {
                 case 2:
-                    var nullable1 = e.Value as long?;
-                    var num = nullable1.HasValue ? nullable1.GetValueOrDefault() : -1L;
-                    e.Value = num < 0L ? "--" : num.ToFileSizeFormat();
+                    var nullableSize = e.Value as long?;
+                    var size = nullableSize.HasValue ? nullableSize.GetValueOrDefault() : -1L;
+                    e.Value = size < 0L ? "--" : size.ToFileSizeFormat();
                     break;
                 case 3:
-                    var nullable2 = e.Value as DateTime?;
-                    var dateTime = nullable2.HasValue ? nullable2.GetValueOrDefault() : DateTime.MinValue;
+                    var nullableDate = e.Value as DateTime?;
+                    var dateTime = nullableDate.HasValue ? nullableDate.GetValueOrDefault() : DateTime.MinValue;
                     e.Value = dateTime == DateTime.MinValue ? "--" : dateTime.ToShortDateString();
                     break;
                 default:
@@ -377,10 +377,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void tsmiTrashRestore_Click(object sender, EventArgs e)
         {
-            var ofList = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
-            if (ofList == null || ofList.Length == 0)
+            var restoredDownloaders = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
+            if (restoredDownloaders == null || restoredDownloaders.Length == 0)
                 return;
-            ofList.ForEach(
+            restoredDownloaders.ForEach(
                 delegate(VideoDownloader downloader)
                 {
                     AddDownloaderToDownlist(downloader,
@@ -395,9 +395,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             if (MessageBoxForm.Show(FindForm(), Lang.Get("task_restart_tip"), "", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                var ofList = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
-                ofList.ForEach(delegate(VideoDownloader downloader) { AddDownloaderToDownlist(downloader, downloadingVideos); });
-                ofList.AsParallel().ForAll(delegate(VideoDownloader downloader)
+                var restartedDownloaders = RemoveSelectedDownloadersOfList(dgvTrash, trashVideos, false, false, false);
+                restartedDownloaders.ForEach(delegate(VideoDownloader downloader) { AddDownloaderToDownlist(downloader, downloadingVideos); });
+                restartedDownloaders.AsParallel().ForAll(delegate(VideoDownloader downloader)
                 {
                     downloader.Status = DownloadStatus.None;
                 });
@@ -417,8 +417,8 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         private void trashListMenu_Opening(object sender, CancelEventArgs e)
         {
             tsmiTrashClear.Enabled = dgvTrash.RowCount > 0;
-            var ofList = GetSelectedDownloadersOfList(dgvTrash);
-            tsmiTrashRestore.Enabled = tsmiTrashRemoveSel.Enabled = ofList != null && ofList.Length != 0;
+            var selectedDownloaders = GetSelectedDownloadersOfList(dgvTrash);
+            tsmiTrashRestore.Enabled = tsmiTrashRemoveSel.Enabled = selectedDownloaders != null && selectedDownloaders.Length != 0;
         }
 
         private void RemoveTrashListSelectedItems(bool selectAllFirst)
@@ -448,10 +448,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 e.Graphics.DrawLine(pen, 0, pnlTop.Height - 1, pnlTop.Width, pnlTop.Height - 1);
             using (var pen = new Pen(Color.FromArgb(214, 221, 229), DpiHelper.GetScaledValue(1f, ScaleXY.X)))
             {
-                var scaledValue1 = DpiHelper.GetScaledValue(348, ScaleXY.X);
-                var scaledValue2 = DpiHelper.GetScaledValue(18, ScaleXY.Y);
-                e.Graphics.DrawLine(pen, scaledValue1, scaledValue2, scaledValue1,
-                    pnlTop.Height - 1 - scaledValue2);
+                var separatorX = DpiHelper.GetScaledValue(348, ScaleXY.X);
+                var separatorInset = DpiHelper.GetScaledValue(18, ScaleXY.Y);
+                e.Graphics.DrawLine(pen, separatorX, separatorInset, separatorX,
+                    pnlTop.Height - 1 - separatorInset);
             }
         }
 
@@ -544,12 +544,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void tsmiDownTypeVideo_Click(object sender, EventArgs e)
         {
-            AppSettings.DownloadOutputType = 0;
+            AppSettings.DownloadOutputType = (int)DownloadOutputType.Video;
         }
 
         private void tsmiDownTypeAudio_Click(object sender, EventArgs e)
         {
-            AppSettings.DownloadOutputType = 1;
+            AppSettings.DownloadOutputType = (int)DownloadOutputType.Audio;
         }
 
         #endregion
@@ -588,7 +588,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             {
                 if (e.ListChangedType == ListChangedType.ItemAdded)
                 {
-                    this.SafeInvokeCallback(new MethodInvoker(() =>
+                    this.SafeInvokeCallback(() =>
                     {
                         var dataGridViewRow = new DataGridViewRow { Height = DpiHelper.GetScaledValue(62, ScaleXY.Y) };
                         var downloader = downloadingVideos[e.NewIndex];
@@ -601,11 +601,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                             dataGridViewRow.Selected = false;
                         }
                         downloadManagerTimer.Start();
-                    }));
+                    });
                 }
                 else
                     if (e.ListChangedType == ListChangedType.ItemDeleted)
-                        this.SafeInvokeCallback(new MethodInvoker(() => dgvDownloading.Rows.RemoveAt(e.NewIndex)));
+                        this.SafeInvokeCallback(() => dgvDownloading.Rows.RemoveAt(e.NewIndex));
                 if (!loadingList)
                     DownloadEnv.SaveStatus(downloadingVideos, DownloadEnv.ListType.Downlading);
             }
