@@ -29,18 +29,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			{
 				return;
 			}
-			this.SafeBeginInvokeCallback(new MethodInvoker(() => {
-				DataGridViewRow item = null;
-				foreach (DataGridViewRow row in (IEnumerable)this.dgvDownloading.Rows)
+			this.SafeBeginInvokeCallback(() => {
+				DataGridViewRow downloaderRow = null;
+				foreach (DataGridViewRow row in this.dgvDownloading.Rows)
 				{
 					if (downloader != row.Tag as VideoDownloader)
 					{
 						continue;
 					}
-					item = row;
+					downloaderRow = row;
 					break;
 				}
-				if (item == null)
+				if (downloaderRow == null)
 				{
 					return;
 				}
@@ -58,42 +58,42 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 									{
 										if (e.PropertyName == "Source")
 										{
-											item.Cells[6].Value = downloader.Source;
+											downloaderRow.Cells[6].Value = downloader.Source;
 										}
 									}
 									else
 									{
-										item.Cells[5].Value = downloader.Size;
+										downloaderRow.Cells[5].Value = downloader.Size;
 									}
 								}
 								else
 								{
-									item.Cells[4].Value = downloader.Speed;
+									downloaderRow.Cells[4].Value = downloader.Speed;
 								}
 							}
 							else
 							{
-								item.Cells[3].Value = downloader.Progress;
+								downloaderRow.Cells[3].Value = downloader.Progress;
 							}
 						}
 						else
 						{
-							item.Cells[2].ToolTipText = downloader.OutFile;
+							downloaderRow.Cells[2].ToolTipText = downloader.OutFile;
 						}
 					}
 					else
 					{
-						item.Cells[2].Value = downloader.FileTitle;
+						downloaderRow.Cells[2].Value = downloader.FileTitle;
 					}
 				}
 				else
 				{
-					item.Cells[1].Value = downloader.Status;
+					downloaderRow.Cells[1].Value = downloader.Status;
 				}
 				if (downloader.Status == DownloadStatus.Done)
 				{
 					this.DownloadingItemToCompleted(downloader);
-					DownloadEnv.SaveStatus((ICollection<VideoDownloader>)this.downloadingVideos, DownloadEnv.ListType.Downlading);
+					DownloadEnv.SaveStatus(this.downloadingVideos, DownloadEnv.ListType.Downlading);
 					if (this.downloadingVideos.Count == 0)
 					{
 						this.downloadManagerTimer.Stop();
@@ -102,10 +102,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 				}
 				else if (downloader.Status == DownloadStatus.Failed && downloader.FromPaste)
 				{
-					item.Cells[1].ToolTipText = (App.IsChineseSimplified ? Lang.Get("site_not_supported", false, false) : Lang.Get("try_to_detect", false, false));
+					downloaderRow.Cells[1].ToolTipText = (App.IsChineseSimplified ? Lang.Get("site_not_supported", false, false) : Lang.Get("try_to_detect", false, false));
 				}
 				this.UpdateButtonStatus(true, true, false);
-			}));
+			});
 		}
 
 		private void DownloadingItemToCompleted(VideoDownloader downloader)
@@ -115,12 +115,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 				downloader.PropertyChanged -= new PropertyChangedEventHandler(this.OnDownloaderPropertieChanged);
 				downloader.Redirecting -= new EventHandler<DataEventArgs<VideoDownloader[]>>(this.OnDownloaderRedirecting);
 				this.downloadingVideos.Remove(downloader);
-				if (downloader.Size <= (long)0)
+				if (downloader.Size <= 0)
 				{
 					this.log.WarnFormat("Done downloader size is zero , consider it as not invalid, {0}, {1}, {2}.", downloader.Url, downloader.FileName, downloader.Size);
 					FileManager.RemoveFileDirectly(downloader.OutFile);
 				}
-				else if (downloader.Mode != DownloadMode.None && downloader.Size > (long)0 && downloader.Size < (long)(AppSettings.DownloadSizeFilter * 1024) && AppSettings.DownloadSizeFilterEnabled)
+				else if (downloader.Mode != DownloadMode.None && downloader.Size > 0 && downloader.Size < AppSettings.DownloadSizeFilter * 1024 && AppSettings.DownloadSizeFilterEnabled)
 				{
 					FileManager.RemoveFileDirectly(downloader.OutFile);
 					this.log.InfoFormat("Done downloader size is smaller , consider it as not invalid : FileName:{0}.FileSize:{1}.DownloadSizeFilter:{2}", downloader.FileName, downloader.Size, AppSettings.DownloadSizeFilter * 1024);
@@ -136,7 +136,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 		{
 			if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded)
 			{
-				this.SafeInvokeCallback(new MethodInvoker(() => {
+				this.SafeInvokeCallback(() => {
 					DataGridViewRow dataGridViewRow = new DataGridViewRow()
 					{
 						Height = DpiHelper.GetScaledValue(62, ScaleXY.Y),
@@ -144,15 +144,15 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 					};
 					this.dgvCompleted.Rows.Insert(e.NewIndex, dataGridViewRow);
 					dataGridViewRow.Selected = false;
-				}));
+				});
 			}
 			else if (e.ListChangedType == ListChangedType.ItemDeleted)
 			{
-				this.SafeInvokeCallback(new MethodInvoker(() => this.dgvCompleted.Rows.RemoveAt(e.NewIndex)));
+				this.SafeInvokeCallback(() => this.dgvCompleted.Rows.RemoveAt(e.NewIndex));
 			}
 			if (!this.loadingList && e.ListChangedType == ListChangedType.ItemAdded)
 			{
-				DownloadEnv.SaveStatus((ICollection<VideoDownloader>)this.completedVideos, DownloadEnv.ListType.Completed);
+				DownloadEnv.SaveStatus(this.completedVideos, DownloadEnv.ListType.Completed);
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 		{
 			if (e.ListChangedType == ListChangedType.ItemAdded)
 			{
-				this.SafeInvokeCallback(new MethodInvoker(() => {
+				this.SafeInvokeCallback(() => {
 					DataGridViewRow dataGridViewRow = new DataGridViewRow()
 					{
 						Height = DpiHelper.GetScaledValue(62, ScaleXY.Y),
@@ -168,15 +168,15 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 					};
 					this.dgvTrash.Rows.Insert(e.NewIndex, dataGridViewRow);
 					dataGridViewRow.Selected = false;
-				}));
+				});
 			}
 			else if (e.ListChangedType == ListChangedType.ItemDeleted)
 			{
-				this.SafeInvokeCallback(new MethodInvoker(() => this.dgvTrash.Rows.RemoveAt(e.NewIndex)));
+				this.SafeInvokeCallback(() => this.dgvTrash.Rows.RemoveAt(e.NewIndex));
 			}
 			if (!this.loadingList && e.ListChangedType == ListChangedType.ItemAdded)
 			{
-				DownloadEnv.SaveStatus((ICollection<VideoDownloader>)this.trashVideos, DownloadEnv.ListType.Trash);
+				DownloadEnv.SaveStatus(this.trashVideos, DownloadEnv.ListType.Trash);
 			}
 		}
 
@@ -210,7 +210,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			{
 				return null;
 			}
-			VideoDownloader[] array = (
+			VideoDownloader[] removedDownloaders = (
 				from row in dgv.SelectedRows.OfType<DataGridViewRow>()
 				where row.Index.Between(-1, dgv.RowCount)
 				select new
@@ -224,7 +224,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 					list.RemoveAt(item.Index);
 					return item.Info;
 				}).ToArray();
-			array.ForEach(delegate (VideoDownloader downloader)
+			removedDownloaders.ForEach(delegate (VideoDownloader downloader)
 			{
 				if (list == this.downloadingVideos)
 				{
@@ -244,20 +244,20 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 					this.AddDownloaderToDownlist(downloader, this.trashVideos);
 				}
 			});
-			return array;
+			return removedDownloaders;
 		}
 
 		private void PlayDataListItem(DataGridView dgv, VideoDownloader item = null)
 		{
-			VideoDownloader firstSelectedDownloaderOfList = item ?? this.GetFirstSelectedDownloaderOfList(this.dgvCompleted);
-			if (firstSelectedDownloaderOfList != null)
+			VideoDownloader downloader = item ?? this.GetFirstSelectedDownloaderOfList(this.dgvCompleted);
+			if (downloader != null)
 			{
-				if (File.Exists(firstSelectedDownloaderOfList.OutFile))
+				if (File.Exists(downloader.OutFile))
 				{
-					PlayerHelper.PlayFile(firstSelectedDownloaderOfList.OutFile);
+					PlayerHelper.PlayFile(downloader.OutFile);
 					return;
 				}
-				this.PromptFileNotExist(firstSelectedDownloaderOfList.OutFile);
+				this.PromptFileNotExist(downloader.OutFile);
 			}
 		}
 
@@ -268,18 +268,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 				return;
 			}
 			VideoDownloader[] items = list.ToArray<VideoDownloader>();
-			ILookup<string, string> strs = (
+			ILookup<string, string> filesByDir = (
 				from row in dgv.SelectedRows.OfType<DataGridViewRow>()
-				where row.Index.Between(-1, (int)items.Length)
+				where row.Index.Between(-1, items.Length)
 				select new {
 					Dir = Path.GetDirectoryName(items[row.Index].OutFile),
 					File = items[row.Index].OutFile 
 				} into arg
 				where Directory.Exists(arg.Dir)
 				select arg).ToLookup(arg => arg.Dir, arg => arg.File, StringComparer.OrdinalIgnoreCase);
-			if (strs.Count > 0)
+			if (filesByDir.Count > 0)
 			{
-				strs.ForEach((IGrouping<string, string> group) => FileManager.OpenFolderAndSelectFiles(group.Key, group.ToArray<string>()));
+				filesByDir.ForEach((IGrouping<string, string> group) => FileManager.OpenFolderAndSelectFiles(group.Key, group.ToArray<string>()));
 			}
 			else
 			{
@@ -293,18 +293,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			{
 				return;
 			}
-			VideoDownloader tag = dgv.SelectedRows[0].Tag as VideoDownloader;
-			if (tag == null || !tag.AllowRename)
+			VideoDownloader downloader = dgv.SelectedRows[0].Tag as VideoDownloader;
+			if (downloader == null || !downloader.AllowRename)
 			{
 				return;
 			}
-			if (dgv == this.dgvCompleted && !File.Exists(tag.OutFile))
+			if (dgv == this.dgvCompleted && !File.Exists(downloader.OutFile))
 			{
-				this.PromptFileNotExist(tag.OutFile);
+				this.PromptFileNotExist(downloader.OutFile);
 				return;
 			}
 			dgv.CurrentCell = dgv.SelectedRows[0].Cells[(dgv == this.dgvCompleted ? 1 : 2)];
-			dgv.CurrentCell.Value = tag.FileTitle;
+			dgv.CurrentCell.Value = downloader.FileTitle;
 			dgv.CurrentCell.ReadOnly = false;
 			dgv.BeginEdit(true);
 		}
@@ -331,7 +331,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			{
 				return;
 			}
-			if (((IEnumerable<VideoDownloader>)((IEnumerable<VideoDownloader>)this.downloadingVideos).ToArray<VideoDownloader>()).Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, url, StringComparison.OrdinalIgnoreCase)))
+			if (this.downloadingVideos.ToArray<VideoDownloader>().Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, url, StringComparison.OrdinalIgnoreCase)))
 			{
 				return;
 			}
@@ -344,18 +344,18 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 			{
 				this.log.ErrorFormat("Error in getting playlist: {0}, {1}.", url, exception.Message);
 			}
-			if (columns != null && (int)columns.Length != 0)
+			if (columns != null && columns.Length != 0)
 			{
 				this.AddPlaylistUrlsToDownload(url, columns);
 				return;
 			}
 			Uri uri = new Uri(url).ForceCanonical();
-			bool flag = DownloadEnv.IsSupportedSiteUrl(url);
-			if (!flag)
+			bool isSupported = DownloadEnv.IsSupportedSiteUrl(url);
+			if (!isSupported)
 			{
 				BehaviorStatistics.AddFailedDomains(uri.Host);
 			}
-			if (!DownloadEnv.IsExcludedSiteUrl(url) && !detectIfFailed | flag)
+			if (!DownloadEnv.IsExcludedSiteUrl(url) && !detectIfFailed | isSupported)
 			{
 				if (this.AddVideoActive(url, DownloadEnv.DefaultVideoQuality, new VideoActiveExtParams()
 				{
@@ -397,10 +397,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 				return;
 			}
 			Task.Factory.StartNew(() => {
-				List<string> strs = new List<string>();
+				List<string> urlsToDetect = new List<string>();
 				foreach (Tuple<string, string, string> tuple in tuples)
 				{
-					if (!UrlHelper.IsValidUrl(tuple.Item1) || ((IEnumerable<VideoDownloader>)this.downloadingVideos).Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, tuple.Item1, StringComparison.OrdinalIgnoreCase)))
+					if (!UrlHelper.IsValidUrl(tuple.Item1) || this.downloadingVideos.Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, tuple.Item1, StringComparison.OrdinalIgnoreCase)))
 					{
 						continue;
 					}
@@ -416,17 +416,17 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 					}
 					else
 					{
-						strs.Add(tuple.Item1);
+						urlsToDetect.Add(tuple.Item1);
 					}
 				}
-				if (strs.Count > 0)
+				if (urlsToDetect.Count > 0)
 				{
-					this.SafeInvokeCallback(new MethodInvoker(() => {
+					this.SafeInvokeCallback(() => {
 						if (MessageBoxForm.Show(this.FindForm(), Lang.Get("if_url_to_detecting", false, false), App.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
-							strs.ForEach((string s) => VDCMainForm.OpenUrlDetecting(s, true));
+							urlsToDetect.ForEach((string s) => VDCMainForm.OpenUrlDetecting(s, true));
 						}
-					}));
+					});
 				}
 			});
 		}
@@ -438,35 +438,35 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 				return;
 			}
 			Task.Factory.StartNew(() => {
-				IEnumerable<string> strs = ((IEnumerable<string>)urlsText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries)).Select<string, string>((string s) => s.Trim()).Distinct<string>(StringComparer.OrdinalIgnoreCase);
-				List<string> strs1 = new List<string>();
-				foreach (string str in strs)
+				IEnumerable<string> urls = urlsText.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select<string, string>((string s) => s.Trim()).Distinct<string>(StringComparer.OrdinalIgnoreCase);
+				List<string> urlsToDetect = new List<string>();
+				foreach (string url in urls)
 				{
-					if (!UrlHelper.IsValidUrl(str) || ((IEnumerable<VideoDownloader>)this.downloadingVideos).Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, str, StringComparison.OrdinalIgnoreCase)))
+					if (!UrlHelper.IsValidUrl(url) || this.downloadingVideos.Any<VideoDownloader>((VideoDownloader downloader) => string.Equals(downloader.Url, url, StringComparison.OrdinalIgnoreCase)))
 					{
 						continue;
 					}
-					if (!DownloadEnv.IsExcludedSiteUrl(str) && DownloadEnv.IsSupportedSiteUrl(str))
+					if (!DownloadEnv.IsExcludedSiteUrl(url) && DownloadEnv.IsSupportedSiteUrl(url))
 					{
 						VideoActiveExtParams videoActiveExtParam = new VideoActiveExtParams()
 						{
 							IsFromPaste = true
 						};
-						this.AddVideoActive(str, DownloadEnv.DefaultVideoQuality, videoActiveExtParam);
+						this.AddVideoActive(url, DownloadEnv.DefaultVideoQuality, videoActiveExtParam);
 					}
 					else
 					{
-						strs1.Add(str);
+						urlsToDetect.Add(url);
 					}
 				}
-				if (strs1.Count > 0)
+				if (urlsToDetect.Count > 0)
 				{
-					this.SafeInvokeCallback(new MethodInvoker(() => {
+					this.SafeInvokeCallback(() => {
 						if (MessageBoxForm.Show(this.FindForm(), Lang.Get("if_url_to_detecting", false, false), App.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
-							strs1.ForEach((string s) => VDCMainForm.OpenUrlDetecting(s, true));
+							urlsToDetect.ForEach((string s) => VDCMainForm.OpenUrlDetecting(s, true));
 						}
-					}));
+					});
 				}
 			});
 		}
