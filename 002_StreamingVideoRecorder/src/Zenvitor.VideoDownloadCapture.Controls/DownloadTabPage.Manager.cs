@@ -54,7 +54,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                     {
                         SuggestFileName = suggestFilaname,
                         OriginalUrl = originalUrl,
-                        OutputAsAudio = AppSettings.DownloadOutputType == 1
+                        OutputAsAudio = AppSettings.DownloadOutputType == (int)DownloadOutputType.Audio
                     };
                     downloader.Status = AppSettings.DownloadImmediately ? DownloadStatus.None : DownloadStatus.Paused;
                     AddDownloaderToDownlist(downloader, downloadingVideos);
@@ -62,15 +62,15 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 }
                 return false;
             });
-            task.ContinueWith(task1 =>
+            task.ContinueWith(finishedTask =>
             {
-                object obj;
+                object removed;
                 if (video.Url != null)
-                    VideoDownloader.ProcessingUrls.TryRemove(video.Url, out obj);
+                    VideoDownloader.ProcessingUrls.TryRemove(video.Url, out removed);
                 if (originalUrl != null)
-                    VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out obj);
+                    VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out removed);
 
-                if (!task1.IsCanceled && !task1.IsFaulted && task1.Result)
+                if (!finishedTask.IsCanceled && !finishedTask.IsFaulted && finishedTask.Result)
                 {
                     DownloadEnv.SaveStatus(downloadingVideos, DownloadEnv.ListType.Downlading);
                     if (AppSettings.DownloadPromptOnDetected)
@@ -118,11 +118,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 return false;
             }
 
-            object obj;
+            object removed;
             if (url != null)
-                VideoDownloader.ProcessingUrls.TryRemove(url, out obj);
+                VideoDownloader.ProcessingUrls.TryRemove(url, out removed);
             if (originalUrl != null)
-                VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out obj);
+                VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out removed);
             DownloadEnv.SaveStatus(downloadingVideos, DownloadEnv.ListType.Downlading);
             if (AppSettings.DownloadPromptOnDetected & isDetected)
             {
@@ -154,7 +154,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
                     downloaders.Skip(1).Where(downloader => downloader != null).Reverse().ForEach(downloader =>
                     {
-                        if (downloadingVideos.ToArray().Any(dler => string.Equals(dler.Url, downloader.Url, StringComparison.OrdinalIgnoreCase)))
+                        if (downloadingVideos.ToArray().Any(existing => string.Equals(existing.Url, downloader.Url, StringComparison.OrdinalIgnoreCase)))
                         {
                             downloader.Dispose();
                         }
@@ -277,7 +277,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 request.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => s.Trim())
                     .Where(s => !string.IsNullOrWhiteSpace(s) && s.Contains(": ") && char.IsLetter(s[0]) && !s.StartsWith("GET ", StringComparison.OrdinalIgnoreCase) && !s.StartsWith("POST ", StringComparison.OrdinalIgnoreCase))
-                    .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(s1 => s1.Trim()).ToArray())
+                    .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Trim()).ToArray())
                     .Where(strings => strings != null && strings.Length == 2)
                     .ForEach(strings =>
                     {
@@ -305,7 +305,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 response.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
                     .Select(s => s.Trim())
                     .Where(s => !string.IsNullOrWhiteSpace(s) && s.Contains(": ") && char.IsLetter(s[0]) && !s.StartsWith("GET ", StringComparison.OrdinalIgnoreCase) && !s.StartsWith("POST ", StringComparison.OrdinalIgnoreCase))
-                    .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(s1 => s1.Trim()).ToArray())
+                    .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Trim()).ToArray())
                     .Where(strings => strings != null && strings.Length == 2)
                     .ForEach(strings =>
                     {
@@ -313,26 +313,26 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                     });
             }
 
-            var video2 = video.Clone() as VideoDownloadInformation;
-            if (video2 != null)
+            var videoCopy = video.Clone() as VideoDownloadInformation;
+            if (videoCopy != null)
             {
-                var ext = FileDirectoryHelper.GetFileExt(video2.OutFile);
-                var title = FileNameHelper.RemoveErrorChars(UrlHelper.TryGetFileTitleFromUrl(video2.Url));
+                var ext = FileDirectoryHelper.GetFileExt(videoCopy.OutFile);
+                var title = FileNameHelper.RemoveErrorChars(UrlHelper.TryGetFileTitleFromUrl(videoCopy.Url));
                 if (!string.IsNullOrEmpty(title))
                 {
-                    video2.OutFile = title + ext;
+                    videoCopy.OutFile = title + ext;
                 }
                 else
                 {
-                    video2.OutFile = "detected" + ext;
+                    videoCopy.OutFile = "detected" + ext;
                 }
-                if (video2.VideoType == enumProtocolType.HTTP_MP4)
+                if (videoCopy.VideoType == enumProtocolType.HTTP_MP4)
                 {
-                    Zenvitor.Utils.VideoGrabber.Utilities.DetectedHttpService.Process(video2, null, null, null);
+                    Zenvitor.Utils.VideoGrabber.Utilities.DetectedHttpService.Process(videoCopy, null, null, null);
                 }
                 else
                 {
-                    Zenvitor.Utils.VideoGrabber.Utilities.DetectedHttpService.Process(video2, video2.RealUrl, requestHeaders, responseHeaders);
+                    Zenvitor.Utils.VideoGrabber.Utilities.DetectedHttpService.Process(videoCopy, videoCopy.RealUrl, requestHeaders, responseHeaders);
                 }
             }
         }
@@ -341,22 +341,22 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (status != null)
             {
-                VideoDownloaderPassive each = null;
+                VideoDownloaderPassive passiveDownloader = null;
                 var downloaders = downloadingVideos.ToArray();
                 try
                 {
-                    each = downloaders.FirstOrDefault(downloader => downloader is VideoDownloaderPassive && (string.Equals(status.Url, downloader.Url, StringComparison.OrdinalIgnoreCase) || string.Equals(status.Url, downloader.RealUrl, StringComparison.OrdinalIgnoreCase))) as VideoDownloaderPassive;
+                    passiveDownloader = downloaders.FirstOrDefault(downloader => downloader is VideoDownloaderPassive && (string.Equals(status.Url, downloader.Url, StringComparison.OrdinalIgnoreCase) || string.Equals(status.Url, downloader.RealUrl, StringComparison.OrdinalIgnoreCase))) as VideoDownloaderPassive;
                 }
                 catch (Exception ex)
                 {
                     log.ErrorFormat("Error in handle reported video: {0}.", ex.Message);
-                    each = null;
+                    passiveDownloader = null;
                 }
-                if (each != null)
+                if (passiveDownloader != null)
                 {
                     try
                     {
-                        each.UpdatePassiveVideoDownloadStatus(status);
+                        passiveDownloader.UpdatePassiveVideoDownloadStatus(status);
                     }
                     catch (Exception ex)
                     {
@@ -393,8 +393,8 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                         };
                         if (!AddVideoActive(recommandUrl, DownloadEnv.DefaultVideoQuality, extParams) && originalUrl != null)
                         {
-                            object obj;
-                            VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out obj);
+                            object removed;
+                            VideoDownloader.ProcessingUrls.TryRemove(originalUrl, out removed);
                         }
                         return true;
                     }

@@ -70,7 +70,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                         .Select(s => s.Trim())
                         .Where(s => s?.Contains(": ") == true)
                         .Where(s => char.IsLetter(s[0]) && !s.StartsWith("GET ", OrdinalIgnoreCase) && !s.StartsWith("POST ", OrdinalIgnoreCase))
-                        .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(s1 => s1.Trim()).ToArray())
+                        .Select(s => s.Split(":".ToCharArray(), 2, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Trim()).ToArray())
                         .Where(strings => strings?.Length == 2)
                         .ToDictionary(strings => strings[0], strings => strings[1]);
 
@@ -299,10 +299,10 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void UpdateItemsCount()
         {
-            var num = dgvCompleted.RowCount;
-            if (num > 0)
+            var completedCount = dgvCompleted.RowCount;
+            if (completedCount > 0)
             {
-                tabCompleted.Title = $"{Lang.Get("completed")} ({num})";
+                tabCompleted.Title = $"{Lang.Get("completed")} ({completedCount})";
             }
             else
             {
@@ -419,7 +419,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void UpdateDownTypeButtonStyles()
         {
-            if (AppSettings.DownloadOutputType == 1)
+            if (AppSettings.DownloadOutputType == (int)DownloadOutputType.Audio)
             {
                 btnDownType.SetImages(ResMgr.Table.DownloadTypeAudioNormal, ResMgr.Table.DownloadTypeAudioHover, ResMgr.Table.DownloadTypeAudioDown);
             }
