@@ -57,12 +57,12 @@ namespace Zenvitor.Net.Video
         public static object GetUrlHost(string  url, bool include_www = false)
         {
             Uri uri = new Uri(url);
-            string text = uri.Host.ToLower();
+            string host = uri.Host.ToLower();
             if (!include_www)
             {
-                text = text.Replace("www.", "");
+                host = host.Replace("www.", "");
             }
-            return text;
+            return host;
         }
         
     }

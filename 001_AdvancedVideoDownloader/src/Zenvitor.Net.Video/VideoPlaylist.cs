@@ -16,7 +16,7 @@ using Microsoft.VisualBasic;
         
         private static enumVideoPlaylistWebsite GetDomainFromUrl(string Url)
         {
-            enumVideoPlaylistWebsite GetDomainFromUrl;
+            enumVideoPlaylistWebsite result;
             try
             {
                 Uri u = new System.Uri(Url);
@@ -52,8 +52,8 @@ using Microsoft.VisualBasic;
                 Exception ex2 = ex;
                 ProjectData.ClearProjectError();
             }
-            GetDomainFromUrl = enumVideoPlaylistWebsite.Unknown;
-            return GetDomainFromUrl;
+            result = enumVideoPlaylistWebsite.Unknown;
+            return result;
         }
         
         public static string[] GetColumns(string Url)

@@ -87,8 +87,7 @@ using Microsoft.VisualBasic;
             System.Collections.Generic.List<SearchedVideoInfo> VideoInfos = new System.Collections.Generic.List<SearchedVideoInfo>();
             try
             {
-                enumSearchWebsite stringFrom = from;
-                if ((stringFrom == enumSearchWebsite.YouTube))
+                if ((from == enumSearchWebsite.YouTube))
                 {
                     string HTML = CommUtilities.EasyHttp.@Get(string.Format("https://www.youtube.com/results?filters=video&search_query={0}", System.Uri.EscapeDataString(key))).Html;
                     if (!string.IsNullOrEmpty(HTML))

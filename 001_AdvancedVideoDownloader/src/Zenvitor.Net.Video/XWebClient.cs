@@ -23,16 +23,16 @@ namespace Zenvitor.Net.Video
 
         static void AddCache(string url, string html)
         {
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("html", html);
-            dictionary.Add("time", Conversions.ToString(DateAndTime.Now));
+            Dictionary<string, string> entry = new Dictionary<string, string>();
+            entry.Add("html", html);
+            entry.Add("time", Conversions.ToString(DateAndTime.Now));
             if (hashtable.ContainsKey(url))
             {
-                hashtable[url] = dictionary;
+                hashtable[url] = entry;
             }
             else
             {
-                hashtable.Add(url, dictionary);
+                hashtable.Add(url, entry);
             }
         }
 
