@@ -86,7 +86,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 AccountCtrl accountCtrl = this.accountCtrls[index];
                 accountCtrl.AddClick += new EventHandler(this.AccountCtrl_AddClick);
                 accountCtrl.RemoveClick += new EventHandler(this.AccountCtrl_RemoveClick);
-                this.pnlAccounts.Controls.Add((Control)accountCtrl);
+                this.pnlAccounts.Controls.Add(accountCtrl);
             }
             this.UpdateAccountCtrlsLayout();
         }
@@ -99,7 +99,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             this.accountCtrls.Add(accountCtrl);
             accountCtrl.AddClick += new EventHandler(this.AccountCtrl_AddClick);
             accountCtrl.RemoveClick += new EventHandler(this.AccountCtrl_RemoveClick);
-            this.pnlAccounts.Controls.Add((Control)accountCtrl);
+            this.pnlAccounts.Controls.Add(accountCtrl);
             this.UpdateAccountCtrlsLayout();
         }
 
@@ -111,15 +111,15 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         private AccountCtrl AddNewAccountCtrl()
         {
             AccountCreateForm accountCreateForm = new AccountCreateForm();
-            if (accountCreateForm.ShowDialog((IWin32Window)this.FindForm()) != DialogResult.OK || string.IsNullOrEmpty(accountCreateForm.Domain))
-                return (AccountCtrl)null;
+            if (accountCreateForm.ShowDialog(this.FindForm()) != DialogResult.OK || string.IsNullOrEmpty(accountCreateForm.Domain))
+                return null;
             foreach (AccountCtrl accountCtrl in this.accountCtrls)
             {
                 if (string.Compare(accountCreateForm.Domain, accountCtrl.Domain, true) == 0)
                 {
-                    MessageBoxForm.Show(this.FindForm(), string.Format(Lang.Get("domain_account_exist", false, false), (object)accountCreateForm.Domain), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    this.pnlAccounts.ScrollControlIntoView((Control)accountCtrl);
-                    return (AccountCtrl)null;
+                    MessageBoxForm.Show(this.FindForm(), string.Format(Lang.Get("domain_account_exist", false, false), accountCreateForm.Domain), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.pnlAccounts.ScrollControlIntoView(accountCtrl);
+                    return null;
                 }
             }
             return this.CreateAccountCtrl(new AccountHelper.SpiderVideoAuthenticationInfoEx()
@@ -132,7 +132,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         private AccountCtrl CreateAccountCtrl(AccountHelper.SpiderVideoAuthenticationInfoEx account)
         {
             if (account == null || string.IsNullOrEmpty(account.Domain) || string.IsNullOrEmpty(account.Domain.Split('.')[0]))
-                return (AccountCtrl)null;
+                return null;
             return new AccountCtrl()
             {
                 Domain = account.Domain,
@@ -147,7 +147,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (ctrl == null)
                 return;
-            this.pnlAccounts.Controls.Remove((Control)ctrl);
+            this.pnlAccounts.Controls.Remove(ctrl);
             this.accountCtrls.Remove(ctrl);
             this.UpdateAccountCtrlsLayout();
         }
@@ -155,8 +155,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         private void UpdateAccountCtrlsLayout()
         {
             this.pnlAccounts.SuspendLayout();
-            Rectangle displayRectangle = this.pnlAccounts.DisplayRectangle;
-            int top = displayRectangle.Top;
+            int top = this.pnlAccounts.DisplayRectangle.Top;
             for (int index = 0; index < this.accountCtrls.Count; ++index)
             {
                 AccountCtrl accountCtrl = this.accountCtrls[index];

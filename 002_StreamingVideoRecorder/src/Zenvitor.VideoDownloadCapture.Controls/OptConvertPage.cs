@@ -30,7 +30,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             this.InitializeComponent();
             this.LoadVisualStyles();
-            this.nudUseProcessors.Maximum = (Decimal)Environment.ProcessorCount;
+            this.nudUseProcessors.Maximum = Environment.ProcessorCount;
             this.nudUseProcessors.Minimum = 1M;
         }
 
@@ -52,16 +52,11 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void LoadVisualStyles()
         {
-            Size scaledSize1 = DpiHelper.GetScaledSize(18, 18);
-            Size scaledSize2 = scaledSize1;
-            RoundImageButton btnBrowseSnapshot = this.btnBrowseSnapshot;
-            Size scaledSize3 = scaledSize1;
-            this.btnOpenFolderSnapshot.ImageSize = scaledSize3;
-            Size size1 = scaledSize3;
-            btnBrowseSnapshot.ImageSize = size1;
-            Size size2 = scaledSize2;
-            this.btnBrowseConvert.ImageSize = size2;
-            this.btnOpenFolderConvert.ImageSize = size2;
+            Size imageSize = DpiHelper.GetScaledSize(18, 18);
+            this.btnOpenFolderSnapshot.ImageSize = imageSize;
+            this.btnBrowseSnapshot.ImageSize = imageSize;
+            this.btnBrowseConvert.ImageSize = imageSize;
+            this.btnOpenFolderConvert.ImageSize = imageSize;
             this.btnBrowseConvert.SetImages(ResMgr.Table.BrowseDirBtnNormal, ResMgr.Table.BrowseDirBtnHover, ResMgr.Table.BrowseDirBtnDown);
             this.btnOpenFolderConvert.SetImages(ResMgr.Table.OpenDirBtnNormal, ResMgr.Table.OpenDirBtnHover, ResMgr.Table.OpenDirBtnDown);
             this.btnBrowseSnapshot.SetImages(ResMgr.Table.BrowseDirBtnNormal, ResMgr.Table.BrowseDirBtnHover, ResMgr.Table.BrowseDirBtnDown);
@@ -70,7 +65,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
 
         private void UpdateLayout()
         {
-            int scaledValue1 = DpiHelper.GetScaledValue(8, ScaleXY.X);
+            int spacing = DpiHelper.GetScaledValue(8, ScaleXY.X);
             foreach (CustomCheckBox customCheckBox in new CustomCheckBox[5]
             {
         this.chkConfirmOnStop,
@@ -81,8 +76,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             })
                 customCheckBox.UpdateWidth();
             this.nudUseProcessors.Top = this.chkUseProcessorsEnabled.Top + (this.chkUseProcessorsEnabled.Height - this.nudUseProcessors.Height) / 2;
-            int num = this.chkUseProcessorsEnabled.Right + scaledValue1;
-            this.nudUseProcessors.Left = num;
+            this.nudUseProcessors.Left = this.chkUseProcessorsEnabled.Right + spacing;
         }
 
         public override bool SaveConfigs()
@@ -94,7 +88,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             AppSettings.ConvertPromptOnComplete = this.chkPromptOnComplete.Checked;
             AppSettings.ConvertOpenOnComplete = this.chkOpenOnComplete.Checked;
             AppSettings.ConvertUseProcessorsEnabled = this.chkUseProcessorsEnabled.Checked;
-            AppSettings.ConvertUseProcessors = Convert.ToSingle(this.nudUseProcessors.Value / (Decimal)Environment.ProcessorCount);
+            AppSettings.ConvertUseProcessors = Convert.ToSingle(this.nudUseProcessors.Value / Environment.ProcessorCount);
             this.CheckValues();
             return true;
         }
@@ -109,7 +103,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             this.chkPromptOnComplete.Checked = AppSettings.ConvertPromptOnComplete;
             this.chkOpenOnComplete.Checked = AppSettings.ConvertOpenOnComplete;
             this.chkUseProcessorsEnabled.Checked = AppSettings.ConvertUseProcessorsEnabled;
-            this.nudUseProcessors.Value = (Decimal)Math.Max(1, Convert.ToInt32(AppSettings.ConvertUseProcessors * (float)Environment.ProcessorCount));
+            this.nudUseProcessors.Value = Math.Max(1, Convert.ToInt32(AppSettings.ConvertUseProcessors * (float)Environment.ProcessorCount));
         }
 
         private void CheckValues()
@@ -131,7 +125,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 Description = CommLang.Get("choose_folder", false, false)
             })
             {
-                if (folderBrowserDialog.ShowDialog((IWin32Window)this.FindForm()) != DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                     return;
                 this.txtOutputFolderConvert.Text = folderBrowserDialog.SelectedPath;
             }
@@ -150,7 +144,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 Description = CommLang.Get("choose_folder", false, false)
             })
             {
-                if (folderBrowserDialog.ShowDialog((IWin32Window)this.FindForm()) != DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                     return;
                 this.txtOutputFolderSnapshot.Text = folderBrowserDialog.SelectedPath;
             }

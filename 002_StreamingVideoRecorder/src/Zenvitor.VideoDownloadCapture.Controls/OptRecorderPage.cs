@@ -174,7 +174,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 Description = Lang.Get("choose_folder", false, false)
             })
             {
-                if (folderBrowserDialog.ShowDialog((IWin32Window)this.FindForm()) != DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                     return;
                 this.txtOutputFolder.Text = folderBrowserDialog.SelectedPath;
             }
@@ -188,7 +188,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         private void ShowSettingForm(Form form)
         {
             using (form)
-                form.ShowDialog((IWin32Window)this.FindForm());
+                form.ShowDialog(this.FindForm());
         }
 
         /// <summary>
