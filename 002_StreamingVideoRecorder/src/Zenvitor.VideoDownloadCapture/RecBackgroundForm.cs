@@ -234,15 +234,15 @@ namespace Zenvitor.VideoDownloadCapture
             if (this.countDownForm != null)
             {
                 this.countDownForm.DoClose();
-                this.countDownForm = (RecCountdownForm)null;
+                this.countDownForm = null;
             }
-            this.CountdownFinished((object)this, EventArgs.Empty);
+            this.CountdownFinished(this, EventArgs.Empty);
         }
 
         private void ShowCountdownForm()
         {
             this.countDownForm = new RecCountdownForm();
-            this.countDownForm.Owner = (Form)this;
+            this.countDownForm.Owner = this;
             this.countDownForm.TopMost = true;
             if (this.CountDownCenterScreen)
                 this.countDownForm.Bounds = this.IsHandleCreated ? Screen.FromHandle(this.Handle).Bounds : Screen.PrimaryScreen.Bounds;
@@ -255,7 +255,7 @@ namespace Zenvitor.VideoDownloadCapture
         private void OnRecRegionSet()
         {
             if (this.ShowAnimatingBorder && this.animateRect == null)
-                this.animateRect = new AnimateRectangle((Form)this);
+                this.animateRect = new AnimateRectangle(this);
             if (this.toolBar != null)
             {
                 this.toolBar.EditRegion = new Rectangle(this.Left + this.RecRegion.Left, this.Top + this.recRegion.Top, this.RecRegion.Width, this.RecRegion.Height);
@@ -286,7 +286,7 @@ namespace Zenvitor.VideoDownloadCapture
             this.toolBar = new VideoRecControlForm();
             this.toolBar.Location = new Point(this.Bounds.Left + this.Bounds.Width / 2 - this.toolBar.Width / 2, this.Bounds.Bottom - this.toolBar.Height * 2);
             this.toolBar.Visible = false;
-            this.toolBar.Owner = (Form)this;
+            this.toolBar.Owner = this;
             this.toolBar.StartPosition = FormStartPosition.Manual;
             this.toolBar.EditRegion = new Rectangle(this.Left + this.RecRegion.Left, this.Top + this.recRegion.Top, this.RecRegion.Width, this.RecRegion.Height);
             this.toolBar.SelectedWebcamChanged += this.OnToolbarSelectedCamChanged;
@@ -296,22 +296,22 @@ namespace Zenvitor.VideoDownloadCapture
         {
             if (device == null || device.DeviceProperties == null || device.DeviceProperties.Length == 0)
                 return;
-            int num1 = this.RecRegion.Width / 2;
-            int width = num1 > 480 ? 480 : (num1 < 320 ? 320 : num1);
-            int maxValue = int.MaxValue;
-            WebCamDevice.DeviceProperty deviceProperty = (WebCamDevice.DeviceProperty)null;
-            foreach (WebCamDevice.DeviceProperty deviceProperty2 in device.DeviceProperties)
+            int halfRegionWidth = this.RecRegion.Width / 2;
+            int width = halfRegionWidth > 480 ? 480 : (halfRegionWidth < 320 ? 320 : halfRegionWidth);
+            int smallestDifference = int.MaxValue;
+            WebCamDevice.DeviceProperty closestProperty = null;
+            foreach (WebCamDevice.DeviceProperty property in device.DeviceProperties)
             {
-                int num2 = Math.Abs(deviceProperty2.FrameSize.Width - width);
-                if (num2 < maxValue)
+                int difference = Math.Abs(property.FrameSize.Width - width);
+                if (difference < smallestDifference)
                 {
-                    deviceProperty = deviceProperty2;
-                    maxValue = num2;
+                    closestProperty = property;
+                    smallestDifference = difference;
                 }
             }
-            if (deviceProperty == null)
+            if (closestProperty == null)
                 return;
-            device.ChangeResolution(deviceProperty.Index);
+            device.ChangeResolution(closestProperty.Index);
         }
 
         private void OnToolbarSelectedCamChanged(object sender, VideoRecControlForm.SelectedWebcamChangedEventArgs args)
@@ -330,39 +330,39 @@ namespace Zenvitor.VideoDownloadCapture
         {
             this.UpdateShape();
             if (this.cameraShowBox.Visible)
-                this.log.InfoFormat("Camera box shown at {0}, {1}; {2}, {3}.", new object[4]{ (object) this.cameraShowBox.Left, (object) this.cameraShowBox.Top, (object) this.cameraShowBox.Width, (object) this.cameraShowBox.Height});
+                this.log.InfoFormat("Camera box shown at {0}, {1}; {2}, {3}.", new object[4]{ this.cameraShowBox.Left, this.cameraShowBox.Top, this.cameraShowBox.Width, this.cameraShowBox.Height});
             else
-                this.log.Info((object)"Camera box hided.");
+                this.log.Info("Camera box hided.");
         }
 
         private void ReLocateToolbar(bool visible)
         {
             if (this.toolBar == null)
                 return;
-            Rectangle rectangle = Screen.PrimaryScreen.Bounds;
+            Rectangle screenBounds = Screen.PrimaryScreen.Bounds;
             if (this.toolBar.IsHandleCreated)
-                rectangle = Screen.FromHandle(this.toolBar.Handle).Bounds;
-            else if (this.PreferredScreen != (Screen)null)
-                rectangle = this.PreferredScreen.Bounds;
+                screenBounds = Screen.FromHandle(this.toolBar.Handle).Bounds;
+            else if (this.PreferredScreen != null)
+                screenBounds = this.PreferredScreen.Bounds;
             int x = this.RecRegion.Left + this.RecRegion.Width / 2 - this.toolBar.Width / 2;
-            int num1 = this.RecRegion.Bottom + 12;
-            if (num1 + this.toolBar.Height + this.Top <= rectangle.Bottom)
+            int belowTop = this.RecRegion.Bottom + 12;
+            if (belowTop + this.toolBar.Height + this.Top <= screenBounds.Bottom)
             {
-                this.toolBar.Location = new Point(x + this.Left, num1 + this.Top);
+                this.toolBar.Location = new Point(x + this.Left, belowTop + this.Top);
                 this.toolBar.Visible = visible;
             }
             else
             {
-                int num2 = this.RecRegion.Top - 12 - this.toolBar.Height;
-                if (num2 + this.Top >= rectangle.Top)
+                int aboveTop = this.RecRegion.Top - 12 - this.toolBar.Height;
+                if (aboveTop + this.Top >= screenBounds.Top)
                 {
-                    this.toolBar.Location = new Point(x + this.Left, num2 + this.Top);
+                    this.toolBar.Location = new Point(x + this.Left, aboveTop + this.Top);
                     this.toolBar.Visible = visible;
                 }
                 else
                 {
                     this.toolBar.Left = x + this.Left;
-                    this.toolBar.Top = rectangle.Bottom - this.toolBar.Height * 3;
+                    this.toolBar.Top = screenBounds.Bottom - this.toolBar.Height * 3;
                     this.toolBar.Visible = visible;
                 }
             }
@@ -375,26 +375,26 @@ namespace Zenvitor.VideoDownloadCapture
         private void MoveRecRegion(Point curMousePos)
         {
             Rectangle allScreenBounds = ScreenHelper.GetAllScreenBounds();
-            Point screen = this.PointToScreen(this.mouseDownRecRegion.Location);
-            screen.Offset(curMousePos.X - this.mouseDownPos.X, curMousePos.Y - this.mouseDownPos.Y);
-            if (screen.X < allScreenBounds.Left)
-                screen.X = allScreenBounds.Left;
-            if (screen.X + this.RecRegion.Width > allScreenBounds.Right)
-                screen.X = allScreenBounds.Right - this.RecRegion.Width;
-            if (screen.Y < allScreenBounds.Top)
-                screen.Y = allScreenBounds.Top;
-            if (screen.Y + this.RecRegion.Height > allScreenBounds.Bottom)
-                screen.Y = allScreenBounds.Bottom - this.RecRegion.Height;
-            Point client = this.PointToClient(screen);
-            this.RecRegion = new Rectangle(client, this.RecRegion.Size);
-            Rec.MoveRegionLocation(screen.X, screen.Y);
+            Point screenLocation = this.PointToScreen(this.mouseDownRecRegion.Location);
+            screenLocation.Offset(curMousePos.X - this.mouseDownPos.X, curMousePos.Y - this.mouseDownPos.Y);
+            if (screenLocation.X < allScreenBounds.Left)
+                screenLocation.X = allScreenBounds.Left;
+            if (screenLocation.X + this.RecRegion.Width > allScreenBounds.Right)
+                screenLocation.X = allScreenBounds.Right - this.RecRegion.Width;
+            if (screenLocation.Y < allScreenBounds.Top)
+                screenLocation.Y = allScreenBounds.Top;
+            if (screenLocation.Y + this.RecRegion.Height > allScreenBounds.Bottom)
+                screenLocation.Y = allScreenBounds.Bottom - this.RecRegion.Height;
+            Point clientLocation = this.PointToClient(screenLocation);
+            this.RecRegion = new Rectangle(clientLocation, this.RecRegion.Size);
+            Rec.MoveRegionLocation(screenLocation.X, screenLocation.Y);
             this.Refresh();
         }
 
         private void CreateMovingGripper()
         {
             this.movingGripper = new RecRegionMovingForm();
-            this.movingGripper.Owner = (Form)this;
+            this.movingGripper.Owner = this;
             this.movingGripper.TopMost = true;
             this.movingGripper.Visible = false;
             this.movingGripper.Size = new Size(38, 37);
@@ -414,8 +414,7 @@ namespace Zenvitor.VideoDownloadCapture
                 return;
             this.movingGripper.Visible = visible;
             this.movingGripper.Size = new Size(45, 45);
-            Point screen = this.PointToScreen(new Point(this.RecRegion.Left + (this.RecRegion.Width - this.movingGripper.Width) / 2, this.RecRegion.Top + (this.RecRegion.Height - this.movingGripper.Height) / 2));
-            this.movingGripper.Location = screen;
+            this.movingGripper.Location = this.PointToScreen(new Point(this.RecRegion.Left + (this.RecRegion.Width - this.movingGripper.Width) / 2, this.RecRegion.Top + (this.RecRegion.Height - this.movingGripper.Height) / 2));
         }
 
         private void OnGripperMouseDown(object sender, MouseEventArgs e)
@@ -470,7 +469,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnRecStopped(string sessionID, enumRecStopType stopType, string outputFile)
         {
-            this.log.DebugFormat("OnRecStopped {0}, {1}, {2}.", (object)sessionID, (object)stopType, (object)outputFile);
+            this.log.DebugFormat("OnRecStopped {0}, {1}, {2}.", sessionID, stopType, outputFile);
             this.SafeInvokeCallback(() =>
             {
                 this.recording = false;
@@ -483,7 +482,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnRecResume(string identify)
         {
-            this.log.DebugFormat("OnRecResume: {0}", (object)identify);
+            this.log.DebugFormat("OnRecResume: {0}", identify);
             this.SafeInvokeCallback(() =>
             {
                 if (this.countingDown || this.animateRect == null)
@@ -494,7 +493,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnRecPaused(string identify, long millisecond)
         {
-            this.log.DebugFormat("OnRecPaused: {0}, {1}.", (object)identify, (object)millisecond);
+            this.log.DebugFormat("OnRecPaused: {0}, {1}.", identify, millisecond);
             this.SafeInvokeCallback(() =>
             {
                 if (this.animateRect != null)
@@ -505,7 +504,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnRecError(string identify, enumErrorCode erroCode, string message)
         {
-            this.log.DebugFormat("OnRecError: {0}, {1}, {2}.", (object)identify, (object)erroCode.ToString(), (object)message);
+            this.log.DebugFormat("OnRecError: {0}, {1}, {2}.", identify, erroCode.ToString(), message);
             this.SafeInvokeCallback(() =>
             {
                 this.recording = false;
@@ -518,7 +517,7 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnRecStart(string identify)
         {
-            this.log.DebugFormat("OnRecStart {0}.", (object)identify);
+            this.log.DebugFormat("OnRecStart {0}.", identify);
             this.SafeInvokeCallback(() =>
             {
                 this.recording = true;
