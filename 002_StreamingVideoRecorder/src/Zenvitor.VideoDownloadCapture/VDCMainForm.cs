@@ -82,13 +82,13 @@ namespace Zenvitor.VideoDownloadCapture
             if (DownloadDetecter.Detecting) return;
 
             var downloadFinishTask = DownloadFinishTask.None;
-            if (AppSettings.DownloadFinishTask == 1)
+            if (AppSettings.DownloadFinishTask == (int)DownloadFinishTask.Shutdown)
                 downloadFinishTask = DownloadFinishTask.Shutdown;
-            else if (AppSettings.DownloadFinishTask == 3)
+            else if (AppSettings.DownloadFinishTask == (int)DownloadFinishTask.Sleep)
                 downloadFinishTask = DownloadFinishTask.Sleep;
-            else if (AppSettings.DownloadFinishTask == 2)
+            else if (AppSettings.DownloadFinishTask == (int)DownloadFinishTask.Lock)
                 downloadFinishTask = DownloadFinishTask.Lock;
-            else if (AppSettings.DownloadFinishTask == 4)
+            else if (AppSettings.DownloadFinishTask == (int)DownloadFinishTask.Quit)
                 downloadFinishTask = DownloadFinishTask.Quit;
 
             if (downloadFinishTask == DownloadFinishTask.None) return;
@@ -347,14 +347,14 @@ namespace Zenvitor.VideoDownloadCapture
 
         protected override void OnMenuButtonClicked()
         {
-            Rectangle r = GetMenuButtonRect();
-            this.mainMenu.Show(this, r.Left, r.Bottom + DpiHelper.GetScaledValue(2, ScaleXY.Y));
+            Rectangle buttonRect = GetMenuButtonRect();
+            this.mainMenu.Show(this, buttonRect.Left, buttonRect.Bottom + DpiHelper.GetScaledValue(2, ScaleXY.Y));
         }
 
         protected override void OnAppsButtonClicked()
         {
-            Rectangle r = GetAppsButtonRect();
-            this.appsMenu.Show(this, r.Left, r.Bottom + DpiHelper.GetScaledValue(2, ScaleXY.Y));
+            Rectangle buttonRect = GetAppsButtonRect();
+            this.appsMenu.Show(this, buttonRect.Left, buttonRect.Bottom + DpiHelper.GetScaledValue(2, ScaleXY.Y));
         }
 
         protected override void OnStoreButtonClicked()
@@ -458,63 +458,63 @@ namespace Zenvitor.VideoDownloadCapture
 
             foreach (var pair in tabPageCtrls)
             {
-                var p = pair.Value;
+                var pageCtrls = pair.Value;
 
                 // 设置基本信息
-                p.Page.Visible = false;
-                p.Statusbar.Visible = false;
-                p.Page.Bounds = pnlContent.ClientRectangle;
-                p.Page.Dock = DockStyle.Fill;
+                pageCtrls.Page.Visible = false;
+                pageCtrls.Statusbar.Visible = false;
+                pageCtrls.Page.Bounds = pnlContent.ClientRectangle;
+                pageCtrls.Page.Dock = DockStyle.Fill;
 
-                p.Statusbar.Location = new Point(0, 1);
-                p.Statusbar.Size = new Size(pnlStatus.ClientSize.Width * 4 / 5, pnlStatus.ClientSize.Height - 2);
+                pageCtrls.Statusbar.Location = new Point(0, 1);
+                pageCtrls.Statusbar.Size = new Size(pnlStatus.ClientSize.Width * 4 / 5, pnlStatus.ClientSize.Height - 2);
 
                 // 添加控件
-                pnlContent.Controls.Add(p.Page);
+                pnlContent.Controls.Add(pageCtrls.Page);
 
                 // 注意一定要保持tile选中的事件只被触发一次，个bug大犯
-                p.Tile.BeSelected += (sender, e) => { this.ShowTabPage(pair.Key); };
+                pageCtrls.Tile.BeSelected += (sender, e) => { this.ShowTabPage(pair.Key); };
             }
         }
 
         private void LoadLanguages()
         {
-            ContextMenuStrip cms_Lang = new ContextMenuStrip();
-            cms_Lang.Renderer = new ContentMenuRender();
+            ContextMenuStrip langMenu = new ContextMenuStrip();
+            langMenu.Renderer = new ContentMenuRender();
 
-            LangHelper.LoadUILangItems(cms_Lang);
-            tsmiMainLang.DropDown = cms_Lang;
+            LangHelper.LoadUILangItems(langMenu);
+            tsmiMainLang.DropDown = langMenu;
             LangHelper.LanguageChanged += OnLanguageChanged;
         }
 
         public void ShowTabPage(MainPageIndex pageIndexToShow)
         {
             if (!tabPageCtrls.ContainsKey(pageIndexToShow)) return;
-            PageCtrls sbCtrl = null;
+            PageCtrls pageToShow = null;
 
             foreach (var pair in tabPageCtrls)
             {
                 if (pair.Key == pageIndexToShow)
                 {
-                    sbCtrl = pair.Value;
+                    pageToShow = pair.Value;
                 }
                 else
                 {
                     pair.Value.Tile.IsSelected = false;
                     pair.Value.Page.Visible = false;
-                    pair.Value.Statusbar.Visible = (null != sbCtrl) && (pair.Value.Statusbar == sbCtrl.Statusbar);
+                    pair.Value.Statusbar.Visible = (null != pageToShow) && (pair.Value.Statusbar == pageToShow.Statusbar);
                 }
             }
 
-            if (sbCtrl != null)
+            if (pageToShow != null)
             {
                 // 下面三行防止发生BeSelected事件
-                sbCtrl.Tile.SuspendBeSelected = true;
-                sbCtrl.Tile.IsSelected = true;
-                sbCtrl.Tile.SuspendBeSelected = false;
+                pageToShow.Tile.SuspendBeSelected = true;
+                pageToShow.Tile.IsSelected = true;
+                pageToShow.Tile.SuspendBeSelected = false;
 
-                sbCtrl.Page.Visible = true;
-                sbCtrl.Statusbar.Visible = true;
+                pageToShow.Page.Visible = true;
+                pageToShow.Statusbar.Visible = true;
             }
         }
 
@@ -832,16 +832,16 @@ namespace Zenvitor.VideoDownloadCapture
             this.tsmiStopRec.SetImages(ResMgr.Table.StopRecMenuNormal, ResMgr.Table.StopRecMenuHover);
             this.tsmiShowRecToolbar.SetImages(ResMgr.Table.ShowRecToolbarMenuNormal, ResMgr.Table.ShowRecToolbarMenuHover);
 
-            foreach (var o in this.mainMenu.Items)
+            foreach (var menuEntry in this.mainMenu.Items)
             {
-                var item = o as ToolStripMenuItemEx;
+                var item = menuEntry as ToolStripMenuItemEx;
                 if (item != null)
                 {
                     item.Font = Fonts.Font12;
 
-                    foreach (var sub in item.DropDownItems)
+                    foreach (var subEntry in item.DropDownItems)
                     {
-                        var subItem = sub as ToolStripMenuItemEx;
+                        var subItem = subEntry as ToolStripMenuItemEx;
                         if (null != subItem)
                         {
                             subItem.Font = Fonts.Font12;
