@@ -404,21 +404,21 @@ namespace Zenvitor.VideoDownloadCapture
 
         private void OnToolsInsertSilence()
         {
-            long lSlMS = 0;
+            long silenceMs = 0;
 
-            using (AudioSilenceForm af = new AudioSilenceForm())
+            using (AudioSilenceForm silenceForm = new AudioSilenceForm())
             {
-                if (af.ShowDialog(this) == DialogResult.OK)
+                if (silenceForm.ShowDialog(this) == DialogResult.OK)
                 {
-                    lSlMS = af.SilenceLengthMS;
+                    silenceMs = silenceForm.SilenceLengthMS;
                 }
             }
 
-            if (lSlMS > 0)
+            if (silenceMs > 0)
             {
                 this.EditorActionWithLoadingForm(() =>
                 {
-                    this.editor.InsertSilent(lSlMS);
+                    this.editor.InsertSilent(silenceMs);
                 }, false, "insert silence");
             }
         }
@@ -1029,14 +1029,14 @@ namespace Zenvitor.VideoDownloadCapture
         {
             if (this.chkExportDetail.Checked)
             {
-                using (AudioExportForm ef = new AudioExportForm())
+                using (AudioExportForm exportForm = new AudioExportForm())
                 {
-                    ef.FilePath = orignalFile;
-                    if (ef.ShowDialog(this) != DialogResult.OK)
+                    exportForm.FilePath = orignalFile;
+                    if (exportForm.ShowDialog(this) != DialogResult.OK)
                     {
                         return "";
                     }
-                    return ef.FilePath;
+                    return exportForm.FilePath;
                 }
             }
             else
@@ -1197,17 +1197,17 @@ namespace Zenvitor.VideoDownloadCapture
         }
 
         private void EditorActionWithLoadingForm(SimpleEditorAct act, bool canCancel,
-                    string desc, FileRelatedObject fo = null)
+                    string desc, FileRelatedObject fileObject = null)
         {
-            using (AudioLoadingForm af = new AudioLoadingForm())
+            using (AudioLoadingForm loadingForm = new AudioLoadingForm())
             {
                 try
                 {
-                    af.FileObject = fo != null ? fo : this.FileObj;
-                    af.RelatedEditor = this.editor;
-                    af.EnableCancel = canCancel;
+                    loadingForm.FileObject = fileObject != null ? fileObject : this.FileObj;
+                    loadingForm.RelatedEditor = this.editor;
+                    loadingForm.EnableCancel = canCancel;
                     act();
-                    af.ShowDialog(this);
+                    loadingForm.ShowDialog(this);
                 }
                 catch (Exception ex)
                 {
@@ -1286,12 +1286,12 @@ namespace Zenvitor.VideoDownloadCapture
         {
             this.SuspendLayout();
 
-            Size comDuraSize = DpiHelper.GetScaledSize(108, 22);
+            Size durationLabelSize = DpiHelper.GetScaledSize(108, 22);
             this.lblFileDuration.Size = this.lblVisibleRange.Size = this.lblRange.Size = this.lblSelections.Size = DpiHelper.GetScaledSize(92,24);
             this.lblTotalDuration.Size = this.lblRangeEnd.Size = this.lblRangeBegin.Size = this.lblRangeDuration.Size = this.lblSelectionEnd.Size =
                 this.lblSelectionBegin.Size = this.lblSelectionDuration.Size = this.lblEnd.Size = this.lblDuration.Size = this.lblBegin.Size
                 = this.lblExportAllDuration.Size = this.lblExportSelDuration.Size
-                = comDuraSize;
+                = durationLabelSize;
 
             int topRight = this.pnlTop.ClientRectangle.Width - DpiHelper.GetScaledValue(14, ScaleXY.X);
             int hInterval = DpiHelper.GetScaledValue(10, ScaleXY.X);
