@@ -179,14 +179,14 @@ namespace Zenvitor.VideoDownloadCapture
 
 		private void btnRemove_Click(object sender, EventArgs e)
 		{
-			var rows = this.dgvTasks.GetSelectedRowsIndexOrdered();
+			var rowIndexes = this.dgvTasks.GetSelectedRowsIndexOrdered();
 
-			if (rows.Count == 0)
+			if (rowIndexes.Count == 0)
 				return;
 
-			for (int i = rows.Count - 1; i >= 0; i--)
+			for (int i = rowIndexes.Count - 1; i >= 0; i--)
 			{
-				this.dgvTasks.Rows.RemoveAt(rows[i]);
+				this.dgvTasks.Rows.RemoveAt(rowIndexes[i]);
 			}
 
 			this.btnRemove.Enabled = this.btnStart.Enabled = this.dgvTasks.RowCount > 0;
@@ -200,13 +200,13 @@ namespace Zenvitor.VideoDownloadCapture
 			}
 
 			this.btnStart.Enabled = false;
-			var rows = this.dgvTasks.GetSelectedRowsIndexOrdered();
+			var rowIndexes = this.dgvTasks.GetSelectedRowsIndexOrdered();
 
-			for (int i = 0; i < rows.Count; i++)
+			for (int i = 0; i < rowIndexes.Count; i++)
 			{
-				if (rows[i] >= 0 && rows[i] < this.dgvTasks.RowCount)
+				if (rowIndexes[i] >= 0 && rowIndexes[i] < this.dgvTasks.RowCount)
 				{
-					DataGridViewRow row = this.dgvTasks.Rows[rows[i]];
+					DataGridViewRow row = this.dgvTasks.Rows[rowIndexes[i]];
 					iTunesMediaInfo info = row.Tag as iTunesMediaInfo;
 
 					if (info != null)
@@ -412,14 +412,14 @@ namespace Zenvitor.VideoDownloadCapture
 				if (finished)
 				{
 					// transfer converted file
-					bool tfResult = iTunes.AddFile(outputFile);
+					bool added = iTunes.AddFile(outputFile);
 
-					if (!tfResult)
+					if (!added)
 					{
 						this.log.ErrorFormat("Failed to add file to iTunes: {0}.", outputFile);
 					}
 
-					this.OnTransferFinished(info, row, !tfResult, true);
+					this.OnTransferFinished(info, row, !added, true);
 				}
 			}
 			else
@@ -450,7 +450,7 @@ namespace Zenvitor.VideoDownloadCapture
 
 		private void OnTransferFinished(iTunesMediaInfo info, DataGridViewRow row, bool errored, bool notify)
 		{
-			MethodInvoker mi = () =>
+			MethodInvoker showResult = () =>
 			{
 				if (row != null)
 				{
@@ -467,7 +467,7 @@ namespace Zenvitor.VideoDownloadCapture
 							Lang.Get("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			};
-			this.SafeInvokeCallback(mi);
+			this.SafeInvokeCallback(showResult);
 		}
 
 		private void GetiTunesInfo()
@@ -560,9 +560,9 @@ namespace Zenvitor.VideoDownloadCapture
 
 			foreach (DataGridViewRow row in this.dgvTasks.Rows)
 			{
-				iTunesMediaInfo i = row.Tag as iTunesMediaInfo;
+				iTunesMediaInfo existing = row.Tag as iTunesMediaInfo;
 
-				if (i != null && i.FilePath == info.FilePath)
+				if (existing != null && existing.FilePath == info.FilePath)
 				{
 					return false;
 				}
@@ -571,16 +571,16 @@ namespace Zenvitor.VideoDownloadCapture
 			string dir, fname;
 			FileDirectoryHelper.GetFileDirAndName(info.FilePath, out dir, out fname);
 
-			int newRow = this.dgvTasks.Rows.Add();
-			DataGridViewRow vr = this.dgvTasks.Rows[newRow];
-			vr.Cells[1].Value = fname;
-			vr.Cells[1].ToolTipText = info.FilePath;
-			vr.Cells[2].Value = info.SizeString;
-			vr.Cells[3].Value = info.DurationString;
-			vr.Tag = info;
-			vr.Height = DpiHelper.GetScaledValue(46, ScaleXY.Y);
-			vr.Selected = true;
-			this.dgvTasks.RefreshFromIndex(newRow);
+			int rowIndex = this.dgvTasks.Rows.Add();
+			DataGridViewRow addedRow = this.dgvTasks.Rows[rowIndex];
+			addedRow.Cells[1].Value = fname;
+			addedRow.Cells[1].ToolTipText = info.FilePath;
+			addedRow.Cells[2].Value = info.SizeString;
+			addedRow.Cells[3].Value = info.DurationString;
+			addedRow.Tag = info;
+			addedRow.Height = DpiHelper.GetScaledValue(46, ScaleXY.Y);
+			addedRow.Selected = true;
+			this.dgvTasks.RefreshFromIndex(rowIndex);
 			this.btnRemove.Enabled = true;
 
 			return true;
@@ -588,15 +588,15 @@ namespace Zenvitor.VideoDownloadCapture
 
 		private void UpdateProcess(DataGridViewCell cell, DataGridViewProcessCell.CellStatus status, int percent = -1)
 		{
-			DataGridViewProcessCell pc = cell as DataGridViewProcessCell;
+			DataGridViewProcessCell processCell = cell as DataGridViewProcessCell;
 
-			if (pc != null)
+			if (processCell != null)
 			{
-				pc.Status = status;
+				processCell.Status = status;
 
 				if (percent >= 0)
 				{
-					pc.Percent = percent;
+					processCell.Percent = percent;
 				}
 			}
 		}
@@ -649,16 +649,16 @@ namespace Zenvitor.VideoDownloadCapture
 			this.dgvTasks.ColumnHeadersHeight = DpiHelper.GetScaledValue(36, ScaleXY.Y);
 			this.colSel.Width = DpiHelper.GetScaledValue(32, ScaleXY.X);
 
-			int lm = DpiHelper.GetScaledValue(40, ScaleXY.X);
-			int dm = DpiHelper.GetScaledValue(12, ScaleXY.X);
+			int margin = DpiHelper.GetScaledValue(40, ScaleXY.X);
+			int spacing = DpiHelper.GetScaledValue(12, ScaleXY.X);
 			this.btnAdd.UpdateWidth();
-			this.btnAdd.Left = lm;
+			this.btnAdd.Left = margin;
 			this.btnRemove.UpdateWidth();
-			this.btnRemove.Left = this.btnAdd.Right + dm;
+			this.btnRemove.Left = this.btnAdd.Right + spacing;
 			this.btnClose.UpdateWidth();
-			this.btnClose.Left = this.ClientRectangle.Right - lm - this.btnClose.Width;
+			this.btnClose.Left = this.ClientRectangle.Right - margin - this.btnClose.Width;
 			this.btnStart.UpdateWidth();
-			this.btnStart.Left = this.btnClose.Left - dm - this.btnStart.Width;
+			this.btnStart.Left = this.btnClose.Left - spacing - this.btnStart.Width;
 
 			this.lblTitle.Top = this.piciTunesLogo.Top + (this.piciTunesLogo.Height - this.lblTitle.PreferredHeight) / 2;
 			this.lblVersion.Size = DpiHelper.GetScaledSize(172, 24);
