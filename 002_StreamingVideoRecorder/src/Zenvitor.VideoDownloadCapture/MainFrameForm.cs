@@ -182,8 +182,7 @@ namespace Zenvitor.VideoDownloadCapture
         {
             get
             {
-                var cp = base.CreateParams;
-                return cp;
+                return base.CreateParams;
             }
         }
 
@@ -503,16 +502,16 @@ namespace Zenvitor.VideoDownloadCapture
                 graphics.DrawImage(minImg, GetMinButtonRect());
             }
 
-            var appsImg = MouseDownBtnMenu ? ResMgr.Table.HeaderMenuDown : MouseHoverBtnMenu ? ResMgr.Table.HeaderMenuHover : ResMgr.Table.HeaderMenuNormal;
-            if (appsImg != null)
+            var menuImg = MouseDownBtnMenu ? ResMgr.Table.HeaderMenuDown : MouseHoverBtnMenu ? ResMgr.Table.HeaderMenuHover : ResMgr.Table.HeaderMenuNormal;
+            if (menuImg != null)
             {
-                graphics.DrawImage(appsImg, GetMenuButtonRect());
+                graphics.DrawImage(menuImg, GetMenuButtonRect());
             }
 
-            var storeImg = MouseDownBtnApps ? ResMgr.Table.HeaderAppsDown : MouseHoverBtnApps ? ResMgr.Table.HeaderAppsHover : ResMgr.Table.HeaderAppsNormal;
-            if (storeImg != null)
+            var appsImg = MouseDownBtnApps ? ResMgr.Table.HeaderAppsDown : MouseHoverBtnApps ? ResMgr.Table.HeaderAppsHover : ResMgr.Table.HeaderAppsNormal;
+            if (appsImg != null)
             {
-                graphics.DrawImage(storeImg, GetAppsButtonRect());
+                graphics.DrawImage(appsImg, GetAppsButtonRect());
             }
 
             if (!App.IsChineseSimplified)
@@ -695,18 +694,18 @@ namespace Zenvitor.VideoDownloadCapture
             }
         }
 
-        private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int num)
+        private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int count)
         {
             var alertSize = DpiHelper.GetScaledSize(10, 10);
             //btnRect.Bottom position
             var alertRect = new Rectangle(btnRect.Right - alertSize.Width + DpiHelper.GetScaledValue(5, ScaleXY.X), btnRect.Bottom - alertSize.Height, alertSize.Width, alertSize.Height);
 
             graphics.DrawImage(img, alertRect);
-            if (num > 0 && num < 10)
+            if (count > 0 && count < 10)
             {
                 using (var smallFont = new Font("Arial", 6, FontStyle.Bold, GraphicsUnit.Point))
                 {
-                    graphics.DrawString(num.ToString(), smallFont, Brushes.White, alertRect, StrFormat.BothCentered);
+                    graphics.DrawString(count.ToString(), smallFont, Brushes.White, alertRect, StrFormat.BothCentered);
                 }
             }
         }
