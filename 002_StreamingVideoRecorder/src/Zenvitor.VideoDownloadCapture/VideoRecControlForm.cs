@@ -689,8 +689,7 @@ namespace Zenvitor.VideoDownloadCapture
         { 
             SuspendLayout();
 
-            PictureBox picButton = picEditOperTri;
-            picButton.Left = pnlToolbar.Left - pnlEdit.Left // toolbar左边到pnl左边的距离 
+            picEditOperTri.Left = pnlToolbar.Left - pnlEdit.Left // toolbar左边到pnl左边的距离 
                 + tsRecCtrlRight.Left // ts在toolbar内部的偏移量
                 + tsbtnEdit.Bounds.Left // 按钮在ts内部的偏移量
                 + tsbtnEdit.Size.Width / 2 - picEditOperTri.Width / 2; // 小三角箭头的偏移量.
