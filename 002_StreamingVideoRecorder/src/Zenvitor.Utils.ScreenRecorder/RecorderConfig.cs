@@ -286,17 +286,17 @@ namespace Zenvitor.Utils.ScreenRecorder
 			{
 				values[key] = value;
 				Ini.IniFilePath = ConfigFile;
-				object obj = value;
-				if (obj is int)
-					Ini.Write(Section, key, (int)obj);
-				else if (obj is float)
-					Ini.Write(Section, key, (float)obj);
-				else if (obj is bool)
-					Ini.Write(Section, key, (bool)obj);
-				else if (obj is Color)
-					Ini.Write(Section, key, (Color)obj);
+				object boxedValue = value;
+				if (boxedValue is int)
+					Ini.Write(Section, key, (int)boxedValue);
+				else if (boxedValue is float)
+					Ini.Write(Section, key, (float)boxedValue);
+				else if (boxedValue is bool)
+					Ini.Write(Section, key, (bool)boxedValue);
+				else if (boxedValue is Color)
+					Ini.Write(Section, key, (Color)boxedValue);
 				else
-					Ini.Write(Section, key, (string)obj ?? "");
+					Ini.Write(Section, key, (string)boxedValue ?? "");
 			}
 		}
 	}

@@ -1221,12 +1221,12 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             if (!checkDevice)
                 return;
 
-            List<string> list = new List<string>();
-            list.AddRange(RecordEnv.AudioInputs);
+            List<string> audioInputs = new List<string>();
+            audioInputs.AddRange(RecordEnv.AudioInputs);
 
-            this.tsmiAudioNone.Enabled = list.Contains(enumAudioInput.None.ToString());
+            this.tsmiAudioNone.Enabled = audioInputs.Contains(enumAudioInput.None.ToString());
 
-            this.tsmiAudioSysSound.Enabled = RecordEnv.HasPlaybackDevice && list.Contains(enumAudioInput.SystemSound.ToString());
+            this.tsmiAudioSysSound.Enabled = RecordEnv.HasPlaybackDevice && audioInputs.Contains(enumAudioInput.SystemSound.ToString());
             if (!this.tsmiAudioSysSound.Enabled)
             {
                 if (RecorderConfig.RecAudioInput == enumAudioInput.SystemSound.ToString())
@@ -1237,7 +1237,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 }
             }
 
-            this.tsmiAudioMicrophone.Enabled = RecordEnv.HasRecordingDevice && list.Contains(enumAudioInput.Microphone.ToString());
+            this.tsmiAudioMicrophone.Enabled = RecordEnv.HasRecordingDevice && audioInputs.Contains(enumAudioInput.Microphone.ToString());
             if (!this.tsmiAudioMicrophone.Enabled)
             {
                 if (RecorderConfig.RecAudioInput == enumAudioInput.Microphone.ToString())
@@ -1248,7 +1248,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
                 }
             }
 
-            this.tsmiAudioSysAndMic.Enabled = RecordEnv.HasPlaybackDevice && RecordEnv.HasRecordingDevice && list.Contains(enumAudioInput.SystemSoundAndMicrophone.ToString());
+            this.tsmiAudioSysAndMic.Enabled = RecordEnv.HasPlaybackDevice && RecordEnv.HasRecordingDevice && audioInputs.Contains(enumAudioInput.SystemSoundAndMicrophone.ToString());
             if (!this.tsmiAudioSysAndMic.Enabled)
             {
                 if (RecorderConfig.RecAudioInput == enumAudioInput.SystemSoundAndMicrophone.ToString())

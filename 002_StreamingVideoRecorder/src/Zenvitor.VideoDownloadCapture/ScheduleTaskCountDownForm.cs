@@ -141,12 +141,12 @@ namespace Zenvitor.VideoDownloadCapture
 
             // Highlight the remaining seconds
             string specifier = "{0}";
-            var indexOf = text.IndexOf(specifier);
-            if (indexOf == -1)
+            var specifierIndex = text.IndexOf(specifier);
+            if (specifierIndex == -1)
                 return;
-            var tick = (countDown - tickCount).ToString();
-            lblDesc.Text = string.Format(text, tick);
-            lblDesc.Select(indexOf, tick.Length);
+            var secondsLeft = (countDown - tickCount).ToString();
+            lblDesc.Text = string.Format(text, secondsLeft);
+            lblDesc.Select(specifierIndex, secondsLeft.Length);
             lblDesc.SelectionColor = Color.Red;
             lblDesc.SelectionFont = Fonts.Font30;
         }
