@@ -92,9 +92,9 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             if (tsmi == null)
                 return;
 
-            foreach (ToolStripItem pTsmi in tsmiRecFullscreen.DropDownItems)
+            foreach (ToolStripItem dropDownItem in tsmiRecFullscreen.DropDownItems)
             {
-                ToolStripMenuItem screenItem = pTsmi as ToolStripMenuItem;
+                ToolStripMenuItem screenItem = dropDownItem as ToolStripMenuItem;
                 if (screenItem != null)
                     screenItem.Checked = screenItem == tsmi;
             }
