@@ -222,7 +222,7 @@ namespace Tests.Download
 
 				Select(da);
 				Click(app, page, "btnStop_Click");
-				app.Wait(() => da.Status == DownloadStatus.Stopped);
+				app.Wait(() => da.Status == DownloadStatus.Stopped && da.DownloadLogs.Any(l => l.Value.EndsWith("end read.")));   // the partial file is closed
 				var partial = Directory.GetFiles(da.TempPath).Select(f => new FileInfo(f).Length).Sum();
 				Assert.InRange(partial, 1, server.Files["/job7a.mp4"].Length - 1);
 				server.Slow = 0;
@@ -252,7 +252,7 @@ namespace Tests.Download
 				System.Threading.Thread.Sleep(1500);
 				Select(d);
 				Click(app, page, "btnStop_Click");
-				app.Wait(() => d.Status == DownloadStatus.Stopped);
+				app.Wait(() => d.Status == DownloadStatus.Stopped && d.DownloadLogs.Any(l => l.Value.EndsWith("end read.")));   // the partial file is closed
 				Assert.InRange(Directory.GetFiles(d.TempPath).Select(f => new FileInfo(f).Length).Sum(), 1, server.Files["/plain.mp4"].Length - 1);
 				server.Slow = 0;
 				Select(d);
