@@ -74,7 +74,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         {
             if (!string.IsNullOrEmpty(this.TextStr))
             {
-                int contentStartX = this.ClientRectangle.Left + HPadding + ImageSize.Width + ImageTextSpacing;
+                int contentStartX = this.ClientRectangle.Left + HPadding + (this.Image != null ? ImageSize.Width + ImageTextSpacing : 0);
                 Rectangle textRect = new Rectangle(contentStartX, this.ClientRectangle.Top, this.ClientRectangle.Width - 1 - HPadding - arrowSize.Width - contentStartX, this.ClientRectangle.Height);
                 using (Brush brush = new SolidBrush(this.GetForeColor()))
                 {
