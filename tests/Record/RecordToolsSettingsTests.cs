@@ -46,7 +46,7 @@ namespace Tests.Record
 			using (Config("RecAudioInput", "Microphone", "RecShowBoundary", false, "OutputVideoFileFormat", RecorderConfig.OutputVideoFileFormat,
 				"RecVideoBitrate", RecorderConfig.RecVideoBitrate, "RecVideoFrameRate", RecorderConfig.RecVideoFrameRate, "RecAudioQuality", RecorderConfig.RecAudioQuality,
 				"RecHotspotEnabled", RecorderConfig.RecHotspotEnabled, "RecHotspotSize", RecorderConfig.RecHotspotSize, "OutputTempDir", RecorderConfig.OutputTempDir,
-				"RecDeleteTempFile", RecorderConfig.RecDeleteTempFile, "RecIncludeMouse", RecorderConfig.RecIncludeMouse))
+				"RecDeleteTempFile", RecorderConfig.RecDeleteTempFile, "RecIncludeMouse", RecorderConfig.RecIncludeMouse, "RecEditQuick", false))
 			try
 			{
 				app.Begin(() => OptionsForm.ShowForm(app.Main, OptionsForm.PageIndex.Recorder));
@@ -58,6 +58,7 @@ namespace Tests.Record
 					Combo(f, "cboAccessibleModeCodecs").SelectedItem = "mpeg4";
 					Set(Get(f, "cboBitrate"), "Text", "800");
 					Set(Get(f, "cboFrameRate"), "Text", "10");
+					Set(Get(f, "chkEditQuick"), "Checked", true);
 				});
 				Edit<AudioInputSettingForm>(page, "btnAudioInputSettings", "btnOk_Click", f =>
 					Combo(f, "cboAudioQuality").SelectedIndex = Array.IndexOf(RecordEnv.AudioQualities, "Low"));
@@ -86,8 +87,8 @@ namespace Tests.Record
 				{
 					app.Begin(() => dialog.ShowDialog(app.Main));
 					app.Wait(() => dialog.Visible);
-					Assert.Equal("MOV|800|10", app.Run(() => Combo(dialog, "cboVideoFileFormats").SelectedItem + "|"
-						+ ((Control)Get(dialog, "cboBitrate")).Text + "|" + ((Control)Get(dialog, "cboFrameRate")).Text));
+					Assert.Equal("MOV|800|10|True", app.Run(() => Combo(dialog, "cboVideoFileFormats").SelectedItem + "|"
+						+ ((Control)Get(dialog, "cboBitrate")).Text + "|" + ((Control)Get(dialog, "cboFrameRate")).Text + "|" + ((CustomCheckBox)Get(dialog, "chkEditQuick")).Checked));
 					app.Run(() => Call(dialog, "btnCancel_Click", dialog, EventArgs.Empty));
 					app.Wait(() => !dialog.Visible);
 				}

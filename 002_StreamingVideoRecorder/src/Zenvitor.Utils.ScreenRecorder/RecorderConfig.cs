@@ -149,6 +149,12 @@ namespace Zenvitor.Utils.ScreenRecorder
 			set { Set("RecCaptureBlt", value); }
 		}
 
+		public static bool RecEditQuick
+		{
+			get { return Get("RecEditQuick", false); }
+			set { Set("RecEditQuick", value); }
+		}
+
 		public static bool RecEnableMoveRegion
 		{
 			get { return Get("RecEnableMoveRegion", true); }

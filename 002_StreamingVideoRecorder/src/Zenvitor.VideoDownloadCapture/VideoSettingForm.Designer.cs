@@ -154,6 +154,7 @@ namespace Zenvitor.VideoDownloadCapture
             chkHideDesktopIcons.Checked = RecorderConfig.RecHideDesktopIcons;
             chkHideSysTaskbar.Checked = RecorderConfig.RecHideSystemTaskbar;
             chkCaptureBlt.Checked = RecorderConfig.RecCaptureBlt;
+            chkEditQuick.Checked = RecorderConfig.RecEditQuick;
 
             var cbo = cboVideoFileFormats.ComboBox;
 			RecorderConfig.OutputVideoFileFormat = OptionsForm.LoadItemsWithFix(ref cbo, RecordEnv.VideoFileFormats, RecorderConfig.OutputVideoFileFormat, "WMV", null, true);
@@ -188,6 +189,7 @@ namespace Zenvitor.VideoDownloadCapture
             RecorderConfig.RecHideDesktopIcons = chkHideDesktopIcons.Checked;
             RecorderConfig.RecHideSystemTaskbar = chkHideSysTaskbar.Checked;
             RecorderConfig.RecCaptureBlt = chkCaptureBlt.Checked;
+            RecorderConfig.RecEditQuick = chkEditQuick.Checked;
             if (cboVideoFileFormats.ComboBox.SelectedItem != null)
                 RecorderConfig.OutputVideoFileFormat = cboVideoFileFormats.ComboBox.SelectedItem.ToString();
 
