@@ -42,6 +42,14 @@ namespace Tests.Shell
 				var accounts = Accounts(page);
 				Assert.Equal(new[] { "vimeo.com", "lynda.com" }, accounts.Select(a => a.Domain)); // presets
 
+				// Esc presses the create form's Cancel button: closed by its dialog result, nothing added
+				app.Begin(() => Ui.Click(Ui.Get<ImageButton>(accounts[1], "btnAdd")));
+				var cancelled = app.WaitForm<AccountCreateForm>();
+				app.Run(() => cancelled.CancelButton.PerformClick());
+				app.Wait(() => !cancelled.Visible);
+				Assert.Equal(DialogResult.Cancel, cancelled.DialogResult);
+				Assert.Equal(2, Accounts(page).Length);
+
 				Add(accounts[1], "youtube.com");
 				app.Wait(() => Accounts(page).Length == 3);
 

@@ -266,6 +266,16 @@ namespace Zenvitor.VideoDownloadCapture.Controls
         /// </summary>
         public event EventHandler RegionClick = delegate { };
 
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = this.FindForm();
+            if (form != null && this.DialogResult != DialogResult.None)
+            {
+                form.DialogResult = this.DialogResult;
+            }
+            base.OnClick(e);
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
