@@ -61,7 +61,7 @@ namespace Zenvitor.VideoDownloadCapture.Controls
             }
         }
 
-        bool autoWidth;
+        bool autoWidth = true;
         /// <summary>
         /// 当自动宽度被设为true，则水平填充始终是指定的，包括与图标和文本呈现相关的水平位置。
         /// </summary>
