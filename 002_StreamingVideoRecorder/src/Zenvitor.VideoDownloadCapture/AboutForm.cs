@@ -59,7 +59,6 @@ namespace Zenvitor.VideoDownloadCapture
 			btnOk.Location = DpiHelper.GetScaledPoint(330, 160);
 			btnOk.Size = DpiHelper.GetScaledSize(110, 34);
 			btnOk.DialogResult = DialogResult.OK;
-			btnOk.Click += (s, e) => DialogResult = DialogResult.OK;
 			AcceptButton = CancelButton = btnOk;
 			ClientSize = DpiHelper.GetScaledSize(470, 214);
 			Controls.AddRange(new Control[] { picLogo, lblName, lblVersion, lnkHome, btnOk });
